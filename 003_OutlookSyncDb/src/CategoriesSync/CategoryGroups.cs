@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace OutlookSyncDb.CategoriesSync;
+
+public class CategoryGroups : List<CategoryGroup>
+{
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using OutlookSyncDb.SynchronizeProfile;
+
+namespace OutlookSyncDb.Common
+{
+  public class DynDataSources : List<MultiDataSourceItem>
+  {
+  }
+}

@@ -1,0 +1,9 @@
+using OutlookSyncDb.SynchronizeProfile;
+
+namespace OutlookSyncDb.SynchronizeAnalysis
+{
+    public class ContactLinkAnalysisItem : AnalysisItem
+    {
+        public Profile LinkedContactProfile { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using OutlookSyncDb.Localization;
+using System.ComponentModel;
+
+namespace OutlookSyncDb.SynchronizeProfile.Attachments
+{
+    [TypeConverter(typeof(LocalizedEnumConverter))]
+    public enum AttachmentSyncBehaviour
+    {
+        Always,
+        OnlyOnNew,
+    }
+}

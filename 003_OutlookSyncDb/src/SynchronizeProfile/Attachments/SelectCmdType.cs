@@ -1,0 +1,10 @@
+namespace OutlookSyncDb.SynchronizeProfile.Attachments
+{
+    public enum SelectCmdType
+    {
+        ForHash,
+        OnlyIndexes,
+        SelectedFields,
+        AllTableData,
+    }
+}

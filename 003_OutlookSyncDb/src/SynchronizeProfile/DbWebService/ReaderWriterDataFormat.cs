@@ -1,0 +1,9 @@
+namespace OutlookSyncDb.SynchronizeProfile.DbWebService
+{
+    public enum ReaderWriterDataFormat
+    {
+        JSON,
+        XML,
+        JSON_Newtonsoft
+    }
+}

@@ -1,0 +1,9 @@
+namespace OutlookSyncDb.SynchronizeProfile.DbWebService
+{
+    public enum XmlEditType
+    {
+        Xml,
+        Xslt,
+        Json
+    }
+}

@@ -1,0 +1,9 @@
+namespace OutlookSyncDb.SynchronizeProfile.DynamicProfile
+{
+    public enum RemoveItemsState
+    {
+        None,
+        HasToBeRemoved,
+        Removed
+    }
+}

@@ -1,0 +1,9 @@
+namespace OutlookSyncDb.SynchronizeProfile.Forms
+{
+    public enum SqlEditType
+    {
+        SelectCommand,
+        ContactSyncSelectCommand,
+        InsertUpdateDeleteCommand,
+    }
+}

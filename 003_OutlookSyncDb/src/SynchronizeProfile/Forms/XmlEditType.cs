@@ -1,0 +1,7 @@
+namespace OutlookSyncDb.SynchronizeProfile.Forms {
+    public enum XmlEditType {
+        Xml,
+        Xslt,
+        Json,
+    }
+}

@@ -1,0 +1,8 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum SearchKind
+    {
+        FromLinkIdToPk,
+        FromPkToLinkId,
+    }
+}

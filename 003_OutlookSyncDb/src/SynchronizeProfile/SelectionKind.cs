@@ -1,0 +1,10 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum SelectionKind
+    {
+        Profile,
+        Group,
+        All,
+        Uid,
+    }
+}

@@ -1,0 +1,8 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum StdFieldCategory
+    {
+        General, EmailFields, ContactFields, CalendarFields, TaskFields, JournalFields, NoteFields
+        , AttachmentFields, DbPresetFields, AddressFields, EmailAddressFields, NumberFields, NameFields, NameReadOnlyFields, BodyFields, CxriCalendarFields
+    }
+}

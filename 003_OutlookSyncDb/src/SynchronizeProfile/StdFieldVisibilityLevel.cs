@@ -1,0 +1,10 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum StdFieldVisibilityLevel
+    {
+        Minor,
+        Normal,
+        Major,
+        Legacy
+    }
+}

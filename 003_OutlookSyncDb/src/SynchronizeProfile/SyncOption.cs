@@ -1,0 +1,12 @@
+using OutlookSyncDb.Localization;
+
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum SyncOption
+    {
+        All,
+        OnlyNew,
+        NotNew,
+        IgnoreIcs,
+    }
+}

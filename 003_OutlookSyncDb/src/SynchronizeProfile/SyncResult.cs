@@ -1,0 +1,12 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum SyncResult
+    {
+        None,
+        Success,
+        Warnings,
+        Aborted,
+        Error,
+        WarningSavedIcs,
+    }
+}

@@ -1,0 +1,9 @@
+namespace OutlookSyncDb.SynchronizeWorker
+{
+    public enum SyncWarningType
+    {
+        None,
+        Warnings,
+        WarningSavedIcs
+    }
+}

@@ -1,0 +1,4 @@
+namespace OutlookSyncDb.SynchronizeWorker
+{
+    public delegate void WorkCompleteDelegate(BatchWorkResultEventArgs analyseWorkResult);
+}

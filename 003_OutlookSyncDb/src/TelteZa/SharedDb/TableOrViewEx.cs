@@ -1,0 +1,7 @@
+namespace TelteZa.SharedDb
+{
+    public class TableOrViewEx : TableOrView, ITableOrView
+    {
+        public string Type { get; set; }
+    }
+}
