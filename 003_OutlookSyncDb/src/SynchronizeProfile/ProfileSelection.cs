@@ -195,32 +195,26 @@ namespace OutlookSyncDb.SynchronizeProfile
                     };
                 }
 
-                // Extract Profile
+                // Extract Profile (a target keeps the command and option read above)
                 if (args.Length >= 3)
                 {
                     if (string.Compare(args[1], uidArg, true) == 0)
                     {
-                        output = new ProfileSelection()
-                        {
-                            Kind = SelectionKind.Uid,
-                            Uid = new Guid(args[2]),
-                        };
+                        output ??= new ProfileSelection();
+                        output.Kind = SelectionKind.Uid;
+                        output.Uid = new Guid(args[2]);
                     }
                     if (string.Compare(args[1], groupArg, true) == 0)
                     {
-                        output = new ProfileSelection()
-                        {
-                            Kind = SelectionKind.Group,
-                            GroupName = args[2],
-                        };
+                        output ??= new ProfileSelection();
+                        output.Kind = SelectionKind.Group;
+                        output.GroupName = args[2];
                     }
                     if (string.Compare(args[1], ProfileArg, true) == 0)
                     {
-                        output = new ProfileSelection()
-                        {
-                            Kind = SelectionKind.Profile,
-                            ProfileName = args[2],
-                        };
+                        output ??= new ProfileSelection();
+                        output.Kind = SelectionKind.Profile;
+                        output.ProfileName = args[2];
                     }
                 }
 

@@ -23,7 +23,14 @@ namespace OutlookSyncDb.SynchronizeWorker
                 MutexRights.FullControl, AccessControlType.Allow);
             var securitySettings = new MutexSecurity();
             securitySettings.AddAccessRule(allowEveryoneRule);
-            mutex.SetAccessControl(securitySettings);
+            try
+            {
+                mutex.SetAccessControl(securitySettings);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // Mono can't set a mutex's access-control list; the named mutex works without it.
+            }
         }
 
         const int millisecondsDefaultTimeOut = 1000;

@@ -1,0 +1,278 @@
+// Stand-in for Actipro SyntaxEditor's language model: SyntaxLanguage, highlighting styles, lexical states and
+// pattern groups, tokens. They are kept as given (so callers can change them) but have no effect on display.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ActiproSoftware.ComponentModel;
+
+namespace ActiproSoftware.SyntaxEditor
+{
+    public enum LexicalPatternType
+    {
+        Explicit,
+        Regex,
+    }
+
+    public enum CaseSensitivity
+    {
+        Sensitive,
+        Insensitive,
+        AutoCorrect,
+    }
+
+    public class SyntaxLanguage
+    {
+        private LexicalState defaultLexicalState;
+
+        public SyntaxLanguage()
+        {
+        }
+
+        public SyntaxLanguage(string key)
+        {
+            Key = key;
+        }
+
+        public string Key { get; set; }
+
+        /// <summary>Set around batches of changes; nothing is re-lexed here.</summary>
+        public bool IsUpdating { get; set; }
+
+        public virtual LexicalState DefaultLexicalState
+        {
+            get => defaultLexicalState ??= CreateDefaultLexicalState();
+            set => defaultLexicalState = value;
+        }
+
+        public HighlightingStyleCollection HighlightingStyles { get; } = new HighlightingStyleCollection();
+
+        protected virtual LexicalState CreateDefaultLexicalState() => new LexicalState("DefaultState");
+
+        /// <summary>Reformats the document's text; plain languages leave it as it is.</summary>
+        public virtual void FormatDocument(Document document)
+        {
+        }
+
+        /// <summary>The semantic parse data for the document's current text (none for plain languages).</summary>
+        protected internal virtual object SemanticParse(Document document) => null;
+
+        public override string ToString() => Key ?? GetType().Name;
+    }
+
+    public class LexicalState
+    {
+        public LexicalState(string key)
+        {
+            Key = key;
+        }
+
+        public string Key { get; set; }
+    }
+
+    public class HighlightingStyle
+    {
+        public HighlightingStyle(string key, string name, Color foreColor, Color backColor)
+        {
+            Key = key;
+            Name = name;
+            ForeColor = foreColor;
+            BackColor = backColor;
+        }
+
+        public string Key { get; set; }
+
+        public string Name { get; set; }
+
+        public Color ForeColor { get; set; }
+
+        public Color BackColor { get; set; }
+
+        public DefaultableBoolean Bold { get; set; }
+
+        public DefaultableBoolean Italic { get; set; }
+    }
+
+    public class HighlightingStyleCollection : IEnumerable<HighlightingStyle>
+    {
+        private readonly List<HighlightingStyle> styles = new List<HighlightingStyle>();
+
+        public int Count => styles.Count;
+
+        public HighlightingStyle this[string key] => styles.FirstOrDefault(s => s.Key == key);
+
+        public void Add(HighlightingStyle style)
+        {
+            styles.RemoveAll(s => s.Key == style.Key);
+            styles.Add(style);
+        }
+
+        public IEnumerator<HighlightingStyle> GetEnumerator() => styles.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public interface IToken
+    {
+        string Key { get; }
+    }
+
+    /// <summary>A run of tokens read one by one.</summary>
+    public class TokenStream
+    {
+        private readonly IList<IToken> tokens;
+        private int position;
+
+        public TokenStream(IList<IToken> tokens)
+        {
+            this.tokens = tokens ?? new List<IToken>();
+        }
+
+        public bool IsDocumentEnd => position >= tokens.Count;
+
+        public IToken Peek() => position < tokens.Count ? tokens[position] : null;
+
+        public IToken Read() => position < tokens.Count ? tokens[position++] : null;
+    }
+
+    /// <summary>The semantic parser runs on demand here; Start and Stop only track its state.</summary>
+    public static class SemanticParserService
+    {
+        public static bool IsRunning { get; private set; }
+
+        public static void Start()
+        {
+            IsRunning = true;
+        }
+
+        public static void Stop()
+        {
+            IsRunning = false;
+        }
+    }
+}
+
+namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
+{
+    public class DynamicSyntaxLanguage : SyntaxLanguage
+    {
+        public DynamicSyntaxLanguage()
+        {
+        }
+
+        public DynamicSyntaxLanguage(string key, bool secure)
+            : base(key)
+        {
+            Secure = secure;
+        }
+
+        public bool Secure { get; }
+
+        protected override LexicalState CreateDefaultLexicalState() => new DynamicLexicalState("DefaultState");
+
+        /// <summary>
+        /// Reads a language definition (.xdef). Only its key is taken over, since the stand-in does not
+        /// highlight; a missing definition file gives a language named after the file, so editing still works.
+        /// </summary>
+        public static DynamicSyntaxLanguage LoadFromXml(string path, int encryptionKey)
+        {
+            var key = System.IO.Path.GetFileNameWithoutExtension(path);
+            if (System.IO.File.Exists(path))
+            {
+                var root = System.Xml.Linq.XDocument.Load(path).Root;
+                key = (string)root?.Attribute("Key") ?? key;
+            }
+            return new DynamicOutliningSyntaxLanguage(key, false);
+        }
+    }
+
+    public class DynamicOutliningSyntaxLanguage : DynamicSyntaxLanguage
+    {
+        public DynamicOutliningSyntaxLanguage()
+        {
+        }
+
+        public DynamicOutliningSyntaxLanguage(string key, bool secure)
+            : base(key, secure)
+        {
+        }
+
+        /// <summary>Tells whether a token starts or ends an outlining node; the base changes nothing.</summary>
+        public virtual void GetTokenOutliningAction(TokenStream tokenStream, ref string outliningKey, ref OutliningNodeAction tokenAction)
+        {
+        }
+    }
+
+    public class DynamicLexicalState : LexicalState
+    {
+        public DynamicLexicalState(string key)
+            : base(key)
+        {
+        }
+
+        public LexicalPatternGroupCollection LexicalPatternGroups { get; } = new LexicalPatternGroupCollection();
+    }
+
+    public class LexicalPattern
+    {
+        public LexicalPattern(string pattern)
+        {
+            Pattern = pattern;
+        }
+
+        public string Pattern { get; set; }
+    }
+
+    public class LexicalPatternGroup : IEnumerable<LexicalPattern>
+    {
+        private readonly List<LexicalPattern> patterns = new List<LexicalPattern>();
+
+        public LexicalPatternGroup(LexicalPatternType type, string tokenKey, HighlightingStyle style)
+        {
+            Type = type;
+            TokenKey = tokenKey;
+            Style = style;
+        }
+
+        public LexicalPatternType Type { get; }
+
+        public string TokenKey { get; set; }
+
+        public HighlightingStyle Style { get; set; }
+
+        public string Key { get; set; }
+
+        public CaseSensitivity CaseSensitivity { get; set; } = CaseSensitivity.Insensitive;
+
+        public int Count => patterns.Count;
+
+        public void Add(LexicalPattern pattern) => patterns.Add(pattern);
+
+        public void Clear() => patterns.Clear();
+
+        public IEnumerator<LexicalPattern> GetEnumerator() => patterns.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class LexicalPatternGroupCollection : IEnumerable<LexicalPatternGroup>
+    {
+        private readonly List<LexicalPatternGroup> groups = new List<LexicalPatternGroup>();
+
+        public int Count => groups.Count;
+
+        /// <summary>The group with the key, or null.</summary>
+        public LexicalPatternGroup this[string key] => groups.FirstOrDefault(g => g.Key == key);
+
+        public LexicalPatternGroup this[int index] => groups[index];
+
+        public void Add(LexicalPatternGroup group) => groups.Add(group);
+
+        public void Insert(int index, LexicalPatternGroup group) => groups.Insert(index, group);
+
+        public IEnumerator<LexicalPatternGroup> GetEnumerator() => groups.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

@@ -1,0 +1,101 @@
+// Stand-in for System.Data.SQLite's provider factory (invariant name "System.Data.SQLite"): connections,
+// commands and parameters of Microsoft.Data.Sqlite, plus the data adapter and schema tables that
+// Microsoft.Data.Sqlite does not have.
+using System.Data.Common;
+using Microsoft.Data.Sqlite;
+
+namespace System.Data.SQLite
+{
+    public sealed class SQLiteFactory : DbProviderFactory
+    {
+        public static readonly SQLiteFactory Instance = new SQLiteFactory();
+
+        public override DbConnection CreateConnection() => new SQLiteConnection();
+
+        public override DbCommand CreateCommand() => new SqliteCommand();
+
+        public override DbParameter CreateParameter() => new SqliteParameter();
+
+        public override DbConnectionStringBuilder CreateConnectionStringBuilder() => new SQLiteConnectionStringBuilder();
+
+        public override DbDataAdapter CreateDataAdapter() => new SQLiteDataAdapter();
+    }
+
+    /// <summary>A data adapter over any Microsoft.Data.Sqlite command.</summary>
+    public class SQLiteDataAdapter : DbDataAdapter
+    {
+        public SQLiteDataAdapter()
+        {
+        }
+
+        public SQLiteDataAdapter(DbCommand selectCommand)
+        {
+            SelectCommand = selectCommand;
+        }
+    }
+
+    /// <summary>A Microsoft.Data.Sqlite connection that also answers GetSchema for tables and views.</summary>
+    public class SQLiteConnection : SqliteConnection
+    {
+        public SQLiteConnection()
+        {
+        }
+
+        public SQLiteConnection(string connectionString)
+            : base(connectionString)
+        {
+        }
+
+        protected override DbProviderFactory DbProviderFactory => SQLiteFactory.Instance;
+
+        public override DataTable GetSchema(string collectionName) => GetSchema(collectionName, new string[0]);
+
+        public override DataTable GetSchema(string collectionName, string[] restrictionValues)
+        {
+            return SQLiteSchema.Get(this, collectionName, restrictionValues);
+        }
+    }
+
+    /// <summary>Schema collections read from sqlite_master and pragma_table_info.</summary>
+    public static class SQLiteSchema
+    {
+        public static DataTable Get(SqliteConnection connection, string collectionName, string[] restrictionValues)
+        {
+            var tableRestriction = restrictionValues != null && restrictionValues.Length > 2 ? restrictionValues[2] : null;
+            string sql;
+            switch ((collectionName ?? string.Empty).ToUpperInvariant())
+            {
+                case "TABLES":
+                    sql = "SELECT 'main' AS TABLE_CATALOG, NULL AS TABLE_SCHEMA, name AS TABLE_NAME, 'table' AS TABLE_TYPE " +
+                          "FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite\\_%' ESCAPE '\\' " +
+                          "AND ($name IS NULL OR name = $name) ORDER BY name";
+                    break;
+                case "VIEWS":
+                    sql = "SELECT 'main' AS TABLE_CATALOG, NULL AS TABLE_SCHEMA, name AS TABLE_NAME, sql AS VIEW_DEFINITION " +
+                          "FROM sqlite_master WHERE type = 'view' AND ($name IS NULL OR name = $name) ORDER BY name";
+                    break;
+                case "COLUMNS":
+                    sql = "SELECT 'main' AS TABLE_CATALOG, NULL AS TABLE_SCHEMA, m.name AS TABLE_NAME, p.name AS COLUMN_NAME, " +
+                          "p.cid + 1 AS ORDINAL_POSITION, p.dflt_value AS COLUMN_DEFAULT, " +
+                          "CASE p.\"notnull\" WHEN 0 THEN 'YES' ELSE 'NO' END AS IS_NULLABLE, p.type AS DATA_TYPE, p.pk AS PRIMARY_KEY " +
+                          "FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type IN ('table', 'view') " +
+                          "AND ($name IS NULL OR m.name = $name) ORDER BY m.name, p.cid";
+                    break;
+                default:
+                    throw new NotSupportedException($"The schema collection '{collectionName}' is not supported.");
+            }
+
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                command.Parameters.AddWithValue("$name", (object)tableRestriction ?? DBNull.Value);
+                var table = new DataTable(collectionName);
+                using (var reader = command.ExecuteReader())
+                {
+                    table.Load(reader);
+                }
+                return table;
+            }
+        }
+    }
+}
