@@ -1,0 +1,1083 @@
+// Stand-in for the editors of DevExpress.XtraEditors (DevExpress WinForms): each editor is a Control that hosts a plain
+// WinForms control (TextBox, ComboBox, CheckBox, ...) and exposes EditValue/Text/Properties as 003 uses them. EditValue
+// can be data-bound ("EditValue" bindings are written back when the inner control is validated).
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public abstract class BaseEdit : Control, ISupportInitialize
+    {
+        private readonly RepositoryItem properties;
+        private object editValue;
+        private bool showing;
+
+        protected BaseEdit(RepositoryItem properties)
+        {
+            this.properties = properties;
+            Size = new Size(150, 22);
+        }
+
+        public RepositoryItem Properties => properties;
+        public object StyleController { get; set; }
+        public object MenuManager { get; set; }
+        public bool ReadOnly
+        {
+            get => properties.ReadOnly;
+            set { properties.ReadOnly = value; ApplyProperties(); }
+        }
+
+        public event EventHandler EditValueChanged;
+
+        [Bindable(true)]
+        public virtual object EditValue
+        {
+            get => editValue;
+            set
+            {
+                if (Equals(editValue, value))
+                    return;
+                editValue = value;
+                showing = true;
+                try { ShowValue(value); }
+                finally { showing = false; }
+                OnEditValueChanged();
+            }
+        }
+
+        public override string Text
+        {
+            get => properties.GetDisplayText(EditValue);
+            set => EditValue = value;
+        }
+
+        /// <summary>Called by a subclass when the user changed the value in the hosted control.</summary>
+        protected void SetValueFromControl(object value)
+        {
+            if (showing || Equals(editValue, value))
+                return;
+            editValue = value;
+            OnEditValueChanged();
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            properties.RaiseEditValueChanged(this);
+            OnTextChanged(EventArgs.Empty);
+        }
+
+        protected abstract void ShowValue(object value);
+        protected virtual void ApplyProperties() { }
+        protected virtual Control InnerControl => null;
+
+        protected void Host(Control inner)
+        {
+            inner.Dock = DockStyle.Fill;
+            Controls.Add(inner);
+            inner.Validated += (s, e) => WriteBindings();
+            inner.KeyDown += (s, e) => OnKeyDown(e);
+            inner.Enter += (s, e) => OnEnter(e);
+            inner.Leave += (s, e) => OnLeave(e);
+            inner.DoubleClick += (s, e) => OnDoubleClick(e);
+            inner.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+        }
+
+        /// <summary>Writes the value to the data source of each binding of this editor.</summary>
+        protected void WriteBindings()
+        {
+            foreach (Binding binding in DataBindings)
+            {
+                try { binding.WriteValue(); }
+                catch (Exception) { }
+            }
+        }
+
+        public void Reset() => EditValue = null;
+
+        public void SelectAll() => (InnerControl as TextBoxBase)?.SelectAll();
+
+        public bool DoValidate()
+        {
+            WriteBindings();
+            return true;
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            InnerControl?.Focus();
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            ApplyProperties();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ApplyProperties();
+        }
+
+        public virtual void BeginInit() { }
+        public virtual void EndInit() => ApplyProperties();
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        protected readonly TextBox textBox = new TextBox();
+
+        public TextEdit() : this(new RepositoryItemTextEdit()) { }
+
+        public TextEdit(RepositoryItemTextEdit properties) : base(properties)
+        {
+            Host(textBox);
+            textBox.TextChanged += (s, e) => SetValueFromControl(textBox.Text);
+            textBox.Validating += (s, e) => Properties.RaiseValidating(this, e);
+        }
+
+        public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+        protected override Control InnerControl => textBox;
+
+        public override string Text
+        {
+            get => textBox.Text;
+            set => EditValue = value;
+        }
+
+        protected override void ShowValue(object value)
+        {
+            textBox.Text = value == null || value == DBNull.Value ? string.Empty
+                : Properties.EditFormat.FormatType != Utils.FormatType.None ? Properties.EditFormat.Format(value) : value.ToString();
+        }
+
+        protected override void ApplyProperties()
+        {
+            textBox.PasswordChar = Properties.PasswordChar;
+            textBox.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
+            textBox.ReadOnly = Properties.ReadOnly;
+            Properties.Appearance.ApplyTo(textBox);
+        }
+    }
+
+    public class ButtonEdit : TextEdit
+    {
+        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+
+        public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
+
+        public ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
+        {
+            Controls.Add(buttonPanel);
+            properties.Buttons.CollectionChanged += (s, e) => ApplyProperties();
+            ApplyProperties();
+        }
+
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+        public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
+
+        public void PerformClick(EditorButton button)
+        {
+            var e = new ButtonPressedEventArgs(button);
+            ButtonPressed?.Invoke(this, e);
+            ButtonClick?.Invoke(this, e);
+            Properties.RaiseButtonClick(this, e);
+        }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (buttonPanel == null)
+                return;
+            textBox.Visible = Properties.TextEditStyle != TextEditStyles.HideTextEditor;
+            textBox.ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
+            buttonPanel.Controls.Clear();
+            foreach (EditorButton editorButton in Properties.Buttons)
+            {
+                if (!editorButton.Visible)
+                    continue;
+                EditorButton captured = editorButton;
+                var button = new Button
+                {
+                    Text = editorButton.DisplayText,
+                    Enabled = editorButton.Enabled && Enabled,
+                    Width = editorButton.Width > 0 ? editorButton.Width : Math.Max(24, TextRenderer.MeasureText(editorButton.DisplayText, Font).Width + 10),
+                    Height = 22,
+                    Margin = Padding.Empty,
+                    Tag = editorButton,
+                };
+                button.Click += (s, e) => PerformClick(captured);
+                buttonPanel.Controls.Add(button);
+            }
+        }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() : this(new RepositoryItemMemoEdit()) { }
+
+        public MemoEdit(RepositoryItemMemoEdit properties) : base(properties)
+        {
+            textBox.Multiline = true;
+            textBox.AcceptsReturn = true;
+            Size = new Size(150, 60);
+        }
+
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            textBox.ScrollBars = Properties.ScrollBars;
+            textBox.WordWrap = Properties.WordWrap;
+        }
+    }
+
+    /// <summary>A text box whose button opens a larger multi-line editor.</summary>
+    public class MemoExEdit : ButtonEdit
+    {
+        public MemoExEdit() : this(new RepositoryItemMemoExEdit()) { }
+
+        public MemoExEdit(RepositoryItemMemoExEdit properties) : base(properties)
+        {
+            ButtonClick += (s, e) =>
+            {
+                using (var form = new Form { Text = string.Empty, Size = new Size(500, 350), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+                {
+                    var box = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, Text = Text, ReadOnly = properties.ReadOnly };
+                    var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                    form.Controls.Add(box);
+                    form.Controls.Add(ok);
+                    form.AcceptButton = null;
+                    if (form.ShowDialog(FindForm()) == DialogResult.OK && !properties.ReadOnly)
+                        EditValue = box.Text;
+                }
+            };
+        }
+    }
+
+    public class HyperLinkEdit : ButtonEdit
+    {
+        public HyperLinkEdit() : this(new RepositoryItemHyperLinkEdit()) { }
+
+        public HyperLinkEdit(RepositoryItemHyperLinkEdit properties) : base(properties)
+        {
+            properties.Buttons.Clear();
+            properties.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "↗" });
+            textBox.ForeColor = Color.Blue;
+            ButtonClick += (s, e) => ShowLink();
+        }
+
+        public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)base.Properties;
+        public event OpenLinkEventHandler OpenLink;
+
+        public void ShowLink()
+        {
+            var e = new OpenLinkEventArgs(EditValue);
+            OpenLink?.Invoke(this, e);
+            string target = Convert.ToString(e.EditValue);
+            if (!e.Handled && !string.IsNullOrWhiteSpace(target))
+            {
+                try { Process.Start(target); }
+                catch (Exception) { }
+            }
+        }
+    }
+
+    /// <summary>Common part of the editors that host a ComboBox.</summary>
+    public abstract class ComboHostEdit : BaseEdit
+    {
+        protected readonly ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, IntegralHeight = false };
+        protected bool filling;
+
+        protected ComboHostEdit(RepositoryItem properties) : base(properties)
+        {
+            Host(comboBox);
+            comboBox.SelectedIndexChanged += (s, e) =>
+            {
+                if (filling)
+                    return;
+                SetValueFromControl(ValueOfSelection());
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+            };
+            comboBox.DropDown += (s, e) => OnDropDown();
+        }
+
+        protected override Control InnerControl => comboBox;
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+
+        public int SelectedIndex
+        {
+            get => comboBox.SelectedIndex;
+            set => comboBox.SelectedIndex = value;
+        }
+
+        public object SelectedItem
+        {
+            get => comboBox.SelectedItem;
+            set => comboBox.SelectedItem = value;
+        }
+
+        protected abstract object ValueOfSelection();
+        protected virtual void OnDropDown() { }
+
+        protected void Fill(IEnumerable items)
+        {
+            filling = true;
+            try
+            {
+                comboBox.BeginUpdate();
+                comboBox.Items.Clear();
+                foreach (object item in items)
+                    comboBox.Items.Add(item);
+                comboBox.EndUpdate();
+                ShowValue(EditValue);
+            }
+            finally { filling = false; }
+        }
+
+        protected override void ApplyProperties()
+        {
+            comboBox.Enabled = Enabled && !Properties.ReadOnly;
+            Properties.Appearance.ApplyTo(comboBox);
+        }
+    }
+
+    public class ComboBoxEdit : ComboHostEdit
+    {
+        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
+
+        public ComboBoxEdit(RepositoryItemComboBox properties) : base(properties)
+        {
+            properties.Items.CollectionChanged += (s, e) => Fill(Properties.Items);
+            comboBox.TextChanged += (s, e) =>
+            {
+                if (!filling && comboBox.DropDownStyle == ComboBoxStyle.DropDown && comboBox.SelectedIndex < 0)
+                    SetValueFromControl(comboBox.Text);
+            };
+            Fill(properties.Items);
+        }
+
+        public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
+
+        public override string Text
+        {
+            get => comboBox.Text;
+            set => EditValue = value;
+        }
+
+        protected override object ValueOfSelection() => comboBox.SelectedItem;
+
+        protected override void ShowValue(object value)
+        {
+            int index = -1;
+            for (int i = 0; i < comboBox.Items.Count; i++)
+            {
+                if (Equals(comboBox.Items[i], value) || (value is string s && Convert.ToString(comboBox.Items[i]) == s))
+                {
+                    index = i;
+                    break;
+                }
+            }
+            bool wasFilling = filling;
+            filling = true;
+            try
+            {
+                comboBox.SelectedIndex = index;
+                if (index < 0 && comboBox.DropDownStyle == ComboBoxStyle.DropDown)
+                    comboBox.Text = Convert.ToString(value);
+            }
+            finally { filling = wasFilling; }
+        }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            ComboBoxStyle style = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            if (comboBox.DropDownStyle != style)
+            {
+                comboBox.DropDownStyle = style;
+                ShowValue(EditValue);
+            }
+            comboBox.MaxDropDownItems = Math.Max(1, Properties.DropDownRows);
+        }
+    }
+
+    public class ImageComboBoxEdit : ComboHostEdit
+    {
+        public ImageComboBoxEdit() : this(new RepositoryItemImageComboBox()) { }
+
+        public ImageComboBoxEdit(RepositoryItemImageComboBox properties) : base(properties)
+        {
+            properties.Items.CollectionChanged += (s, e) => Fill(Properties.Items);
+            Fill(properties.Items);
+        }
+
+        public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
+        public new ImageComboBoxItem SelectedItem
+        {
+            get => comboBox.SelectedItem as ImageComboBoxItem;
+            set => comboBox.SelectedItem = value;
+        }
+
+        protected override object ValueOfSelection() => (comboBox.SelectedItem as ImageComboBoxItem)?.Value;
+
+        protected override void ShowValue(object value)
+        {
+            bool wasFilling = filling;
+            filling = true;
+            try { comboBox.SelectedItem = Properties.Items.GetItem(value); }
+            finally { filling = wasFilling; }
+        }
+    }
+
+    public abstract class LookUpEditBase : ComboHostEdit
+    {
+        protected LookUpEditBase(RepositoryItemLookUpEditBase properties) : base(properties)
+        {
+            comboBox.Format += (s, e) => e.Value = Convert.ToString(RepositoryItemLookUpEditBase.GetMember(e.ListItem, Properties.DisplayMember));
+        }
+
+        public new RepositoryItemLookUpEditBase Properties => (RepositoryItemLookUpEditBase)base.Properties;
+
+        protected override object ValueOfSelection() => comboBox.SelectedItem == null ? null : Properties.GetValue(comboBox.SelectedItem);
+
+        protected override void OnDropDown()
+        {
+            if (Properties.RaiseQueryPopUp(this))
+                Fill(Properties.GetRows());
+        }
+
+        protected override void ShowValue(object value)
+        {
+            bool wasFilling = filling;
+            filling = true;
+            try
+            {
+                IList rows = Properties.GetRows();
+                if (comboBox.Items.Count != rows.Count)
+                {
+                    comboBox.Items.Clear();
+                    foreach (object row in rows)
+                        comboBox.Items.Add(row);
+                }
+                int index = -1;
+                for (int i = 0; i < comboBox.Items.Count; i++)
+                {
+                    if (Equals(Properties.GetValue(comboBox.Items[i]), value))
+                    {
+                        index = i;
+                        break;
+                    }
+                }
+                if (index < 0 && value != null && value != DBNull.Value)
+                {
+                    comboBox.Items.Add(value);
+                    index = comboBox.Items.Count - 1;
+                }
+                comboBox.SelectedIndex = index;
+            }
+            finally { filling = wasFilling; }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ShowValue(EditValue);
+        }
+    }
+
+    public class LookUpEdit : LookUpEditBase
+    {
+        public LookUpEdit() : this(new RepositoryItemLookUpEdit()) { }
+        public LookUpEdit(RepositoryItemLookUpEdit properties) : base(properties) { }
+        public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
+    }
+
+    public class GridLookUpEdit : LookUpEditBase
+    {
+        public GridLookUpEdit() : this(new RepositoryItemGridLookUpEdit()) { }
+        public GridLookUpEdit(RepositoryItemGridLookUpEdit properties) : base(properties) { }
+        public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)base.Properties;
+    }
+
+    public class CheckEdit : BaseEdit
+    {
+        protected readonly CheckBox checkBox = new CheckBox { AutoSize = false };
+
+        public CheckEdit() : this(new RepositoryItemCheckEdit()) { }
+
+        public CheckEdit(RepositoryItemCheckEdit properties) : base(properties)
+        {
+            Host(checkBox);
+            base.EditValue = false;
+            checkBox.CheckedChanged += (s, e) =>
+            {
+                SetValueFromControl(checkBox.Checked);
+                OnCheckedChanged(EventArgs.Empty);
+            };
+        }
+
+        public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
+        protected override Control InnerControl => checkBox;
+        public event EventHandler CheckedChanged;
+
+        protected virtual void OnCheckedChanged(EventArgs e) => CheckedChanged?.Invoke(this, e);
+
+        [Bindable(true)]
+        public bool Checked
+        {
+            get => checkBox.Checked;
+            set => EditValue = value;
+        }
+
+        public CheckState CheckState
+        {
+            get => checkBox.CheckState;
+            set => checkBox.CheckState = value;
+        }
+
+        public override object EditValue
+        {
+            get => base.EditValue;
+            set => base.EditValue = value is bool ? value : value == null || value == DBNull.Value ? (object)false : Convert.ToBoolean(value);
+        }
+
+        public override string Text
+        {
+            get => Properties.Caption;
+            set { Properties.Caption = value; ApplyProperties(); }
+        }
+
+        protected override void ShowValue(object value)
+        {
+            bool newValue = value is bool b && b;
+            if (checkBox.Checked != newValue)
+            {
+                checkBox.Checked = newValue;
+                OnCheckedChanged(EventArgs.Empty);
+            }
+        }
+
+        protected override void ApplyProperties()
+        {
+            checkBox.Text = Properties.Caption;
+            checkBox.Enabled = Enabled && !Properties.ReadOnly;
+            Properties.Appearance.ApplyTo(checkBox);
+        }
+    }
+
+    public class ToggleSwitch : CheckEdit
+    {
+        public ToggleSwitch() : this(new RepositoryItemToggleSwitch()) { }
+        public ToggleSwitch(RepositoryItemToggleSwitch properties) : base(properties) { checkBox.Appearance = Appearance.Button; }
+        public new RepositoryItemToggleSwitch Properties => (RepositoryItemToggleSwitch)base.Properties;
+        public bool IsOn { get => Checked; set => Checked = value; }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            checkBox.Text = Checked ? Properties.OnText : Properties.OffText;
+        }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            checkBox.Text = Checked ? Properties.OnText : Properties.OffText;
+        }
+    }
+
+    public class SpinEdit : BaseEdit
+    {
+        private readonly NumericUpDown upDown = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
+
+        public SpinEdit() : this(new RepositoryItemSpinEdit()) { }
+
+        public SpinEdit(RepositoryItemSpinEdit properties) : base(properties)
+        {
+            Host(upDown);
+            base.EditValue = 0m;
+            upDown.ValueChanged += (s, e) => SetValueFromControl(upDown.Value);
+        }
+
+        public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
+        protected override Control InnerControl => upDown;
+
+        public decimal Value
+        {
+            get => upDown.Value;
+            set => EditValue = value;
+        }
+
+        protected override void ShowValue(object value)
+        {
+            decimal number = value == null || value == DBNull.Value ? 0m : Convert.ToDecimal(value);
+            upDown.Value = Math.Max(upDown.Minimum, Math.Min(upDown.Maximum, number));
+        }
+
+        protected override void ApplyProperties()
+        {
+            if (Properties.MaxValue > Properties.MinValue)
+            {
+                upDown.Minimum = Properties.MinValue;
+                upDown.Maximum = Properties.MaxValue;
+            }
+            upDown.Increment = Properties.Increment;
+            upDown.DecimalPlaces = Properties.IsFloatValue ? 2 : 0;
+            upDown.ReadOnly = Properties.ReadOnly;
+        }
+    }
+
+    public class DateEdit : BaseEdit
+    {
+        protected readonly DateTimePicker picker = new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short };
+
+        public DateEdit() : this(new RepositoryItemDateEdit()) { }
+
+        public DateEdit(RepositoryItemButtonEdit properties) : base(properties)
+        {
+            Host(picker);
+            picker.ValueChanged += (s, e) => SetValueFromControl(picker.Checked ? (object)picker.Value : null);
+        }
+
+        protected override Control InnerControl => picker;
+
+        public DateTime DateTime
+        {
+            get => EditValue is DateTime d ? d : DateTime.MinValue;
+            set => EditValue = value;
+        }
+
+        protected override void ShowValue(object value)
+        {
+            if (value is DateTime d && d >= picker.MinDate && d <= picker.MaxDate)
+            {
+                picker.Value = d;
+                picker.Checked = true;
+            }
+            else
+                picker.Checked = false;
+        }
+
+        protected override void ApplyProperties() => picker.Enabled = Enabled && !Properties.ReadOnly;
+    }
+
+    public class TimeEdit : DateEdit
+    {
+        public TimeEdit() : this(new RepositoryItemTimeEdit()) { }
+        public TimeEdit(RepositoryItemTimeEdit properties) : base(properties)
+        {
+            picker.Format = DateTimePickerFormat.Time;
+            picker.ShowUpDown = true;
+        }
+    }
+
+    public class ProgressBarControl : BaseEdit
+    {
+        protected readonly ProgressBar bar = new ProgressBar();
+
+        public ProgressBarControl() : this(new RepositoryItemProgressBar()) { }
+        public ProgressBarControl(RepositoryItem properties) : base(properties) { Host(bar); }
+
+        protected override void ShowValue(object value)
+        {
+            int number = value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
+            bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, number));
+        }
+    }
+
+    public class MarqueeProgressBarControl : ProgressBarControl
+    {
+        public MarqueeProgressBarControl() : this(new RepositoryItemMarqueeProgressBar()) { }
+        public MarqueeProgressBarControl(RepositoryItemMarqueeProgressBar properties) : base(properties) { bar.Style = ProgressBarStyle.Marquee; }
+        public new RepositoryItemMarqueeProgressBar Properties => (RepositoryItemMarqueeProgressBar)base.Properties;
+        protected override void ShowValue(object value) { }
+    }
+
+    public class CheckedListBoxControl : Control, ISupportInitialize
+    {
+        private readonly CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private bool filling;
+        private object dataSource;
+
+        public CheckedListBoxControl()
+        {
+            Controls.Add(list);
+            Items.CollectionChanged += (s, e) => Fill();
+            list.ItemCheck += (s, e) =>
+            {
+                if (!filling && e.Index >= 0 && e.Index < Items.Count)
+                {
+                    filling = true;
+                    try { Items[e.Index].CheckState = e.NewValue; }
+                    finally { filling = false; }
+                }
+            };
+        }
+
+        public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
+        public IEnumerable CheckedItems => Items.Where(i => i.CheckState == CheckState.Checked).ToList();
+        public object StyleController { get; set; }
+        public bool CheckOnClick { get => list.CheckOnClick; set => list.CheckOnClick = value; }
+        public bool MultiColumn { get => list.MultiColumn; set => list.MultiColumn = value; }
+        public SelectionMode SelectionMode { get => list.SelectionMode; set => list.SelectionMode = value == SelectionMode.None ? SelectionMode.None : SelectionMode.One; }
+        public string DisplayMember { get; set; }
+
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                dataSource = value;
+                Items.Clear();
+                IEnumerable rows = value is IListSource source ? source.GetList() : value as IEnumerable;
+                if (rows != null)
+                    Items.AddRange(rows.Cast<object>().Select(r => new CheckedListBoxItem(r, string.IsNullOrEmpty(DisplayMember) ? null
+                        : Convert.ToString(Repository.RepositoryItemLookUpEditBase.GetMember(r, DisplayMember)))).ToArray());
+            }
+        }
+
+        private void Fill()
+        {
+            filling = true;
+            try
+            {
+                list.BeginUpdate();
+                list.Items.Clear();
+                foreach (CheckedListBoxItem item in Items)
+                {
+                    CheckedListBoxItem captured = item;
+                    int index = list.Items.Add(item, item.CheckState);
+                    item.CheckStateChanged -= OnItemCheckStateChanged;
+                    item.CheckStateChanged += OnItemCheckStateChanged;
+                }
+                list.EndUpdate();
+            }
+            finally { filling = false; }
+        }
+
+        private void OnItemCheckStateChanged(object sender, EventArgs e)
+        {
+            if (filling)
+                return;
+            int index = Items.IndexOf((CheckedListBoxItem)sender);
+            if (index >= 0 && index < list.Items.Count)
+            {
+                filling = true;
+                try { list.SetItemCheckState(index, ((CheckedListBoxItem)sender).CheckState); }
+                finally { filling = false; }
+            }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class RadioGroup : Control { }
+
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+    public enum DropDownArrowStyle { Default, Show, SplitButton, Hide }
+    public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
+    public enum FormatCondition { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+
+    public class FormatConditionRuleValue
+    {
+        public FormatCondition Condition { get; set; }
+        public object Value1 { get; set; }
+        public Utils.AppearanceObject Appearance { get; } = new Utils.AppearanceObject();
+    }
+
+    public class LabelControl : Label
+    {
+        private string rawText = string.Empty;
+        private bool allowHtmlString;
+        private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
+
+        public LabelControl() { AutoSize = true; }
+
+        public Utils.AppearanceObject Appearance { get; } = new Utils.AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public object StyleController { get; set; }
+
+        public bool AllowHtmlString
+        {
+            get => allowHtmlString;
+            set { allowHtmlString = value; Text = rawText; }
+        }
+
+        public new LabelAutoSizeMode AutoSizeMode
+        {
+            get => autoSizeMode;
+            set
+            {
+                autoSizeMode = value;
+                AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical;
+            }
+        }
+
+        public override string Text
+        {
+            get => rawText;
+            set
+            {
+                rawText = value ?? string.Empty;
+                base.Text = allowHtmlString ? System.Text.RegularExpressions.Regex.Replace(rawText, "<[^>]*>", string.Empty) : rawText;
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Appearance.ApplyTo(this);
+        }
+    }
+
+    public class SimpleButtonImageOptions
+    {
+        public int ImageIndex { get; set; } = -1;
+        public object ImageList { get; set; }
+        public ImageLocation Location { get; set; }
+        public Size SvgImageSize { get; set; }
+        public Utils.Svg.SvgImage SvgImage { get; set; }
+        public Image Image { get; set; }
+    }
+
+    public class SimpleButton : Button
+    {
+        public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
+        public Utils.AppearanceObject Appearance { get; } = new Utils.AppearanceObject();
+        public object StyleController { get; set; }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Appearance.ApplyTo(this);
+            if (ImageOptions.Image != null)
+                Image = ImageOptions.Image;
+        }
+    }
+
+    public class DropDownButton : SimpleButton
+    {
+        private int lastMouseX;
+        public object DropDownControl { get; set; }
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+        public object MenuManager { get; set; }
+
+        public DropDownButton() { TextAlign = ContentAlignment.MiddleLeft; }
+
+        public override string Text
+        {
+            get => base.Text;
+            set => base.Text = value;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            lastMouseX = mevent.X;
+            base.OnMouseDown(mevent);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            var menu = DropDownControl as XtraBars.PopupMenu;
+            if (menu != null && lastMouseX > Width - 20)
+                menu.ShowPopup(this, new Point(0, Height));
+            else
+                base.OnClick(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            if (DropDownControl != null)
+                TextRenderer.DrawText(pevent.Graphics, "▾", Font, new Rectangle(Width - 18, 0, 16, Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+        }
+    }
+
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        public Utils.AppearanceObject AppearanceCaption { get; } = new Utils.AppearanceObject();
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class XtraUserControl : UserControl { }
+
+    public class FormIconOptions
+    {
+        private readonly Form form;
+        internal FormIconOptions(Form form) { this.form = form; }
+        public bool ShowIcon { get => form.ShowIcon; set => form.ShowIcon = value; }
+        public Icon Icon { get => form.Icon; set => form.Icon = value; }
+    }
+
+    public class XtraForm : Form
+    {
+        public XtraForm() { IconOptions = new FormIconOptions(this); }
+        public FormIconOptions IconOptions { get; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+    }
+
+    public static class XtraMessageBox
+    {
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
+        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+    }
+
+    public class XtraOpenFileDialog : Component
+    {
+        public string FileName { get; set; } = string.Empty;
+        public string[] FileNames { get; private set; } = new string[0];
+        public string Filter { get; set; } = string.Empty;
+        public int FilterIndex { get; set; } = 1;
+        public string Title { get; set; } = string.Empty;
+        public string InitialDirectory { get; set; } = string.Empty;
+        public string DefaultExt { get; set; } = string.Empty;
+        public bool CheckFileExists { get; set; } = true;
+        public bool Multiselect { get; set; }
+        public bool RestoreDirectory { get; set; }
+
+        public DialogResult ShowDialog() => ShowDialog(null);
+
+        public DialogResult ShowDialog(IWin32Window owner)
+        {
+            using (var dialog = new OpenFileDialog { FileName = FileName, Filter = Filter, FilterIndex = FilterIndex, Title = Title, InitialDirectory = InitialDirectory, DefaultExt = DefaultExt, CheckFileExists = CheckFileExists, Multiselect = Multiselect, RestoreDirectory = RestoreDirectory })
+            {
+                DialogResult result = owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
+                if (result == DialogResult.OK)
+                {
+                    FileName = dialog.FileName;
+                    FileNames = dialog.FileNames;
+                    FilterIndex = dialog.FilterIndex;
+                }
+                return result;
+            }
+        }
+    }
+
+    public class XtraSaveFileDialog : Component
+    {
+        public string FileName { get; set; } = string.Empty;
+        public string Filter { get; set; } = string.Empty;
+        public int FilterIndex { get; set; } = 1;
+        public string Title { get; set; } = string.Empty;
+        public string InitialDirectory { get; set; } = string.Empty;
+        public string DefaultExt { get; set; } = string.Empty;
+        public bool OverwritePrompt { get; set; } = true;
+        public bool RestoreDirectory { get; set; }
+
+        public DialogResult ShowDialog() => ShowDialog(null);
+
+        public DialogResult ShowDialog(IWin32Window owner)
+        {
+            using (var dialog = new SaveFileDialog { FileName = FileName, Filter = Filter, FilterIndex = FilterIndex, Title = Title, InitialDirectory = InitialDirectory, DefaultExt = DefaultExt, OverwritePrompt = OverwritePrompt, RestoreDirectory = RestoreDirectory })
+            {
+                DialogResult result = owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
+                if (result == DialogResult.OK)
+                {
+                    FileName = dialog.FileName;
+                    FilterIndex = dialog.FilterIndex;
+                }
+                return result;
+            }
+        }
+    }
+
+    public class XtraFolderBrowserDialog : Component
+    {
+        public string SelectedPath { get; set; } = string.Empty;
+        public string Description { get; set; } = string.Empty;
+        public string Title { get; set; } = string.Empty;
+        public bool ShowNewFolderButton { get; set; } = true;
+
+        public DialogResult ShowDialog() => ShowDialog(null);
+
+        public DialogResult ShowDialog(IWin32Window owner)
+        {
+            using (var dialog = new FolderBrowserDialog { SelectedPath = SelectedPath, Description = string.IsNullOrEmpty(Description) ? Title : Description, ShowNewFolderButton = ShowNewFolderButton })
+            {
+                DialogResult result = owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
+                if (result == DialogResult.OK)
+                    SelectedPath = dialog.SelectedPath;
+                return result;
+            }
+        }
+    }
+
+    public class NavigatorButton
+    {
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public string Hint { get; set; }
+    }
+
+    public class NavigatorButtonsBase
+    {
+        public NavigatorButton First { get; } = new NavigatorButton();
+        public NavigatorButton PrevPage { get; } = new NavigatorButton();
+        public NavigatorButton Prev { get; } = new NavigatorButton();
+        public NavigatorButton Next { get; } = new NavigatorButton();
+        public NavigatorButton NextPage { get; } = new NavigatorButton();
+        public NavigatorButton Last { get; } = new NavigatorButton();
+        public NavigatorButton Append { get; } = new NavigatorButton();
+        public NavigatorButton Remove { get; } = new NavigatorButton();
+        public NavigatorButton Edit { get; } = new NavigatorButton();
+        public NavigatorButton EndEdit { get; } = new NavigatorButton();
+        public NavigatorButton CancelEdit { get; } = new NavigatorButton();
+    }
+
+    public class DataNavigatorButtons : NavigatorButtonsBase { }
+    public class ControlNavigatorButtons : NavigatorButtonsBase { }
+
+    /// <summary>Navigation buttons over a BindingSource (first, previous, next, last).</summary>
+    public class DataNavigator : Control, ISupportInitialize
+    {
+        private readonly BindingNavigator navigator = new BindingNavigator(true) { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+
+        public DataNavigator()
+        {
+            Controls.Add(navigator);
+            Size = new Size(240, 24);
+        }
+
+        public DataNavigatorButtons Buttons { get; } = new DataNavigatorButtons();
+        public object StyleController { get; set; }
+
+        public object DataSource
+        {
+            get => navigator.BindingSource;
+            set => navigator.BindingSource = value as BindingSource;
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
