@@ -1,6 +1,6 @@
 // Stand-in for Infralution.Licensing.Forms (authenticated licensing): only the members that the installer helper and
 // the program call. It makes no key and verifies no signature, so no licence it reads is ever valid, and the
-// licence server it would ask is never reached: deauthentication always fails with a WebException.
+// licence server it would ask is never reached: authentication and deauthentication always fail with a WebException.
 using System;
 using System.IO;
 using System.Net;
@@ -30,6 +30,11 @@ namespace Infralution.Licensing.Forms
     public class AuthenticatedLicense
     {
         public AuthenticatedLicenseStatus Status { get; internal set; }
+
+        /// <summary>
+        /// The key the licence was authenticated with; none for a licence file that can't be verified.
+        /// </summary>
+        public string LicenseKey { get; internal set; }
 
         public string AuthenticationData { get; internal set; }
     }
@@ -67,6 +72,15 @@ namespace Infralution.Licensing.Forms
             if (string.IsNullOrEmpty(licenseFile) || !File.Exists(licenseFile))
                 return null;
             return new AuthenticatedLicense { Status = AuthenticatedLicenseStatus.InvalidSignature, AuthenticationData = File.ReadAllText(licenseFile) };
+        }
+
+        /// <summary>
+        /// Asks the licence server to authenticate the key (and would install the licence it sends back). The licence
+        /// server can't be reached from here: it always refuses, so no key is ever accepted.
+        /// </summary>
+        public AuthenticatedLicense AuthenticateLicense(string licenseKey)
+        {
+            throw new WebException("The licence server named in the licence parameters refused to authenticate the licence key.", WebExceptionStatus.ConnectFailure);
         }
 
         /// <summary>

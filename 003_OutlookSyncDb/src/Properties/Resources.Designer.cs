@@ -1865,6 +1865,42 @@ namespace OutlookSyncDb.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No licence is installed..
+        /// </summary>
+        internal static string LicenseNotInstalled {
+            get {
+                return ResourceManager.GetString("LicenseNotInstalled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The licence could not be verified (status: {0})..
+        /// </summary>
+        internal static string LicenseStatusNotValid {
+            get {
+                return ResourceManager.GetString("LicenseStatusNotValid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The licence covers versions released up to {0:d}; this version is newer..
+        /// </summary>
+        internal static string LicenseVersionNotCovered {
+            get {
+                return ResourceManager.GetString("LicenseVersionNotCovered", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No valid licence is installed: synchronization is not available. An evaluation licence can be requested at {0}..
+        /// </summary>
+        internal static string EvalRestrictionHint {
+            get {
+                return ResourceManager.GetString("EvalRestrictionHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The licence could not be read..
         /// </summary>
         internal static string LicenseReadingError {

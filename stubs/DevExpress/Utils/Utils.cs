@@ -53,7 +53,7 @@ namespace DevExpress.Utils
                 control.Font = new Font(control.Font, control.Font.Style | FontStyleDelta);
             if (!ForeColor.IsEmpty)
                 control.ForeColor = ForeColor;
-            if (!BackColor.IsEmpty)
+            if (!BackColor.IsEmpty && BackColor.A == 255)
                 control.BackColor = BackColor;
         }
     }
