@@ -8,6 +8,7 @@ namespace OutlookSyncDb.Tests
     /// <summary>
     /// The event-log tool's jobs, each run as its Main runs it: as a process against Mono's local event-log store.
     /// </summary>
+    [Collection("Event log")]
     public class EventLogToolTests
     {
         private static int runTool(string store, params string[] args)

@@ -12,6 +12,7 @@ namespace OutlookSyncDb.Tests
     /// <summary>
     /// The installer helper as the installer tool runs it: Install, then Uninstall, through an InstallContext.
     /// </summary>
+    [Collection("Event log")]
     public class InstallerTests
     {
         [Fact]
