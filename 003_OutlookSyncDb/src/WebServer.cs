@@ -45,6 +45,12 @@ namespace OutlookSyncDb
 
         private void contextReceivedCallback(IAsyncResult asyncResult)
         {
+            // ShutDown completes the pending wait; EndGetContext would throw on the closed listener.
+            if (!listener.IsListening)
+            {
+                return;
+            }
+
             var context = listener.EndGetContext(asyncResult);
 
             // get the next context asynchronously
@@ -96,7 +102,7 @@ namespace OutlookSyncDb
                 }
                 catch(Exception ex)
                 {
-                    LogWriter.Write(Resources.ErrorSyncWebserver, ex, EventIdType.WebServiceSyncError, null);
+                    LogWriter.Write(Resources.ErrorSyncWebserver, ex, EventIdType.WebServiceSyncError);
                 }
             }
             else
@@ -173,7 +179,8 @@ namespace OutlookSyncDb
                     }
                     catch(Exception ex)
                     {
-                        LogWriter.Write(HttpResource.ErrorRequest, ex, EventIdType.WebServiceError, null);
+                        LogWriter.Write(HttpResource.ErrorRequest, ex, EventIdType.WebServiceError);
+                        writeError(context, 500);
                     }
                     
                     break;
@@ -211,7 +218,6 @@ namespace OutlookSyncDb
                 string content = string.Format(HttpResource.ErrorPage, statusCode);
                 var buffer = Encoding.UTF8.GetBytes(content);
                 context.Response.StatusCode = statusCode;
-                context.Response.StatusDescription = content;
                 context.Response.OutputStream.Write(buffer, 0, buffer.Length);
                 context.Response.Close();
             }

@@ -197,10 +197,17 @@ namespace Redemption
         }
     }
 
-    /// <summary>An appointment. Start and End are local times; the recurrence pattern is part of the item.</summary>
+    /// <summary>An appointment. Start and End are local times; the recurrence pattern is part of the item, and so are the
+    /// changed (exceptions) and deleted instances of the series, keyed by the instance's original start.</summary>
     public class RDOAppointmentItem : RDOMail
     {
         internal const string RecurrencePrefix = "Recurrence.";
+        internal const string ExceptionPrefix = RecurrencePrefix + "Exception.";
+        internal const string DeletedPrefix = RecurrencePrefix + "Deleted.";
+
+        /// <summary>Set on an occurrence: the series it belongs to and the instance's original start.</summary>
+        internal RDOAppointmentItem Series;
+        internal DateTime OriginalStart;
 
         public bool AllDayEvent { get { return GetBool(nameof(AllDayEvent)); } set { SetRaw(nameof(AllDayEvent), value); } }
         public bool ForceUpdateToAllAttendees { get { return GetBool(nameof(ForceUpdateToAllAttendees)); } set { SetRaw(nameof(ForceUpdateToAllAttendees), value); } }
@@ -267,18 +274,31 @@ namespace Redemption
 
         public bool IsRecurring
         {
-            get { return GetRaw(RecurrencePrefix + nameof(RDORecurrencePattern.RecurrenceType)) != null; }
+            get { return Series != null || GetRaw(RecurrencePrefix + nameof(RDORecurrencePattern.RecurrenceType)) != null; }
         }
 
-        /// <summary>0 = not recurring, 1 = master of a series.</summary>
+        /// <summary>0 = not recurring, 1 = master of a series, 2 = an occurrence, 3 = a changed occurrence (exception).</summary>
         public int RecurrenceState
         {
-            get { return IsRecurring ? 1 : 0; }
+            get
+            {
+                if (Series != null)
+                {
+                    string prefix = ExceptionPrefix + Stamp(OriginalStart);
+                    return Series.PropertyKeys.Any(k => k.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)) ? 3 : 2;
+                }
+                return IsRecurring ? 1 : 0;
+            }
         }
 
-        /// <summary>The recurrence pattern; an appointment that has none becomes a weekly series on its start day.</summary>
+        /// <summary>The recurrence pattern (an occurrence gives its series'); an appointment that has none becomes a weekly
+        /// series on its start day.</summary>
         public RDORecurrencePattern GetRecurrencePattern()
         {
+            if (Series != null)
+            {
+                return Series.GetRecurrencePattern();
+            }
             var pattern = new RDORecurrencePattern(this);
             if (!IsRecurring)
             {
@@ -296,6 +316,52 @@ namespace Redemption
         public void ClearRecurrencePattern()
         {
             RemoveWhere(k => k.StartsWith(RecurrencePrefix, StringComparison.OrdinalIgnoreCase));
+        }
+
+        internal static string Stamp(DateTime originalStart)
+        {
+            return originalStart.ToString("yyyyMMddHHmm", CultureInfo.InvariantCulture) + ".";
+        }
+
+        /// <summary>An instance of the series: the series' values at the instance's time, with the instance's changes.</summary>
+        internal RDOAppointmentItem CreateOccurrence(DateTime originalStart)
+        {
+            var occurrence = new RDOAppointmentItem { Series = this, OriginalStart = originalStart, Store = Store, FolderId = FolderId, ObjectId = ObjectId, IsSaved = true };
+            foreach (string key in PropertyKeys.Where(k => !k.StartsWith(RecurrencePrefix, StringComparison.OrdinalIgnoreCase)).ToList())
+            {
+                occurrence.SetRaw(key, GetRaw(key));
+            }
+            occurrence.Start = originalStart;
+            occurrence.End = originalStart + (End - Start);
+            string prefix = ExceptionPrefix + Stamp(originalStart);
+            foreach (string key in PropertyKeys.Where(k => k.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)).ToList())
+            {
+                occurrence.SetRaw(key.Substring(prefix.Length), GetRaw(key));
+            }
+            occurrence.RecipientList.AddRange(RecipientList);
+            occurrence.AttachmentList.AddRange(AttachmentList);
+            occurrence.ClearDirty();
+            return occurrence;
+        }
+
+        /// <summary>Keeps the changed values of an occurrence as an exception of the series and saves the series.</summary>
+        internal void SaveOccurrence(RDOAppointmentItem occurrence, IEnumerable<string> changedKeys)
+        {
+            string prefix = ExceptionPrefix + Stamp(occurrence.OriginalStart);
+            foreach (string key in changedKeys.ToList())
+            {
+                SetRaw(prefix + key, occurrence.GetRaw(key));
+            }
+            Save();
+        }
+
+        /// <summary>Removes an instance (and its changes) from the series and saves the series.</summary>
+        internal void DeleteOccurrence(DateTime originalStart)
+        {
+            string stamp = Stamp(originalStart);
+            RemoveWhere(k => k.StartsWith(ExceptionPrefix + stamp, StringComparison.OrdinalIgnoreCase));
+            SetRaw(DeletedPrefix + stamp, true);
+            Save();
         }
     }
 
@@ -335,6 +401,85 @@ namespace Redemption
         {
             get { return PatternEndKind == rdoRecurrenceEndKind.rekNoEndDate; }
             set { PatternEndKind = value ? rdoRecurrenceEndKind.rekNoEndDate : rdoRecurrenceEndKind.rekEndByDate; }
+        }
+
+        /// <summary>An instance of the series by its 1-based index or by its date (either may be passed): the series'
+        /// values at the instance's time, with the changes saved for it. Saving the instance keeps its changes as an
+        /// exception of the series; deleting it removes it from the series. No instance there (or a deleted one) is an
+        /// error.</summary>
+        public RDOAppointmentItem GetOccurence(object StartDate)
+        {
+            DateTime start = default(DateTime);
+            if (StartDate is DateTime date)
+            {
+                start = Instances().TakeWhile(x => x.Date <= date.Date).FirstOrDefault(x => x.Date == date.Date);
+            }
+            else if (Convert.ToInt32(StartDate, CultureInfo.InvariantCulture) >= 1)
+            {
+                start = Instances().Skip(Convert.ToInt32(StartDate, CultureInfo.InvariantCulture) - 1).FirstOrDefault();
+            }
+            if (!owner.IsRecurring || start == default(DateTime) || owner.GetRaw(RDOAppointmentItem.DeletedPrefix + RDOAppointmentItem.Stamp(start)) != null)
+            {
+                throw new System.Runtime.InteropServices.COMException("MAPI_E_NOT_FOUND: the series has no instance " + StartDate, unchecked((int)0x8004010F));
+            }
+            return owner.CreateOccurrence(start);
+        }
+
+        /// <summary>The start times of the series' instances in order, deleted ones included.</summary>
+        internal IEnumerable<DateTime> Instances()
+        {
+            DateTime first = (PatternStartDate == PropValues.NoDate ? owner.Start : PatternStartDate).Date;
+            int count = 0;
+            for (DateTime day = first; day.Year < 4500; day = day.AddDays(1))
+            {
+                if (PatternEndKind == rdoRecurrenceEndKind.rekEndByDate && day > EndTime.Date
+                    || PatternEndKind == rdoRecurrenceEndKind.rekEndAfterOccurrences && count >= Occurrences)
+                {
+                    yield break;
+                }
+                if (Matches(day, first))
+                {
+                    count++;
+                    yield return day + owner.Start.TimeOfDay;
+                }
+            }
+        }
+
+        private bool Matches(DateTime day, DateTime first)
+        {
+            int interval = Math.Max(1, Interval);
+            int months = (day.Year - first.Year) * 12 + day.Month - first.Month;
+            int dayOfMonth = DayOfMonth > 0 ? DayOfMonth : first.Day;
+            bool inMonth = day.Month == (MonthOfYear > 0 ? MonthOfYear : first.Month) && (day.Year - first.Year) % interval == 0;
+            switch (RecurrenceType)
+            {
+                case rdoRecurrenceType.olRecursDaily:
+                    return DayOfWeekMask == 62 ? InMask(day) : (day - first).Days % interval == 0;
+                case rdoRecurrenceType.olRecursWeekly:
+                    return InMask(day) && ((day - first).Days + (int)first.DayOfWeek) / 7 % interval == 0;
+                case rdoRecurrenceType.olRecursMonthly:
+                    return months % interval == 0 && day.Day == Math.Min(dayOfMonth, DateTime.DaysInMonth(day.Year, day.Month));
+                case rdoRecurrenceType.olRecursMonthNth:
+                    return months % interval == 0 && IsNth(day);
+                case rdoRecurrenceType.olRecursYearly:
+                    return inMonth && day.Day == Math.Min(dayOfMonth, DateTime.DaysInMonth(day.Year, day.Month));
+                default:
+                    return inMonth && IsNth(day);
+            }
+        }
+
+        private bool InMask(DateTime day)
+        {
+            return (DayOfWeekMask & (1 << (int)day.DayOfWeek)) != 0;
+        }
+
+        /// <summary>The day is the Instance-th day of its month that the mask names (Instance 5: the last one).</summary>
+        private bool IsNth(DateTime day)
+        {
+            int daysInMonth = DateTime.DaysInMonth(day.Year, day.Month);
+            return InMask(day) && (Instance >= 5
+                ? !Enumerable.Range(day.Day + 1, daysInMonth - day.Day).Any(d => InMask(new DateTime(day.Year, day.Month, d)))
+                : Enumerable.Range(1, day.Day).Count(d => InMask(new DateTime(day.Year, day.Month, d))) == Instance);
         }
     }
 

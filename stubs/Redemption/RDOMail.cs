@@ -150,9 +150,15 @@ namespace Redemption
         {
         }
 
-        /// <summary>Writes the item to its folder.</summary>
+        /// <summary>Writes the item to its folder; an occurrence of a series is kept as an exception of the series.</summary>
         public void Save()
         {
+            if (this is RDOAppointmentItem occurrence && occurrence.Series != null)
+            {
+                occurrence.Series.SaveOccurrence(occurrence, dirty);
+                dirty.Clear();
+                return;
+            }
             DateTime now = DateTime.Now;
             bool onlyReadFlag = IsSaved && dirty.Count > 0 && dirty.All(k => string.Equals(k, nameof(UnRead), StringComparison.OrdinalIgnoreCase));
             OnSaving();
@@ -212,6 +218,11 @@ namespace Redemption
         /// <summary>Deletes the item: moved to Deleted Items with dfMoveToDeletedItems, removed otherwise.</summary>
         public void Delete(object DeleteFlags = null)
         {
+            if (this is RDOAppointmentItem occurrence && occurrence.Series != null)
+            {
+                occurrence.Series.DeleteOccurrence(occurrence.OriginalStart);
+                return;
+            }
             var flags = DeleteFlags is redDeleteFlags f ? f : DeleteFlags is int i ? (redDeleteFlags)i : redDeleteFlags.dfSoftDelete;
             if (!IsSaved)
             {
@@ -251,6 +262,17 @@ namespace Redemption
                 props[key] = value;
             }
             dirty.Add(key);
+        }
+
+        internal IEnumerable<string> PropertyKeys
+        {
+            get { return props.Keys; }
+        }
+
+        /// <summary>Takes the current values as the saved ones (an occurrence starts from its series' values).</summary>
+        internal void ClearDirty()
+        {
+            dirty.Clear();
         }
 
         internal void RemoveWhere(Func<string, bool> predicate)

@@ -8,6 +8,10 @@ namespace OutlookSyncDb.Common;
 public static class Constants
 {
     public const string RemoteSupportExeFile = "AnyDesk-Client.exe";
+    /// <summary> Outlook item type numbers as <see cref="Outlook.OutlookFieldProperties.ItemType"/> holds them. </summary>
+    public const int olMail = (int)Outlook.OutlookItemType.olMailItem;
+    public const int olAppointment = (int)Outlook.OutlookItemType.olAppointmentItem;
+    public const int olContact = (int)Outlook.OutlookItemType.olContactItem;
     private static string taskAuthor;
     private static string appNameForTask;
     private static string appName;

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Microsoft.Win32.TaskScheduler;
 using OutlookSyncDb.Ews;
-using OutlookSyncDb.License;
 
 namespace OutlookSyncDb.Common;
 

@@ -24,7 +24,7 @@ namespace OutlookSyncDb.Data
 
         public override string ToString()
         {
-            if (Behaviour == OutlookSyncDb.Data.TransformerBehaviour.AlwaysApply)
+            if (Behaviour == OutlookSyncDb.Data.TransformerBehaviour.Default)
             {
                 return Value;
             }

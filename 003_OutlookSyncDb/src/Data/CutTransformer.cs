@@ -29,7 +29,7 @@ namespace OutlookSyncDb.Data
 
         public object FromDbToOutlookValue(object value)
         {
-            if (direction == TransformUniDirection.FromDb)
+            if (direction == TransformUniDirection.ToOutlook)
             {
                 String val = Convert.ToString(value);
 

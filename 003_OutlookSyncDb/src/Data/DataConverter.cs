@@ -43,7 +43,7 @@ namespace OutlookSyncDb.Data
             IOneWayTransformerParameter oneWayParameter = relation.Transformer?.Parameter as IOneWayTransformerParameter;
             if (relation.ToDbBehaviour == TransmissionBehaviour.Never ||
                 (relation.ToDbBehaviour == TransmissionBehaviour.OnlyNew && !isNewItem) ||
-                (oneWayParameter != null && oneWayParameter.OneWayDirection == OneWayDirection.FromDbToOutlook && !oneWayParameter.ReturnRawInReverse) ||
+                (oneWayParameter != null && oneWayParameter.OneWayDirection == TransformUniDirection.ToOutlook && !oneWayParameter.ReturnRawInReverse) ||
                 (!relation.HasDbField()) ||
                 (profile.BodyFieldSettings.WriteOnly && relation.OutlookField.IsBodyField))
                 return false;
@@ -65,10 +65,10 @@ namespace OutlookSyncDb.Data
             // get picture
             if (relation.OutlookField.FieldName == "ContactPicturePath")
             {
-                if (Convert.ToBoolean(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "HasPicture", ItemType = OlItemType.olContactItem, DataType = OutlookFieldType.Boolean })))
+                if (Convert.ToBoolean(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "HasPicture", ItemType = (int)OutlookItemType.olContactItem, DataType = OutlookFieldType.Boolean })))
                 {
                     // get an info if the picture is new
-                    bool isNewPicture = string.IsNullOrEmpty(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePath", ItemType = OlItemType.olContactItem, DataType = OutlookFieldType.String }) as string);
+                    bool isNewPicture = string.IsNullOrEmpty(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePath", ItemType = (int)OutlookItemType.olContactItem, DataType = OutlookFieldType.String }) as string);
 
                     // save the picture, if it is new
                     if (isNewPicture)
@@ -85,12 +85,12 @@ namespace OutlookSyncDb.Data
                             {
                                 using (FileStream file = new FileStream(picturePath, FileMode.Create))
                                 {
-                                    byte[] bytes = outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicture", ItemType = OlItemType.olContactItem, DataType = OutlookFieldType.Binary }) as byte[];
+                                    byte[] bytes = outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicture", ItemType = (int)OutlookItemType.olContactItem, DataType = OutlookFieldType.Binary }) as byte[];
                                     file.Write(bytes, 0, bytes.Length);
                                 }
 
                                 // save path in the entry
-                                outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = OlItemType.olContactItem, DataType = OutlookFieldType.String }, picturePath);
+                                outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = (int)OutlookItemType.olContactItem, DataType = OutlookFieldType.String }, picturePath);
                             }
                             catch (Exception ex)
                             {
@@ -107,7 +107,7 @@ namespace OutlookSyncDb.Data
                     // remove entry info
                     try
                     {
-                        outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = OlItemType.olContactItem, DataType = OutlookFieldType.String }, null);
+                        outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = (int)OutlookItemType.olContactItem, DataType = OutlookFieldType.String }, null);
                     }
                     catch (Exception ex)
                     {
@@ -179,7 +179,7 @@ namespace OutlookSyncDb.Data
             IOneWayTransformerParameter oneWayParameter = relation.Transformer?.Parameter as IOneWayTransformerParameter;
             if (relation.ToDbBehaviour == TransmissionBehaviour.Never || 
                 (relation.ToDbBehaviour == TransmissionBehaviour.OnlyNew && !isNewItem) ||
-                (oneWayParameter != null && oneWayParameter.OneWayDirection == OneWayDirection.FromDbToOutlook && !oneWayParameter.ReturnRawInReverse) ||
+                (oneWayParameter != null && oneWayParameter.OneWayDirection == TransformUniDirection.ToOutlook && !oneWayParameter.ReturnRawInReverse) ||
                 (!relation.HasDbField()))
                 return false;
 

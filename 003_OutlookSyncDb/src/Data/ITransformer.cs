@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace OutlookSyncDb.Data
 {
-    interface ITransformer
+    public interface ITransformer
     {
         BaseParameter GetDefaultParameter();
         object FromDbToOutlookValue(object value);

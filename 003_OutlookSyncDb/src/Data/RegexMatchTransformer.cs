@@ -86,7 +86,7 @@ namespace OutlookSyncDb.Data
 
         public object FromOutlookToDbValue(object value)
         {
-            if (direction != TransformUniDirection.FromDb)
+            if (direction != TransformUniDirection.ToOutlook)
             {
                 return getValue(value);
             }

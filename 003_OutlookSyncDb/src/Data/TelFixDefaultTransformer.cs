@@ -42,7 +42,7 @@ namespace OutlookSyncDb.Data
 
         public object FromDbToOutlookValue(object value)
         {
-            if (parameter.Direction == OutlookSyncDb.Data.TransformDirection.Both || parameter.Direction == OutlookSyncDb.Data.TransformDirection.FromDb)
+            if (parameter.Direction == OutlookSyncDb.Data.TransformDirection.Both || parameter.Direction == OutlookSyncDb.Data.TransformDirection.ToOutlook)
             {
                 PhoneNumber pn = new PhoneNumber(Convert.ToString(value), settings);
 

@@ -7,10 +7,10 @@ using System.Xml.XPath;
 
 namespace OutlookSyncDb.Data
 {
-    [Transformer(Caption = "Transformer.Title.CountryCode", ParameterType = typeof(Parameters.CountryCodeParameter))]
+    [Transformer(Caption = "Transformer.Title.CountryCode", ParameterType = typeof(CountryCodeParameter))]
     class CountryCodeTransformer : ITransformer
     {
-        readonly Parameters.CountryCodeParameter parameter;
+        readonly CountryCodeParameter parameter;
 
         static readonly List<CountryCodeItem> countryItems;
 
@@ -266,19 +266,19 @@ namespace OutlookSyncDb.Data
             countryItems.Add(new CountryCodeItem("CY", "Zypern", "Cyprus"));
         }
 
-        public CountryCodeTransformer(Parameters.CountryCodeParameter parameter)
+        public CountryCodeTransformer(CountryCodeParameter parameter)
         {
             this.parameter = parameter;
         }
 
-        private string getCountryName(string code, Parameters.CountryCodeLanguage language)
+        private string getCountryName(string code, CountryCodeLanguage language)
         {
             var item = countryItems.FirstOrDefault(x => string.Compare(code?.Trim(), x.CountryCode, true) == 0);
             if (item != null)
             {
                 switch (language)
                 {
-                    case Parameters.CountryCodeLanguage.De:
+                    case CountryCodeLanguage.De:
                         return item.CountryDe;
                     default:
                         return item.CounryEn;
@@ -290,16 +290,16 @@ namespace OutlookSyncDb.Data
             }
         }
 
-        private string getCountryCode(string name, Parameters.CountryCodeLanguage language)
+        private string getCountryCode(string name, CountryCodeLanguage language)
         {
             CountryCodeItem item;
 
             switch (language)
             {
-                case Parameters.CountryCodeLanguage.De:
+                case CountryCodeLanguage.De:
                     item = countryItems.FirstOrDefault(x => string.Compare(name?.Trim(), x.CountryDe, true) == 0);
                     break;
-                case Parameters.CountryCodeLanguage.En:
+                case CountryCodeLanguage.En:
                 default:
                     item = countryItems.FirstOrDefault(x => string.Compare(name?.Trim(), x.CounryEn, true) == 0);
                     break;
@@ -347,9 +347,9 @@ namespace OutlookSyncDb.Data
             }
         }
 
-        public Parameters.BaseParameter GetDefaultParameter()
+        public BaseParameter GetDefaultParameter()
         {
-            return new Parameters.CountryCodeParameter();
+            return new CountryCodeParameter();
         }
     }
     /// <summary>
@@ -358,10 +358,10 @@ namespace OutlookSyncDb.Data
     public class WebServiceLookupTableTransformer : ITransformer
     {
         LookupItem[] lookupArray = null;
-        Parameters.WebServiceLookupTableParameter parameter = default;
+        WebServiceLookupTableParameter parameter = default;
 
         //Constructor transformer with parameter and lookuplist
-        public WebServiceLookupTableTransformer(Parameters.WebServiceLookupTableParameter parameter, LookupItem[] lookupArray)
+        public WebServiceLookupTableTransformer(WebServiceLookupTableParameter parameter, LookupItem[] lookupArray)
         {
             this.lookupArray = lookupArray;
             this.parameter = parameter;
@@ -453,9 +453,9 @@ namespace OutlookSyncDb.Data
             }
         }
 
-        public Parameters.BaseParameter GetDefaultParameter()
+        public BaseParameter GetDefaultParameter()
         {
-            return new Parameters.WebServiceLookupTableParameter();
+            return new WebServiceLookupTableParameter();
         }
     }
 }

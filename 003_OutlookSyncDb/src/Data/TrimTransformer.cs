@@ -51,7 +51,7 @@ namespace OutlookSyncDb.Data
         /// <returns>The converted value.</returns>
         public object  FromDbToOutlookValue(object value)
         {
-            if (direction == TransformDirection.Both || direction == TransformDirection.FromDb)
+            if (direction == TransformDirection.Both || direction == TransformDirection.ToOutlook)
             {
                 switch (method)
                 {

@@ -69,16 +69,16 @@ namespace OutlookSyncDb.Data
         public object FromDbToOutlookValue(object value)
         {
             byte[] data = DbWebServiceReaderHelper.TransformDataIfNeeded(Encoding.UTF8.GetBytes(Convert.ToString(value)), parameter.XsltToOutlook,
-                parameter.JsonToDb ? ReaderWriterDataFormat.Json : ReaderWriterDataFormat.Xml,
-                parameter.JsonToOutlook ? ReaderWriterDataFormat.Json : ReaderWriterDataFormat.Xml);
+                parameter.JsonToDb ? ReaderWriterDataFormat.JSON : ReaderWriterDataFormat.XML,
+                parameter.JsonToOutlook ? ReaderWriterDataFormat.JSON : ReaderWriterDataFormat.XML);
             return Encoding.UTF8.GetString(data);
         }
 
         public object FromOutlookToDbValue(object value)
         {
             byte[] data = DbWebServiceReaderHelper.TransformDataIfNeeded(Encoding.UTF8.GetBytes(Convert.ToString(value)), parameter.XsltToDb,
-                parameter.JsonToOutlook ? ReaderWriterDataFormat.Json : ReaderWriterDataFormat.Xml,
-                parameter.JsonToDb ? ReaderWriterDataFormat.Json : ReaderWriterDataFormat.Xml);
+                parameter.JsonToOutlook ? ReaderWriterDataFormat.JSON : ReaderWriterDataFormat.XML,
+                parameter.JsonToDb ? ReaderWriterDataFormat.JSON : ReaderWriterDataFormat.XML);
             return Encoding.UTF8.GetString(data);
         }
     }

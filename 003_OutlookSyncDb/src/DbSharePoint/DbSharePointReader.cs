@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net;
 using System.Security;
 using System.Xml;
-using Microsoft.SharePoint.Client.Utilities;
 
 namespace OutlookSyncDb.DbSharePoint
 {

@@ -214,7 +214,7 @@ namespace OutlookSyncDb.Ews
         var categories = profile.EwsFolder.GetCategoriesFromText(profile.EwsFolder.CategoryFilter);
         if (categories.Length > 0)
         {
-          if (profile.EwsFolder.CategoryFilterType == OutlookSyncDb.SynchronizeProfile.CategoryFilterType.IncludeCategories)
+          if (profile.EwsFolder.CategoryFilterType == OutlookSyncDb.SynchronizeProfile.EwsCategoryFilterType.IncludeSomeone)
           {
             contentFilter = string.Join(" OR ", categories.Select(x => "System.Category:\"" + x + "\""));
           }

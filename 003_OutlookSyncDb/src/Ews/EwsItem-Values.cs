@@ -1,9 +1,7 @@
 using OutlookSyncDb.Data;
 using OutlookSyncDb.Ews.Extensions;
-using OutlookSyncDb.ExchangeWebService;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
-using OutlookSyncDb.Rtf;
 using OutlookSyncDb.SynchronizeProfile;
 using System;
 using Microsoft.Exchange.WebServices.Data;
@@ -25,7 +23,7 @@ namespace OutlookSyncDb.Ews
                 {
                     #region olContactItem
 
-                    case OlItemType.olContactItem:
+                    case (int)OutlookItemType.olContactItem:
 
                         switch (propertyName)
                         {
@@ -343,7 +341,7 @@ namespace OutlookSyncDb.Ews
 
                     #region olAppointmentItem
 
-                    case OlItemType.olAppointmentItem:
+                    case (int)OutlookItemType.olAppointmentItem:
 
                         switch (propertyName)
                         {
@@ -611,30 +609,30 @@ namespace OutlookSyncDb.Ews
                                 return start;
 
                             case "GlobalAppointmentID":
-                                return this.ByteArrayToHexString((byte[])this.getValue(fieldProperties));
+                                return ByteArrayToHexString((byte[])this.getValue(fieldProperties));
 
                             case "MyResponseType":
                                 return Convert.ToInt32(this.getValue(fieldProperties));
 
                             case "AppointmentIdentifier":
-                                var exceptionReplaceTime = this.getValue(new OutlookFieldProperties { FieldName = "ExceptionReplaceTime", ItemType = OlItemType.olAppointmentItem, DataType = OutlookFieldType.Date });
+                                var exceptionReplaceTime = this.getValue(new OutlookFieldProperties { FieldName = "ExceptionReplaceTime", ItemType = (int)OutlookItemType.olAppointmentItem, DataType = OutlookFieldType.Date });
                                 if (exceptionReplaceTime == null) exceptionReplaceTime = ((Appointment)this.item).Start.ToUniversalTime();
-                                var globalAid = this.ByteArrayToHexString((byte[])this.getValue(fieldProperties));
+                                var globalAid = ByteArrayToHexString((byte[])this.getValue(fieldProperties));
                                 return string.Format("{0}__{1:yy-MM-dd HH:mm}__{2}", globalAid, exceptionReplaceTime, this.profile.Uid);
 
                             case "AppointmentIdentifier2":
                                 if (((Appointment)this.item).AppointmentType == AppointmentType.Single)
                                 {
-                                    var exceptionReplaceTime3 = this.getValue(new OutlookFieldProperties { FieldName = "ExceptionReplaceTime", ItemType = OlItemType.olAppointmentItem, DataType = OutlookFieldType.Date });
+                                    var exceptionReplaceTime3 = this.getValue(new OutlookFieldProperties { FieldName = "ExceptionReplaceTime", ItemType = (int)OutlookItemType.olAppointmentItem, DataType = OutlookFieldType.Date });
                                     if (exceptionReplaceTime3 == null) exceptionReplaceTime3 = ((Appointment)this.item).Start.ToUniversalTime();
-                                    var globalAid3 = this.ByteArrayToHexString((byte[])this.getValue(fieldProperties));
+                                    var globalAid3 = ByteArrayToHexString((byte[])this.getValue(fieldProperties));
                                     return string.Format("{0}__00-00-00 00:00__{1}", globalAid3, this.profile.Uid);
                                 }
                                 else
                                 {
-                                    var exceptionReplaceTime2 = this.getValue(new OutlookFieldProperties { FieldName = "ExceptionReplaceTime", ItemType = OlItemType.olAppointmentItem, DataType = OutlookFieldType.Date });
+                                    var exceptionReplaceTime2 = this.getValue(new OutlookFieldProperties { FieldName = "ExceptionReplaceTime", ItemType = (int)OutlookItemType.olAppointmentItem, DataType = OutlookFieldType.Date });
                                     if (exceptionReplaceTime2 == null) exceptionReplaceTime2 = ((Appointment)this.item).Start.ToUniversalTime();
-                                    var globalAid2 = this.ByteArrayToHexString((byte[])this.getValue(fieldProperties));
+                                    var globalAid2 = ByteArrayToHexString((byte[])this.getValue(fieldProperties));
                                     return string.Format("{0}__{1:yy-MM-dd HH:mm}__{2}", globalAid2, exceptionReplaceTime2, this.profile.Uid);
                                 }
                             case "ResponseStatus":
@@ -693,7 +691,7 @@ namespace OutlookSyncDb.Ews
 
                     #region olTaskItem
 
-                    case OlItemType.olTaskItem:
+                    case (int)OutlookItemType.olTaskItem:
 
                         switch (propertyName)
                         {
@@ -767,7 +765,7 @@ namespace OutlookSyncDb.Ews
 
                     #region olNote
 
-                    case OlItemType.olNote:
+                    case (int)OutlookItemType.olNoteItem:
 
                         switch (propertyName)
                         {
@@ -788,7 +786,7 @@ namespace OutlookSyncDb.Ews
 
                     #region olJournalItem
 
-                    case OlItemType.olJournalItem:
+                    case (int)OutlookItemType.olJournalItem:
 
                         switch (propertyName)
                         {
@@ -866,7 +864,7 @@ namespace OutlookSyncDb.Ews
                                     byte[] dd = new byte[l];
                                     Array.Copy(entryId, 48, dd, 0, l); // obsah
 
-                                    var entryIdText = this.ByteArrayToHexString(dd);
+                                    var entryIdText = ByteArrayToHexString(dd);
 
                                     return this.profile.ContactLinkSettings.GetLinkIdFromEntryId(entryIdText);
                                 }
@@ -996,7 +994,7 @@ namespace OutlookSyncDb.Ews
                                 return this.item.Categories?.ToSemicolonSeparatedString();
 
                             case "CategoriesXml":
-                                return this.item.Categories?.ToXml(this.AttendeesXmlRoot, "category");
+                                return this.item.Categories?.ToXml(AttendeesXmlRoot, "category");
 
                             case "CC":
                                 return this.item.DisplayCc;

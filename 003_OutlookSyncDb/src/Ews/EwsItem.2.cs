@@ -29,7 +29,7 @@ namespace OutlookSyncDb.Ews
                 propertySet.Add(AppointmentSchema.StartTimeZone);
                 propertySet.Add(AppointmentSchema.EndTimeZone);
             }
-            if (profile.EwsFolder.DefaultItemType == ImportExportItemType.Mixed)
+            if (profile.EwsFolder.DefaultItemType == OutlookItemType.olMailItem)
             {
                 propertySet.Add(ItemSchema.ItemClass);
             }
@@ -78,7 +78,7 @@ namespace OutlookSyncDb.Ews
                     {
                         FieldName = "ExceptionReplaceTime",
                         DataType = OutlookFieldType.Date,
-                        ItemType = OutlookItemType.Appointment
+                        ItemType = (int)OutlookItemType.olAppointmentItem
                     }));
                 }
                 if (profile.GetAssignedOutlookFieldProperties().Any(x => x.FieldName == "AppointmentIdentifier2"))
@@ -88,7 +88,7 @@ namespace OutlookSyncDb.Ews
                     {
                         FieldName = "ExceptionReplaceTime",
                         DataType = OutlookFieldType.Date,
-                        ItemType = OutlookItemType.Appointment
+                        ItemType = (int)OutlookItemType.olAppointmentItem
                     }));
                     propertySet.Add(AppointmentSchema.AppointmentType);
                 }
@@ -104,16 +104,16 @@ namespace OutlookSyncDb.Ews
                     if (fieldProperties.FieldName.StartsWith("DbPreset"))
                         continue;
 
-                    OutlookItemType itemType = fieldProperties.ItemType;
+                    OutlookItemType itemType = (OutlookItemType)fieldProperties.ItemType;
                     switch (itemType)
                     {
-                        case OutlookItemType.Task:
+                        case OutlookItemType.olTaskItem:
                             if (fieldProperties.IsBodyField == true)
                             {
                                 propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                 {
                                     DataType = OutlookFieldType.Date,
-                                    ItemType = OutlookItemType.Task,
+                                    ItemType = (int)OutlookItemType.olTaskItem,
                                     FieldName = "Body"
                                 }));
                                 break;
@@ -125,7 +125,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.Date,
-                                        ItemType = OutlookItemType.Task,
+                                        ItemType = (int)OutlookItemType.olTaskItem,
                                         FieldName = "ReminderTime"
                                     }));
                                     break;
@@ -139,7 +139,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.Date,
-                                        ItemType = OutlookItemType.Task,
+                                        ItemType = (int)OutlookItemType.olTaskItem,
                                         FieldName = "Body"
                                     }));
                                     break;
@@ -147,7 +147,7 @@ namespace OutlookSyncDb.Ews
                                     throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                             }
                             break;
-                        case OutlookItemType.Appointment:
+                        case OutlookItemType.olAppointmentItem:
                             switch (fieldProperties.FieldName)
                             {
                                 case "Start_Date":
@@ -155,7 +155,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.Date,
-                                        ItemType = OutlookItemType.Appointment,
+                                        ItemType = (int)OutlookItemType.olAppointmentItem,
                                         FieldName = "Start"
                                     }));
                                     break;
@@ -165,7 +165,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.Date,
-                                        ItemType = OutlookItemType.Appointment,
+                                        ItemType = (int)OutlookItemType.olAppointmentItem,
                                         FieldName = "End"
                                     }));
                                     break;
@@ -173,7 +173,7 @@ namespace OutlookSyncDb.Ews
                                     throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                             }
                             break;
-                        case OutlookItemType.Contact:
+                        case OutlookItemType.olContactItem:
                             switch (fieldProperties.FieldName)
                             {
                                 case "LastNameFirstName":
@@ -181,13 +181,13 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "FirstName"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "LastName"
                                     }));
                                     break;
@@ -195,13 +195,13 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "Email2Address"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "Email3Address"
                                     }));
                                     break;
@@ -209,25 +209,25 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "BusinessTelephoneNumber"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "AssistantTelephoneNumber"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "MobileTelephoneNumber"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "HomeTelephoneNumber"
                                     }));
                                     break;
@@ -237,19 +237,19 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "CompanyName"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "LastName"
                                     }));
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "FirstName"
                                     }));
                                     break;
@@ -263,7 +263,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "BusinessAddressStreet"
                                     }));
                                     break;
@@ -277,7 +277,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "HomeAddressStreet"
                                     }));
                                     break;
@@ -291,7 +291,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "OtherAddressStreet"
                                     }));
                                     break;
@@ -301,7 +301,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "MailingAddressStreet"
                                     }));
                                     break;
@@ -311,7 +311,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "BusinessTelephoneNumber"
                                     }));
                                     break;
@@ -321,7 +321,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "BusinessFaxNumber"
                                     }));
                                     break;
@@ -331,7 +331,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "HomeTelephoneNumber"
                                     }));
                                     break;
@@ -341,7 +341,7 @@ namespace OutlookSyncDb.Ews
                                     propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties
                                     {
                                         DataType = OutlookFieldType.String,
-                                        ItemType = OutlookItemType.Contact,
+                                        ItemType = (int)OutlookItemType.olContactItem,
                                         FieldName = "MobileTelephoneNumber"
                                     }));
                                     break;
@@ -349,9 +349,9 @@ namespace OutlookSyncDb.Ews
                                     throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                             }
                             break;
-                        case OutlookItemType.Exchange:
-                        case OutlookItemType.Mail:
-                        case OutlookItemType.Note:
+                        case OutlookItemType.olPostItem:
+                        case OutlookItemType.olMailItem:
+                        case OutlookItemType.olNoteItem:
                             throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                     }
                 }

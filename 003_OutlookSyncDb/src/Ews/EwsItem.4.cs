@@ -48,9 +48,9 @@ namespace OutlookSyncDb.Ews
 				break;
 			}
 
-			switch (fieldProperties.ItemType)
+			switch ((OutlookItemType)fieldProperties.ItemType)
 			{
-			case OutlookItemType.EmailItem:
+			case OutlookItemType.olMailItem:
 				switch (fieldProperties.FieldName)
 				{
 				// https://msdn.microsoft.com/en-us/library/office/aa493236(v=exchg.150).aspx
@@ -289,7 +289,7 @@ namespace OutlookSyncDb.Ews
 					return ItemSchema.Id;
 				} break;
 
-			case OutlookItemType.AppointmentItem:
+			case OutlookItemType.olAppointmentItem:
 				switch (fieldProperties.FieldName)
 				{
 				case "MyResponseType":
@@ -404,7 +404,7 @@ namespace OutlookSyncDb.Ews
 					return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Appointment, 33280, mapiDataType);
 				} break;
 
-			case OutlookItemType.ContactItem:
+			case OutlookItemType.olContactItem:
 				switch (fieldProperties.FieldName)
 				{
 				case "Anniversary":
@@ -721,7 +721,7 @@ namespace OutlookSyncDb.Ews
 				#endregion
 				} break;
 
-			case OutlookItemType.TaskItem:
+			case OutlookItemType.olTaskItem:
 				switch (fieldProperties.FieldName)
 				{
 				case "ActualWork":
@@ -787,7 +787,7 @@ namespace OutlookSyncDb.Ews
 					return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Task, 33051, mapiDataType);
 				} break;
 			
-			case OutlookItemType.NoteItem:
+			case OutlookItemType.olNoteItem:
 				switch (fieldProperties.FieldName)
 				{
 				case "Color":
@@ -807,7 +807,7 @@ namespace OutlookSyncDb.Ews
 				} break;
 			
 			// property listed in WebDAV
-			case OutlookItemType.JournalItem:
+			case OutlookItemType.olJournalItem:
 				switch (fieldProperties.FieldName)
 				{
 				case "ContactNames":

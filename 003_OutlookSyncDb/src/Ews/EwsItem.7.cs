@@ -1,6 +1,5 @@
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
-using OutlookSyncDb.Synchronize;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeProfile.Attachments;
 using Microsoft.Exchange.WebServices.Data;
@@ -18,7 +17,7 @@ namespace OutlookSyncDb.Ews
         private bool getTextFromSmime(bool getHtml, out string textFromSmime)
         {
             textFromSmime = null;
-            if (profile.EwsFolder.DefaultItemType==OutlookItemType.Email && item.ItemClass == "IPM.Note.SMIME")
+            if (profile.EwsFolder.DefaultItemType==OutlookItemType.olMailItem && item.ItemClass == "IPM.Note.SMIME")
             {
                 Attachment mailAttachment = item.Attachments.FirstOrDefault();
                 if (mailAttachment != null)
@@ -84,7 +83,7 @@ namespace OutlookSyncDb.Ews
         {
             if (profile.AttachmentSettings.PathMethod == PathMethod.DomainYearPrimaryKeyFileName)
             {
-                return Convert.ToString(GetPropertyValue(new OutlookFieldProperties { DataType=OutlookFieldType.String, FieldName= "SentOnBehalfOfEmailAddress", ItemType=OutlookItemType.Email }));
+                return Convert.ToString(GetPropertyValue(new OutlookFieldProperties { DataType=OutlookFieldType.String, FieldName= "SentOnBehalfOfEmailAddress", ItemType=(int)OutlookItemType.olMailItem }));
             }
             return null;
         }

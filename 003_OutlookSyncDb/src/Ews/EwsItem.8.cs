@@ -12,7 +12,6 @@ using OutlookSyncDb.Log;
 using System.Linq.Expressions;
 using System.Linq;
 using System.Xml.Linq;
-using OutlookSyncDb.AppSettings;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.Data;
@@ -20,12 +19,8 @@ using System.Runtime.CompilerServices;
 using System.Collections;
 using Exx = Microsoft.Exchange.WebServices;
 using ExD = Microsoft.Exchange.WebServices.Data;
-using CC.FolderLister;
-using OutlookSyncDb.Google;
 using System.Threading.Tasks;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Controls;
-using OutlookSyncDb.Remind;
 
 
 namespace OutlookSyncDb.Ews {

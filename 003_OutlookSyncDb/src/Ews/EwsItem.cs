@@ -8,7 +8,6 @@ namespace OutlookSyncDb.Ews
     using OutlookSyncDb.Outlook;
     using OutlookSyncDb.SynchronizeProfile;
     using OutlookSyncDb.SynchronizeProfile.Attachments;
-    using OutlookSyncDb.Utilities;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -125,7 +124,7 @@ namespace OutlookSyncDb.Ews
                 try
                 {
                     var messageClass = item.ItemClass;
-                    if (profile.EwsFolder.DefaultItemType == OutlookItemType.Mail && !messageClass.StartsWith("IPM.Note"))
+                    if (profile.EwsFolder.DefaultItemType == OutlookItemType.olMailItem && !messageClass.StartsWith("IPM.Note"))
                     {
                         return item.ItemClass;
                     }
@@ -192,7 +191,7 @@ namespace OutlookSyncDb.Ews
         {
             get
             {
-                return this.GetEntryID(this.item, false);
+                return GetEntryID(this.item, false);
             }
         }
         public bool IsNotSaved

@@ -142,10 +142,10 @@ namespace OutlookSyncDb.Forms
         private void openSqlMgnBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             SqlManagerForm sqlManagerForm;
-            if (currentSelection != null && currentSelection.Kind == DisplayProfileSelectionKind.Settings)
+            if (currentSelection != null && currentSelection.Kind == SelectionKind.Profile)
             {
                 Profile profile = getSelectedProfile();
-                if (profile.DbConnectionMethod == DbConnectionMethod.File)
+                if (profile.DbConnectionMethod == DbConnectionMethod.SQL)
                 {
                     if (!this.checkPassword(profile))
                     {
@@ -474,7 +474,7 @@ namespace OutlookSyncDb.Forms
         {
             Profile selectedProfile = this.getSelectedProfile();
 
-            if (currentSelection != null && currentSelection.Kind == DisplayProfileSelectionKind.Settings)
+            if (currentSelection != null && currentSelection.Kind == SelectionKind.Profile)
             {
                 if (this.checkPassword(selectedProfile))
                 {
@@ -701,7 +701,7 @@ namespace OutlookSyncDb.Forms
 
                             if (profile.DynamicProfileSettings.Type == DynamicProfileType.Parent)
                             {
-                                List<Profile> childProfiles = profile.GetCurrentChildProfiles();
+                                List<Profile> childProfiles = profile.GetCurrentChildProfiles().ToList();
                                 foreach (Profile childProfile in childProfiles)
                                 {
                                     string newChildProfileName = Profile.GetChildName(

@@ -17,6 +17,7 @@ using OutlookSyncDb.SynchronizeWorker;
 using Microsoft.EntityFrameworkCore;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.IO;
+using System.IO.Compression;
 using OutlookSyncDb.Outlook;
 
 namespace OutlookSyncDb.Forms
@@ -161,7 +162,7 @@ namespace OutlookSyncDb.Forms
                                 exportProfile.RdoFolder.SubFolderName = exportProfile.EwsFolder.SubFolderName;
                                 exportProfile.RdoFolder.DefaultFolder = exportProfile.EwsFolder.WellKnowFolderName;
 							}
-							else if (exportProfile.OutlookConnection.OutlookConnectorType == ConnectorType.LocalOutlook)
+							else if (exportProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Rdo)
 							{
 								// Ab version 12.1.9 wird der Folder immer in beiden Varianten ermittelt um support für verschiedene Outlook
 								// bei Unterordner zu gewähren.

@@ -17,12 +17,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Controls;
 using OutlookSyncDb.Log;
-using OutlookSyncDb.Synchronize;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeProfile.ProfileUpdate;
-using OutlookSyncDb.Settings;
 using OutlookSyncDb.Properties;
 using System.ServiceProcess;
 using DevExpress.XtraEditors.Repository;
@@ -61,7 +58,7 @@ namespace OutlookSyncDb.Forms
                             new EventHandler((x, y) =>
                             {
                                 var currentSelectedProf = (x as DXMenuItem)?.Tag as Profile;
-                                changeProfileNameInteractive(currentSelectedProf);
+                                renameProfileInteractive(currentSelectedProf);
                             }),
                             svgImageCollectionSmall.GetImage(31, new Size(16, 16))
                         );
@@ -72,7 +69,7 @@ namespace OutlookSyncDb.Forms
                             new EventHandler((x, y) =>
                             {
                                 var currentSelectedProf = (x as DXMenuItem)?.Tag as Profile;
-                                deleteProfileInteractive(currentSelectedProf.ProfileName);
+                                deleteProfileInteractive(currentSelectedProf);
                             }),
                             svgImageCollectionSmall.GetImage(13, new Size(16, 16))
                         );
@@ -89,7 +86,7 @@ namespace OutlookSyncDb.Forms
                         );
                         menuItem4.Tag = selectedProfile;
                         e.Menu.Items.Add(menuItem4);
-                        if (selectedProfile.DynamicProfileSettings.Type == DynamicProfileType.None || selectedProfile.DynamicProfileSettings.Type == DynamicProfileType.Child)
+                        if (selectedProfile.DynamicProfileSettings.Type == DynamicProfileType.Single || selectedProfile.DynamicProfileSettings.Type == DynamicProfileType.Child)
                         {
                             var menuItem5 = new DevExpress.Utils.Menu.DXMenuItem(
                                 Resources.ShowFilteredLog,
@@ -137,7 +134,7 @@ namespace OutlookSyncDb.Forms
                     {
                         var menuItem1 = new DevExpress.Utils.Menu.DXMenuItem(
                             Resources.TreeViewContextMenuScheduleTask,
-                            new EventHandler(scheduleBarButtonItem_ItemClick),
+                            new EventHandler(onShowTaskConfigurationMenuItemClick),
                             svgImageCollectionSmall.GetImage(30, new Size(16, 16))
                         );
                         menuItem1.Tag = (profileSelectionBindingSource.DataSource as IEnumerable<DisplayProfileSelection>)?.First(x => x.ID == (String)hitInfo.Node.GetValue("ID"));

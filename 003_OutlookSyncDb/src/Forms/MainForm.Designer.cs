@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using OutlookSyncDb.Helper;
 namespace OutlookSyncDb.Forms {
     partial class MainForm {
         private void InitializeComponent() {

@@ -7,17 +7,13 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using OutlookSyncDb.AutoComplete;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Dialogs;
 using OutlookSyncDb.Licensing;
 using OutlookSyncDb.Localization;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeWorker;
-using OutlookSyncDb.UserConfirm;
-using OutlookSyncDb.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -415,7 +411,7 @@ namespace OutlookSyncDb.Forms
       try
       {
         Cursor.Current = Cursors.WaitCursor;
-        allProfileList = Profile.GetProfileList(expandDynamicProfiles, optimizeAccess: true, readOnly: false);
+        allProfileList = Profile.GetProfileList(expandDynamicProfiles, checkLicense: true, throwDynGenErrors: false);
 
         allAnalyserList = new List<Analyzer>();
         foreach (Profile profile in allProfileList)

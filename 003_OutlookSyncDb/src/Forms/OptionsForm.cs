@@ -23,8 +23,6 @@ using OutlookSyncDb.Ews;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Oem;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.sync;
-using OutlookSyncDb.TelFix;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using TelteZa.SharedDb;
 using OutlookSyncDb.Data;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile.Ldap;
-using OutlookSyncDb.SynchronizeProfile.UserField;
 using System;
 using System.Data;
 using System.Linq;

@@ -16,7 +16,7 @@ namespace OutlookSyncDb.LiveSync
                 MainWorkItem = WorkItem.GetWorkItem(profile)
             };
 
-            if (profile.EwsFolder.FolderMethod == EwsFolderSelectionMethod.DefaultFolder)
+            if (profile.EwsFolder.FolderMethod == SynchronizeProfile.FolderResolveMethodEws.DefaultFolder)
             {
                 ret.FolderId = Microsoft.Exchange.WebServices.Data.Folder.Bind(service, new Microsoft.Exchange.WebServices.Data.FolderId(DefaultFolderTypeHelpers.GetWellKnowFolderName(profile.EwsFolder.WellKnowFolderName))).Id;
             }

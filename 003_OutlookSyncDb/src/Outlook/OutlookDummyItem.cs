@@ -1,7 +1,5 @@
 using System;
 using System.Net.Http;
-using OutlookSyncDb.GraphApi;
-using OutlookSyncDb.Imap;
 using OutlookSyncDb.SynchronizeProfile;
 using System.Collections.Generic;
 using System.Data;

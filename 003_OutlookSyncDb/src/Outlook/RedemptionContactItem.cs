@@ -54,42 +54,42 @@ namespace OutlookSyncDb.Outlook
         {
             if (string.IsNullOrEmpty(itemMessageClass))
             {
-                type = (int)OutlookItemTypes.Mail;
+                type = (int)OutlookItemType.olMailItem;
                 return;
             }
-            if (type == (int)OutlookItemTypes.Appointment)
+            if (type == (int)OutlookItemType.olAppointmentItem)
             {
                 if (!itemMessageClass.StartsWith(MapiHelpers.AppointmentMessageClass))
                 {
-                    type = (int)OutlookItemTypes.Mail;
+                    type = (int)OutlookItemType.olMailItem;
                 }
             }
-            else if (type == (int)OutlookItemTypes.Contact)
+            else if (type == (int)OutlookItemType.olContactItem)
             {
                 if (!itemMessageClass.StartsWith(MapiHelpers.ContactMessageClass))
                 {
-                    type = (int)OutlookItemTypes.Mail;
+                    type = (int)OutlookItemType.olMailItem;
                 }
             }
-            else if (type == (int)OutlookItemTypes.Task)
+            else if (type == (int)OutlookItemType.olTaskItem)
             {
                 if (!itemMessageClass.StartsWith(MapiHelpers.TaskMessageClass))
                 {
-                    type = (int)OutlookItemTypes.Mail;
+                    type = (int)OutlookItemType.olMailItem;
                 }
             }
-            else if (type == (int)OutlookItemTypes.Journal)
+            else if (type == (int)OutlookItemType.olJournalItem)
             {
                 if (!itemMessageClass.StartsWith(MapiHelpers.JournalMessageClass))
                 {
-                    type = (int)OutlookItemTypes.Mail;
+                    type = (int)OutlookItemType.olMailItem;
                 }
             }
-            else if (type == (int)OutlookItemTypes.Note)
+            else if (type == (int)OutlookItemType.olNoteItem)
             {
                 if (!itemMessageClass.StartsWith(MapiHelpers.NoteMessageClass))
                 {
-                    type = (int)OutlookItemTypes.Mail;
+                    type = (int)OutlookItemType.olMailItem;
                 }
             }
         }

@@ -265,12 +265,12 @@ namespace OutlookSyncDb.Rdo
                         return session.GetFolderFromID(profile.RdoFolder.EntryId, storeId, openFlags) as RDOFolder2;
                     }
                 case FolderResolveMethod.DefaultFolder:
-                    return session.GetDefaultFolder(profile.RdoFolder.DefaultFolder.GetRdoDefaultFolderType()) as RDOFolder2;
+                    return session.GetDefaultFolder(DefaultFolderTypeHelpers.GetRdoDefaultFolderType(profile.RdoFolder.DefaultFolder)) as RDOFolder2;
                 case FolderResolveMethod.UseSharedFolder:
                     var resolvedName = session.AddressBook.ResolveName(profile.RdoFolder.ExchangeMailboxSharedResolved, false);
-                    return session.GetSharedDefaultFolder(resolvedName, profile.RdoFolder.DefaultFolder.GetRdoDefaultFolderType()) as RDOFolder2;
+                    return session.GetSharedDefaultFolder(resolvedName, DefaultFolderTypeHelpers.GetRdoDefaultFolderType(profile.RdoFolder.DefaultFolder)) as RDOFolder2;
                 case FolderResolveMethod.SubFolder:
-                    var rdoFolder = session.GetDefaultFolder(profile.RdoFolder.DefaultFolder.GetRdoDefaultFolderType());
+                    var rdoFolder = session.GetDefaultFolder(DefaultFolderTypeHelpers.GetRdoDefaultFolderType(profile.RdoFolder.DefaultFolder));
                     if (!string.IsNullOrWhiteSpace(profile.RdoFolder.SubFolderNameResolved))
                     {
                         RDOFolder2 subFolder = null;
@@ -285,7 +285,7 @@ namespace OutlookSyncDb.Rdo
                         if (subFolder == null & createSubfolder)
                         {
                             var name = profile.RdoFolder.SubFolderNameResolved;
-                            return session.GetDefaultFolder(profile.RdoFolder.DefaultFolder.GetRdoDefaultFolderType()).Folders.Add(name) as RDOFolder2;
+                            return session.GetDefaultFolder(DefaultFolderTypeHelpers.GetRdoDefaultFolderType(profile.RdoFolder.DefaultFolder)).Folders.Add(name) as RDOFolder2;
                         }
                         else
                         {

@@ -134,7 +134,7 @@ namespace OutlookSyncDb.Rdo
         public bool Equals(OutlookSessionProperties x, OutlookSessionProperties y)
         {
             // Both default profile logon
-            if (x.Logon == OutlookSyncDb.Outlook.LogonMethod.None && y.Logon == OutlookSyncDb.Outlook.LogonMethod.None)
+            if (x.Logon == OutlookSyncDb.Outlook.LogonMethod.OutlookDefaultLogon && y.Logon == OutlookSyncDb.Outlook.LogonMethod.OutlookDefaultLogon)
             {
                 return true;
             }

@@ -205,6 +205,27 @@ namespace OutlookSyncDb.Rdo {
             item.Delete(deleteFlags);
         }
 
+        // An occurrence of the series, from its recurrence pattern by the 1-based index (as EWS counts them).
+        public IOutlookItem GetOccurrenceItem(int index) {
+            return new OutlookItem(((RDOAppointmentItem)item).GetRecurrencePattern().GetOccurence(index), connector.Profile, connector);
+        }
+
+        // A deleted occurrence is gone from the series: as in EwsItem, it shows the series' values at its original
+        // start, here on a copy of the series that is never saved.
+        public IOutlookItem GetDeletedOccurrenceItem(int index, DateTime originalStart) {
+            var copy = (RDOAppointmentItem)connector.Session.GetMessageFromID(item.EntryID);
+            TimeSpan duration = copy.End - copy.Start;
+            copy.ClearRecurrencePattern();
+            copy.Start = originalStart;
+            copy.End = originalStart + duration;
+            return new OutlookItem(copy, connector.Profile, connector);
+        }
+
+        public void DeleteRecurrences() {
+            ((RDOAppointmentItem)item).ClearRecurrencePattern();
+            item.Save();
+        }
+
         public void Save() {
             if (item.MessageClass != null && item.MessageClass.StartsWith("IPM.Contact") && item is RDOContactItem) {
                 var contact = (RDOContactItem)item;

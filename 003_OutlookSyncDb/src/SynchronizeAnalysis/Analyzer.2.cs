@@ -1,4 +1,3 @@
-using OutlookSyncDb.Appointments;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
@@ -131,7 +130,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     //Skip distribution lists in contact folders unless they were deleted
                     if (!(item.Kind != rdoSyncItemKind.sikDeleted & isOnlyContactFolder) || !(item.Item is Redemption.RDODistListItem))
                     {
-                        if ((item.Kind == rdoSyncItemKind.sikCreated) || (item.Kind == rdoSyncItemKind.sikReadStatusChanged & AnalyseProfile.StdFieldRelations.AssignedFullList.Any(x => x.OutlookField.FieldName == nameof(OutlookItem.UnRead))))
+                        if ((item.Kind == rdoSyncItemKind.sikCreated) || (item.Kind == rdoSyncItemKind.sikReadStatusChanged & AnalyseProfile.StdFieldRelations.AssignedFullList.Any(x => x.OutlookField.FieldName == "UnRead")))
                         {
                             if (item.IsNewMessage)
                             {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Microsoft.Exchange.WebServices.Data;
 using OutlookSyncDb.Outlook;
-using OutlookSyncDb.UI;
 
 namespace OutlookSyncDb.SynchronizeAnalysis
 {
@@ -105,7 +104,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 syncState = AnalyseProfile.GetIcsParameter();
             }
             bool firstSyncAction = string.IsNullOrEmpty(syncState);
-            bool isDestinationOutlook = (AnalyseProfile.SyncProperties.Direction == SyncDirection.FromDbToOutlook) ? (true) : (false);
+            bool isDestinationOutlook = (AnalyseProfile.SyncProperties.Direction == SynchronizeProfile.SyncDirection.FromDbToOutlook) ? (true) : (false);
             var notMatchedIds = new System.Collections.Generic.List<string>();
             bool useDummyEntryId = AnalyseProfile.UseDummyEntryId;
             bool currentEwsFolderChanged = firstSyncAction;
@@ -218,7 +217,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                             bool isAdmittedCategoryFilter = true;
                             if (extendedCategoryFilter)
                                 isAdmittedCategoryFilter 
-                                    = ((AnalyseProfile.EwsFolder.CategoryFilterType == SynchronizeProfile.EwsCategoryFilterType.IncludeContainers)
+                                    = ((AnalyseProfile.EwsFolder.CategoryFilterType == SynchronizeProfile.EwsCategoryFilterType.IncludeSomeone)
                                         && item.Categories.Any(x => categories.Any(y => isWildcardMatching(x, y)))) 
                                    || ((AnalyseProfile.EwsFolder.CategoryFilterType == SynchronizeProfile.EwsCategoryFilterType.ExcludeSomeone)
                                         && !item.Categories.Any(x => categories.Any(y => isWildcardMatching(x, y))));
@@ -559,7 +558,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     {
                         bool extCategCond = true;
                         if (extendedCategoryFilter)
-                            extCategCond = ((AnalyseProfile.EwsFolder.CategoryFilterType == SynchronizeProfile.EwsCategoryFilterType.IncludeContainers)
+                            extCategCond = ((AnalyseProfile.EwsFolder.CategoryFilterType == SynchronizeProfile.EwsCategoryFilterType.IncludeSomeone)
                                         && item.Categories.Any(x => categories.Any(y => isWildcardMatching(x, y))))
                                     || ((AnalyseProfile.EwsFolder.CategoryFilterType == SynchronizeProfile.EwsCategoryFilterType.ExcludeSomeone)
                                         && !item.Categories.Any(x => categories.Any(y => isWildcardMatching(x, y))));

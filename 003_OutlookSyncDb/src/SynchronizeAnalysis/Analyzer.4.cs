@@ -52,7 +52,7 @@ public partial class Analyzer
 
         if (categoriesFilter)
             propSet.Add(ItemSchema.Categories);
-        if (AnalyseProfile.EwsFolder.SensitivityFilterResolved != SensitivityFilterType.NoFilter)
+        if (AnalyseProfile.EwsFolder.SensitivityFilterResolved != SensitivityFilterType.All)
             propSet.Add(ItemSchema.Sensitivity);
 
         var otherOwnerFilter = false;
@@ -117,7 +117,7 @@ public partial class Analyzer
                 }
 
                 var categoriesFilterResult = !categoriesFilter
-                                             || (AnalyseProfile.EwsFolder.CategoryFilterType == EwsCategoryFilterType.OnlySelected
+                                             || (AnalyseProfile.EwsFolder.CategoryFilterType == EwsCategoryFilterType.IncludeSomeone
                                                  && item.Categories.Any(x => categories.Any(y => isWildcardMatching(x, y))))
                                              || (AnalyseProfile.EwsFolder.CategoryFilterType == EwsCategoryFilterType.ExcludeSomeone
                                                  && !item.Categories.Any(x => categories.Any(y => isWildcardMatching(x, y))));
@@ -219,7 +219,7 @@ public partial class Analyzer
                 sqlConnection = factory.CreateConnection();
                 sqlConnection.ConnectionString = AnalyseProfile.DbConnection.ConnectionStringDecryptedResolved;
                 sqlConnection.Open();
-                GetAttachmentsDataAdapter(out dataAdapterParameter, out dataAdapter, Attachments.SelectCmdType.ForHash, factory,
+                GetAttachmentsDataAdapter(out dataAdapterParameter, out dataAdapter, SynchronizeProfile.Attachments.SelectCmdType.ForHash, factory,
                                           sqlConnection);
 
                 var cmd = sqlConnection.CreateCommand();

@@ -1,11 +1,8 @@
 using TelteZa;
  using TelteZa.Shared;
 using TelteZa.SharedDb;
- using TelteZa.Shared.Collections;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Exchange;
- using OutlookSyncDb.Helper;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeProfile.Attachments;
@@ -25,7 +22,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     {
         private void runInitSqlScriptIfNeeded()
         {
-            if (AnalyseProfile.DbConnectionMethod == DbConnectionMethod.OwnConnectionProvider)
+            if (AnalyseProfile.DbConnectionMethod == DbConnectionMethod.SQL)
             {
                 if (!string.IsNullOrWhiteSpace(AnalyseProfile.DbConnection.InitSqlScriptResolved))
                 {
@@ -213,7 +210,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             foreach (StdFieldRelation sfr in AnalyseProfile.StdFieldRelations.AssignedFullList)
             {
-                if (sfr.HashBehaviour != HashBehaviour.Both &&
+                if (sfr.HashBehaviour != HashBehaviour.Standard &&
                     sfr.HashBehaviour != HashBehaviour.OnlyDb)
                 {
                     // continue with next;
@@ -317,7 +314,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             foreach (UserFieldRelation ufr in AnalyseProfile.UserFieldRelations.AssignedList)
             {
-                if (ufr.HashBehaviour != HashBehaviour.Both &&
+                if (ufr.HashBehaviour != HashBehaviour.Standard &&
                     ufr.HashBehaviour != HashBehaviour.OnlyDb)
                 {
                     // continue with next;

@@ -4,20 +4,10 @@ using System.Linq;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.SynchronizeProfile.Category;
 using OutlookSyncDb.SynchronizeWorker;
-using OutlookSyncDb.SynchronizeWorker.Caches;
-using OutlookSyncDb.Db;
-using OutlookSyncDb.SynchronizeProfile.FilterCondition;
 using System.Data;
-using Deadlock;
-using OutlookSyncDb.SynchronizeWorker.Interface;
 using System.Globalization;
-using OutlookSyncDb.RRule;
-using OutlookSyncDb.RecurrenceObject;
 using System.Security.Cryptography;
-using OutlookSyncDb.CustomSql;
-using OutlookSyncDb.ContactProvider;
 
 namespace OutlookSyncDb.SynchronizeAnalysis
 {
@@ -99,7 +89,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             OnProgressChanged(new StateChangedEventArgs(Properties.Resources.AnalyseStart, 0, 1));
             ResetSyncFlag resetCmd = AnalyseProfile.GetResetCmd();
-            if (resetCmd == ResetSyncFlag.NotSet && AnalyseProfile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState != DynamicProfile.RemoveItemsState.HasToBeRemoved)
+            if (resetCmd == ResetSyncFlag.None && AnalyseProfile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState != SynchronizeProfile.DynamicProfile.RemoveItemsState.HasToBeRemoved)
             {
 
                 var deletedItemsOnBothSides = rawDeletedDbItems.Join(rawDeletedOutlookItems, d => d.Id, o => o.Id, (d, o) => d.Id).ToList();
@@ -677,7 +667,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
                 }
             }
-            else if (AnalyseProfile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState == DynamicProfile.RemoveItemsState.HasToBeRemoved)
+            else if (AnalyseProfile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState == SynchronizeProfile.DynamicProfile.RemoveItemsState.HasToBeRemoved)
             {
                 switch (AnalyseProfile.SyncProperties.Direction)
                 {

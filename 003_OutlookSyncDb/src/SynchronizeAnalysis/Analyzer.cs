@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Redemption;
-using OutlookSyncDb.Db;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
@@ -17,11 +16,9 @@ using System.Xml;
 using DevExpress.XtraScheduler.iCalendar;
 using System.IO;
 using DevExpress.XtraScheduler.iCalendar.Components;
-using OutlookSyncDb.ExternalCommands;
 using System.Data;
 using OutlookSyncDb.Licensing;
 using DevExpress.XtraRichEdit;
-using OutlookSyncDb.DbConnector;
 using System.Web.Script.Serialization;
 using System.Xml.Linq;
 
@@ -369,7 +366,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
       {
         object value = item.GetPropertyValue(relation.OutlookField);
 
-        if (relation.HashBehaviour == HashBehaviour.BothSides ||
+        if (relation.HashBehaviour == HashBehaviour.Standard ||
             relation.HashBehaviour == HashBehaviour.OnlyOutlook)
         {
           switch (relation.OutlookField.DataType)
@@ -438,7 +435,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
       {
         object value = item.GetUserPropertyValue(relation.OutlookField);
 
-        if (relation.HashBehaviour == HashBehaviour.BothSides ||
+        if (relation.HashBehaviour == HashBehaviour.Standard ||
             relation.HashBehaviour == HashBehaviour.OnlyOutlook)
         {
           if (value != null)
@@ -496,7 +493,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
         }
       }
 
-      if (AnalyseProfile.AttachmentSettings.SyncType != AttachmentSettings.AttachmentSyncType.None)
+      if (AnalyseProfile.AttachmentSettings.SyncType != SynchronizeProfile.Attachments.SyncType.None)
       {
         mailHashCode = mailHashCode ^ item.GetAttachmentsHashCode();
         debugInfos.Add(new DebugHashCodeInfo()

@@ -6,9 +6,9 @@ namespace OutlookSyncDb.SynchronizeAnalysis
         public bool? IsRead { get; set; }
         public bool IsRecurringMaster { get; set; }
         public bool HasNewMasterId { get; set; }
-        public System.Nullable<System.DateTime> EndDate { get; set; }
+        public override System.Nullable<System.DateTime> EndDate { get; set; }
         public SyncItemType Type { get; set; }
-        public bool IsOccurrences => Type.HasFlag(SyncItemType.Occurrence);
+        public override bool IsOccurrences => Type.HasFlag(SyncItemType.Occurrence);
     }
 
     public class SpecializeAnalysisItem : AnalysisItem

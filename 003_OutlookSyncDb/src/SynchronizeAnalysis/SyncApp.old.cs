@@ -117,6 +117,10 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
         public int Id { get; set; }
 
         public string ConvertedEMailMessageClass { get; set; }
+
+        public virtual System.DateTime? EndDate { get; set; }
+
+        public virtual bool IsOccurrences => false;
     }
     class ChangedAnalysisItem : AnalysisItem {
         public bool IsChangedOnOtherSide { get; set; }

@@ -23,5 +23,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
         public DateTime? EndDate { get; set; }
         public Guid ProfileId { get; set; }
         public SyncItemType Type { get; set; }
+        [NotMapped]
+        public bool IsOccurrences => Type.HasFlag(SyncItemType.Occurrence);
     }
 }

@@ -43,7 +43,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         {
             get
             {
-                if (FolderMethod == FolderResolveMethodEws.None)
+                if (FolderMethod == FolderResolveMethodEws.DefaultFolder)
                 {
                     return true;
                 }
@@ -102,11 +102,11 @@ namespace OutlookSyncDb.SynchronizeProfile
         {
             get
             {
-                if (FolderMethod == FolderResolveMethodEws.None
+                if (FolderMethod == FolderResolveMethodEws.DefaultFolder
                     || FolderMethod == FolderResolveMethodEws.SubFolder
                     || FolderMethod == FolderResolveMethodEws.PublicSubFolder)
                 {
-                    return WellKnowFolderName.GetDefaultItemType();
+                    return DefaultFolderTypeHelpers.GetDefaultItemType(WellKnowFolderName);
                 }
                 else
                 {

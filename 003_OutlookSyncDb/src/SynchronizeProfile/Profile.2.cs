@@ -8,23 +8,15 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Timers;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.CustomExceptions;
-using OutlookSyncDb.Database;
-using OutlookSyncDb.DataSource;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
-using OutlookSyncDb.OutlookDataTransfer;
-using OutlookSyncDb.RemoteWorker;
 using OutlookSyncDb.SynchronizeProfile.DynamicProfile;
 using OutlookSyncDb.SynchronizeWorker;
-using OutlookSyncDb.Tools;
 using OutlookSyncDb.Properties;
 using SyncProfile = global::OutlookSyncDb.SynchronizeProfile.Profile;
-using ExceptionManager = global::OutlookSyncDb.CustomExceptions.ExceptionManager;
 using Task = global::System.Threading.Tasks.Task;
 using OutlookSyncDb.LiveSync;
-using OutlookSyncDb.Backup;
 
 namespace OutlookSyncDb.SynchronizeProfile
 {
@@ -269,7 +261,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         {
             string resultFilterText;
 
-            if (OutlookConnection.OutlookConnectorType == OutlookConnectorType.Rdo)
+            if (OutlookConnection.OutlookConnectorType == ConnectorType.Rdo)
             {
                 resultFilterText = RdoFolder.FilterText;
             }

@@ -1,12 +1,10 @@
 using TelteZa.SharedDb;
-using TelteZa.SharedUtils;
 using TelteZa.TelFix;
 using OutlookSyncDb.LiveSync;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeAnalysis.Legacy;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -38,15 +36,15 @@ namespace OutlookSyncDb.SynchronizeProfile
             {
                 if (profile.EwsFolder != null)
                     profile.EwsFolder.FolderMethod = profile.EwsFolder.UseWellKnownFolderNameOld
-                        ? FolderResolveMethodEws.WellKnownFolderName
-                        : FolderResolveMethodEws.FolderPath;
+                        ? FolderResolveMethodEws.DefaultFolder
+                        : FolderResolveMethodEws.SubFolder;
             }
 
             if (profile.Version < 44)
             {
                 if (profile.RdoFolder != null)
                     profile.RdoFolder.FolderMethod =
-                        profile.RdoFolder.UseDefaultFolderOld ? FolderResolveMethod.Default : FolderResolveMethod.Path;
+                        profile.RdoFolder.UseDefaultFolderOld ? FolderResolveMethod.DefaultFolder : FolderResolveMethod.SubFolder;
             }
             
             if (profile.Version < 45 && profile.DynamicProfileSettings == null)

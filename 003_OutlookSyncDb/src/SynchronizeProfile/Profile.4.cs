@@ -10,12 +10,10 @@ using System.Linq;
 using System.Windows.Forms;
 using TelteZa.SynchronizeProfile.Forms;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Db;
 using OutlookSyncDb.LiveSync;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Oem;
 using OutlookSyncDb.SynchronizeAnalysis;
-using OutlookSyncDb.SynchronizeStarter;
 using OutlookSyncDb.SynchronizeWorker;
 using OutlookSyncDb.Tasks;
 using System.Text.RegularExpressions;
@@ -144,7 +142,7 @@ END";
                 if (profile.Version <= 88)
                 {
                     profile.EwsFolder.RecurrencesMethod =
-                        profile.EwsFolder.IgnoreRecurrencesOld ? EwsRecurrencesMethod.Single : EwsRecurrencesMethod.Expand;
+                        profile.EwsFolder.IgnoreRecurrencesOld ? EwsRecurrencesMethod.None : EwsRecurrencesMethod.ResolveRecurrencesPattern;
                     if (saveChanges && profile.StateDbExists())
                     {
                         try
@@ -165,7 +163,7 @@ END";
                 if (profile.Version <= 89)
                 {
                     profile.OutlookConnection.EwsCredentialsType =
-                        profile.OutlookConnection.EwsUseOtherCredentialsOld ? EwsCredentialsType.DifferentCreds : EwsCredentialsType.SaCreds;
+                        profile.OutlookConnection.EwsUseOtherCredentialsOld ? EwsCredentialsType.ExplicitCredentials : EwsCredentialsType.CurrentWindowsUser;
                 }
 
                 // own set of get-fields for WebService
@@ -226,7 +224,7 @@ END";
                 }
 
                 // Cleaning up garbage in statedb
-                if (profile.StateDbExists() & saveChanges && profile.GetSyncStateConnectionProperties().DbType == SyncStateDbType.SqLite && profile.Version == 95)
+                if (profile.StateDbExists() & saveChanges && profile.GetSyncStateConnectionProperties().DbType == SyncStateDbType.Sqlite && profile.Version == 95)
                 {
                     using (SqliteConnection sqlConnPrimary = new SqliteConnection(profile.GetSyncStateConnectionProperties().ConnectionString))
                     {

@@ -11,7 +11,6 @@ using System.Data;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.SynchronizeAccess;
 using OutlookSyncDb.Log;
 using System.Data.SqlClient;
 using OutlookSyncDb.Licensing;
@@ -21,13 +20,11 @@ using System.Threading.Tasks;
 using ActiproSoftware.SyntaxEditor;
 using System.Data.Common;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Exchange;
 using OutlookSyncDb.Ews;
 using Microsoft.Exchange.WebServices.Data;
 using OutlookSyncDb.LiveSync;
 using System.Data.SQLite;
 using System.Linq.Expressions;
-using OutlookSyncDb.Data.Sqlite;
 
 namespace OutlookSyncDb.SynchronizeProfile
 {
@@ -507,11 +504,11 @@ namespace OutlookSyncDb.SynchronizeProfile
                 dbType = SyncStateDbType.SqlServer;
                 if (useCommonSyncStateDb)
                 {
-                    connectStr = AppSettings.Default.CommonSyncStateConnectionStringEncrypted.Decrypt(Profile.SyncStateConnStringPw);
+                    connectStr = Serializer.Decrypt(AppSettings.Default.CommonSyncStateConnectionStringEncrypted, Profile.SyncStateConnStringPw);
                 }
                 else
                 {
-                    var conBuilder = new SqlConnectionStringBuilder(AppSettings.Default.SyncStateConnectionStringEncrypted.Decrypt(Profile.SyncStateConnStringPw));
+                    var conBuilder = new SqlConnectionStringBuilder(Serializer.Decrypt(AppSettings.Default.SyncStateConnectionStringEncrypted, Profile.SyncStateConnStringPw));
                     var newCatalogName = $"{conBuilder.InitialCatalog}{this.Uid}";
                     conBuilder.InitialCatalog = newCatalogName;
                     conBuilder.AttachDBFilename = Path.Combine(AppSettings.Default.MdfFilePath, $"{newCatalogName}.mdf");

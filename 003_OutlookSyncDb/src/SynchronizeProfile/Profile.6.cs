@@ -2,64 +2,16 @@ using TelteZa.SharedDb;
 using DevExpress.Data.Extensions;
 using DevExpress.XtraEditors;
 using Infralution.Licensing;
-using LogicNP.CryptoLicensing;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.SharePoint.Client;
-using OutlookSyncDb.Calendar;
-using OutlookSyncDb.Categories;
-using OutlookSyncDb.ContactGroups;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Data.Database;
-using OutlookSyncDb.Interop.Outlook;
 using OutlookSyncDb.Licensing;
 using OutlookSyncDb.LiveSync;
-using OutlookSyncDb.Logging;
-using OutlookSyncDb.MergeCountries;
-using OutlookSyncDb.Misc;
-using OutlookSyncDb.Misc.Ews;
-using OutlookSyncDb.Misc.Forms;
-using OutlookSyncDb.Notes;
 using OutlookSyncDb.Oem;
 using OutlookSyncDb.Outlook;
-using OutlookSyncDb.Parser.Objects;
-using OutlookSyncDb.ProfileClient;
-using OutlookSyncDb.Recover;
-using OutlookSyncDb.SaveSetting.Converter;
-using OutlookSyncDb.ScriptLogic;
-using OutlookSyncDb.ScriptLogic.Runtime;
-using OutlookSyncDb.ScriptLogic.Runtime.ConstantType;
-using OutlookSyncDb.ScriptLogic.Runtime.Function;
-using OutlookSyncDb.ScriptLogic.Runtime.Module.Library;
-using OutlookSyncDb.ScriptLogic.Runtime.Variable;
-using OutlookSyncDb.ScriptParser.Runtime.Debugging;
-using OutlookSyncDb.Settings;
 using OutlookSyncDb.Shared;
-using OutlookSyncDb.Shared.ControlSyncProgressTypes;
-using OutlookSyncDb.Shared.ControlSyncProgressTypes.Args;
-using OutlookSyncDb.SynchronizationTypes;
 using OutlookSyncDb.SynchronizeAnalysis;
-using OutlookSyncDb.SynchronizeAnalysis.Cache;
-using OutlookSyncDb.SynchronizeAnalysis.Cache.UserChecksumCache;
-using OutlookSyncDb.SynchronizeHistory;
-using OutlookSyncDb.SynchronizeProfile.Archive;
 using OutlookSyncDb.SynchronizeProfile.Attachments;
-using OutlookSyncDb.SynchronizeProfile.ChecksumCache;
-using OutlookSyncDb.SynchronizeProfile.DeletedItemsHandling;
-using OutlookSyncDb.SynchronizeProfile.FieldRelations;
-using OutlookSyncDb.SynchronizeProfile.ProfileAssignments;
-using OutlookSyncDb.SynchronizeProfile.ProfileSets;
-using OutlookSyncDb.SynchronizeProfile.QuickEditLogic;
-using OutlookSyncDb.SynchronizeProfile.QuickEditLogic.ActionLogic;
-using OutlookSyncDb.SynchronizeProfile.RtfConverter;
-using OutlookSyncDb.SynchronizeProfile.UserDefinedBodyFields;
-using OutlookSyncDb.SynchronizeProfile.UserDefinedBodyFields.Preview;
-using OutlookSyncDb.SynchronizeProfile.UserDefinedTags;
-using OutlookSyncDb.SynchronizeProfile.UserDefinedTags.RecordToTag;
-using OutlookSyncDb.SynchronizeProfile.UserDefinedTags.TagFilter;
-using OutlookSyncDb.SynchronizeProfile.UserDefinedTags.TagLogic;
-using OutlookSyncDb.Synchronizer.SynchronizerInterface;
-using OutlookSyncDb.VcfFile;
-using OutlookSyncDb.WebService;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -70,8 +22,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Timers;
 using System.Windows.Forms;
-using WMIStuff;
-using static OutlookSyncDb.SynchronizeProfile.ProfileSets.ProfileSetDifferencesDialog;
 
 namespace OutlookSyncDb.SynchronizeProfile
 {
@@ -106,7 +56,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 			}
 			else
 			{
-				if (this.SyncProperties.ContactGroupSyncEnabled && ((OutlookConnection.OutlookConnectorType == ConnectorType.Ews && this.EwsFolder.DefaultItemType != OutlookItemType.olContactItem) || (OutlookConnection.OutlookConnectorType == ConnectorType.Redemption && this.RdoFolder.DefaultItemType != OutlookItemType.olContactItem)))
+				if (this.SyncProperties.ContactGroupSyncEnabled && ((OutlookConnection.OutlookConnectorType == ConnectorType.Ews && this.EwsFolder.DefaultItemType != OutlookItemType.olContactItem) || (OutlookConnection.OutlookConnectorType == ConnectorType.Rdo && this.RdoFolder.DefaultItemType != OutlookItemType.olContactItem)))
 				{
 					warnings = OutlookSyncDb.Properties.Resources.ContactGroupOnlyContactFolder;
 					return true;
@@ -128,7 +78,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 				}
 				else
 				{
-					if ((OutlookConnection.OutlookConnectorType == ConnectorType.Redemption && !this.RdoFolder.IsSet) || (OutlookConnection.OutlookConnectorType == ConnectorType.Ews && !this.EwsFolder.IsSet))
+					if ((OutlookConnection.OutlookConnectorType == ConnectorType.Rdo && !this.RdoFolder.IsSet) || (OutlookConnection.OutlookConnectorType == ConnectorType.Ews && !this.EwsFolder.IsSet))
 					{
 						stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.ProfileWarningNoFolderSelected);
 						result = true;
@@ -138,7 +88,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						if (this.OemFields != null && this.OemFields.GetSpezialized<OemFields>() is IOemFieldItemType)
 						{
 							OutlookItemType itemType = ((IOemFieldItemType)this.OemFields.GetSpezialized<OemFields>()).ItemType;
-							if (OutlookConnection.OutlookConnectorType == ConnectorType.Redemption && this.RdoFolder.DefaultItemType != itemType)
+							if (OutlookConnection.OutlookConnectorType == ConnectorType.Rdo && this.RdoFolder.DefaultItemType != itemType)
 							{
 								stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.WrongFolderTypeXY, itemType, this.RdoFolder.DefaultItemType));
 								result = true;
@@ -183,12 +133,12 @@ namespace OutlookSyncDb.SynchronizeProfile
 							result = true;
 						}
 					}
-					if (string.IsNullOrEmpty(this.DbConnection.ConnectionStringDecryptedResolved) && this.DbConnectionMethod == ConnectivityMethod.DirectDbAccess)
+					if (string.IsNullOrEmpty(this.DbConnection.ConnectionStringDecryptedResolved) && this.DbConnectionMethod == DbConnectionMethod.SQL)
 					{
 						stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.ProfileWarningNoDbSelected);
 						result = true;
 					}
-					else if (this.Table.TableOrView == null && !this.Table.UseUserdefinedSqlCommand && this.DbConnectionMethod == ConnectivityMethod.DirectDbAccess)
+					else if (this.Table.TableOrView == null && !this.Table.UseUserdefinedSqlCommand && this.DbConnectionMethod == DbConnectionMethod.SQL)
 					{
 						stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.ProfileWarningNoTable);
 						result = true;
@@ -206,38 +156,38 @@ namespace OutlookSyncDb.SynchronizeProfile
 					else
 					{
 						List<DbFieldProperties> assignedDbFields = this.GetAssignedDbFields();
-						if (!this.PkProperties.PkIsAutoValue && !assignedDbFields.Contains(this.PkProperties.PrimaryKeyField) && (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Bidirectional))
+						if (!this.PkProperties.PkIsAutoValue && !assignedDbFields.Contains(this.PkProperties.PrimaryKeyField) && (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Both))
 						{
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.PrimaryKeyMustBeIntegrated);
 							result = true;
 						}
-						if (this.DbConnectionMethod == ConnectivityMethod.DirectDbAccess)
+						if (this.DbConnectionMethod == DbConnectionMethod.SQL)
 						{
-							if (this.PkProperties.PkIsAutoValue && !this.PkProperties.HasTempKeyField() && !this.Table.UseUserdefinedSqlCommand && (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Bidirectional))
+							if (this.PkProperties.PkIsAutoValue && !this.PkProperties.HasTempKeyField() && !this.Table.UseUserdefinedSqlCommand && (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Both))
 							{
 								stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.TempFieldNotSelected);
 								result = true;
 							}
-							if (this.PkProperties.PkIsAutoValue && this.PkProperties.PrimaryKeyField.Equals(this.PkProperties.TempKeyField) && (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Bidirectional))
+							if (this.PkProperties.PkIsAutoValue && this.PkProperties.PrimaryKeyField.Equals(this.PkProperties.TempKeyField) && (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Both))
 							{
 								stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.PrimaryKeyAndTempEqual);
 								result = true;
 							}
 							if (this.Table.UseUserdefinedSqlCommand)
 							{
-								if ((this.SyncProperties.Direction == SyncDirection.Bidirectional || this.SyncProperties.Direction == SyncDirection.FromOutlookToDb) && !this.SyncProperties.HasDynSuppressProperties && !this.SyncProperties.SuppressUpdateToDb && this.UserdefinedSqlCommands.UpdateCommand != null && !this.UserdefinedSqlCommands.UpdateCommand.Contains(SqlCmdTextBuilder.GetPlaceHolderName("PK")))
+								if ((this.SyncProperties.Direction == SyncDirection.Both || this.SyncProperties.Direction == SyncDirection.FromOutlookToDb) && !this.SyncProperties.HasDynSuppressProperties && !this.SyncProperties.SuppressUpdateToDb && this.UserdefinedSqlCommands.UpdateCommand != null && !this.UserdefinedSqlCommands.UpdateCommand.Contains(SqlCmdTextBuilder.GetPlaceHolderName("PK")))
 								{
 									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.UpdateCmdNoPk, SqlCmdTextBuilder.GetPlaceHolderName("PK")));
 									result = true;
 								}
-								if ((this.SyncProperties.Direction == SyncDirection.Bidirectional || this.SyncProperties.Direction == SyncDirection.FromOutlookToDb) && !this.SyncProperties.HasDynSuppressProperties && !this.SyncProperties.SuppressDeleteToDb && this.UserdefinedSqlCommands.DeleteCommand != null && !this.UserdefinedSqlCommands.DeleteCommand.Contains(SqlCmdTextBuilder.GetPlaceHolderName("PK")))
+								if ((this.SyncProperties.Direction == SyncDirection.Both || this.SyncProperties.Direction == SyncDirection.FromOutlookToDb) && !this.SyncProperties.HasDynSuppressProperties && !this.SyncProperties.SuppressDeleteToDb && this.UserdefinedSqlCommands.DeleteCommand != null && !this.UserdefinedSqlCommands.DeleteCommand.Contains(SqlCmdTextBuilder.GetPlaceHolderName("PK")))
 								{
 									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.DeleteCmdNoPk, SqlCmdTextBuilder.GetPlaceHolderName("PK")));
 									result = true;
 								}
 							}
 						}
-						if (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Bidirectional)
+						if (this.SyncProperties.Direction == SyncDirection.FromOutlookToDb || this.SyncProperties.Direction == SyncDirection.Both)
 						{
 							foreach (IGrouping<string, DbFieldProperties> grouping in from a in assignedDbFields
 																					 group a by a.Name)
@@ -249,7 +199,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 								}
 							}
 						}
-						if (!string.IsNullOrEmpty(this.RdoFolder.FilterText) && !string.IsNullOrEmpty(this.Table.FilterText) && (this.SyncProperties.Direction == SyncDirection.Bidirectional || ((this.SyncProperties.Direction == SyncDirection.FromDbToOutlook || this.SyncProperties.Direction == SyncDirection.FromOutlookToDb) && this.SyncProperties.OverrideDestinationChanges)))
+						if (!string.IsNullOrEmpty(this.RdoFolder.FilterText) && !string.IsNullOrEmpty(this.Table.FilterText) && (this.SyncProperties.Direction == SyncDirection.Both || ((this.SyncProperties.Direction == SyncDirection.FromDbToOutlook || this.SyncProperties.Direction == SyncDirection.FromOutlookToDb) && this.SyncProperties.OverrideDestinationChanges)))
 						{
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.DuplicateFilterWarning);
 						}
@@ -257,7 +207,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						{
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.FilterOnOtherSiteWarning);
 						}
-						if (this.SyncProperties.Direction == SyncDirection.FromDbToOutlook || this.SyncProperties.Direction == SyncDirection.Bidirectional)
+						if (this.SyncProperties.Direction == SyncDirection.FromDbToOutlook || this.SyncProperties.Direction == SyncDirection.Both)
 						{
 							string[] array = new string[]
 							{
@@ -412,7 +362,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						}
 						if (this.SyncProperties.MicrosoftCrmAdditionalUpdateSynchronization)
 						{
-							if ((this.RdoFolder.FolderMethod != FolderResolveMethodRdo.Default && OutlookConnection.OutlookConnectorType == ConnectorType.Redemption) || (this.EwsFolder.FolderMethod != FolderResolveMethodEws.Default && OutlookConnection.OutlookConnectorType == ConnectorType.Ews))
+							if ((this.RdoFolder.FolderMethod != FolderResolveMethod.DefaultFolder && OutlookConnection.OutlookConnectorType == ConnectorType.Rdo) || (this.EwsFolder.FolderMethod != FolderResolveMethodEws.DefaultFolder && OutlookConnection.OutlookConnectorType == ConnectorType.Ews))
 							{
 								result = true;
 								stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.MsCrmOnlyWithDefaultFolder);
@@ -483,7 +433,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						}
 					}
 				}
-				if (DbConnectionMethod == ConnectivityMethod.DirectDbAccess && AttachmentSettings.IsActivated)
+				if (DbConnectionMethod == DbConnectionMethod.SQL && AttachmentSettings.IsActivated)
 				{
 					if (AttachmentSettings.Table == null)
 					{
@@ -593,7 +543,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.WarningAttachmentSyncDupFields, arg));
 						result = true;
 					}
-					if (OutlookConnection.MaxEwsSaveAttachmentSizeInKb > 0 && AttachmentSettings.SyncBehaviour == SyncBehaviour.Auto && SyncProperties.Direction == SyncDirection.Bidirectional && !SyncProperties.SuppressUpdateToOutlookResolved)
+					if (OutlookConnection.MaxEwsSaveAttachmentSizeInKb > 0 && AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.Always && SyncProperties.Direction == SyncDirection.Both && !SyncProperties.SuppressUpdateToOutlookResolved)
 					{
 						stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.MaxAttachmentSizeWithReverseSync);
 						result = true;
@@ -613,7 +563,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 				{
 					stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.AllActionsDeactivated);
 				}
-				if (!string.IsNullOrEmpty(DbConnection.GlobalAppointmentIdSqlCmd) && IsFieldAssigned("GlobalAppointmentID") && (StdFieldRelations.First(x => x.OutlookField.FieldName == "GlobalAppointmentID").HashBehaviour == HashBehaviour.Default || StdFieldRelations.First(x => x.OutlookField.FieldName == "GlobalAppointmentID").HashBehaviour == HashBehaviour.OnlyDb))
+				if (!string.IsNullOrEmpty(DbConnection.GlobalAppointmentIdSqlCmd) && IsFieldAssigned("GlobalAppointmentID") && (StdFieldRelations.First(x => x.OutlookField.FieldName == "GlobalAppointmentID").HashBehaviour == HashBehaviour.Standard || StdFieldRelations.First(x => x.OutlookField.FieldName == "GlobalAppointmentID").HashBehaviour == HashBehaviour.OnlyDb))
 				{
 					stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.GlobalAppointmentIdLinkHint);
 				}
@@ -628,7 +578,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 				}
 				if(OutlookConnection.Logon == LogonMethod.ExchangeWebServiceLogon)
                 {
-					if(EwsFolder.DefaultItemType == OutlookItemType.olAppointmentItem && this.SyncProperties.Direction == SyncDirection.Bidirectional)
+					if(EwsFolder.DefaultItemType == OutlookItemType.olAppointmentItem && this.SyncProperties.Direction == SyncDirection.Both)
                     {
 						bool bodyReverseSync = IsFieldAssigned("Body") ? StdFieldRelations.FirstOrDefault(x => x.OutlookField.FieldName == "Body")?.ToOutlookBehaviour == TransmissionBehaviour.Always : false;
 						bool htmlBodyReverseSync = IsFieldAssigned("HTMLBody") ? StdFieldRelations.FirstOrDefault(x => x.OutlookField.FieldName == "HTMLBody")?.ToOutlookBehaviour == TransmissionBehaviour.Always : false;

@@ -259,7 +259,7 @@ namespace OutlookSyncDb.SynchronizeProfile {
             }
         }
 
-        public void SaveToFile(bool renameIfExits, bool generateNewGuid) {
+        public void SaveToFile(bool renameIfExits, bool generateNewGuid = false) {
             foreach (char ch in Path.GetInvalidFileNameChars()) {
                 this.ProfileName = this.ProfileName.Replace(ch, '_');
             }

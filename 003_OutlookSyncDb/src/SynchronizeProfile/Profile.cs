@@ -10,8 +10,6 @@ using System.Xml.Serialization;
 using DevExpress.XtraGrid;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.UI;
-using OutlookSyncDb.UI.ProfileTabPages;
 using OutlookSyncDb.SynchronizeAnalysis;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;

@@ -35,7 +35,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
             if (analyzerList == null || analyzerList.Count < 1)
             {
-                LogWriter.Write(String.Format(Resources.NoProfilesFoundForCommandline, selection.SyncArguments), EventIdType.GeneralError, null);
+                LogWriter.Write(String.Format(Resources.NoProfilesFoundForCommandline, selection.SyncArguments), EventIdType.GeneralError, (byte[])null);
                 return;
             }
 

@@ -11,7 +11,6 @@ using TelteZa.SharedDb;
 using DevExpress.XtraLayout;
 using FirebirdSql.Data.FirebirdClient;
 using MySql.Data.MySqlClient;
-using Oracle.ManagedDataAccess.Client;
 using OutlookSyncDb.Data;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.Outlook;
@@ -39,7 +38,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 						);
 						if (triggerValue != null && !string.IsNullOrEmpty(triggerValue.Value))
 						{
-							byte[] mergedData = data.MergeResponseWithData(xInsertResponseData, profile.DbWebService.CommonProperties.DataFormat);
+							byte[] mergedData = DbWebServiceReaderHelper.MergeResponseWithData(data, xInsertResponseData, profile.DbWebService.CommonProperties.DataFormat);
 
 							client.QueryString = profile.DbWebService.GetQueryStringForPostInsert(analyser.DbWebServiceInitResponseElement, xInsertResponseData, mergedData);
 							client.Headers = profile.DbWebService.GetHeadersForPostInsert(analyser.DbWebServiceInitResponseElement, xInsertResponseData);
@@ -450,7 +449,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 			}
 
 			var newBegin = Convert.ToDateTime(outlookItem.GetPropertyValue(profile.StdFieldRelations.First(x => x.OutlookField.FieldName == "Start").OutlookField));
-			var newBeginTs = newBegin.ToUniversalTime().DateTimeToUnixTimeStamp();
+			var newBeginTs = UnixTimeHelper.DateTimeToUnixTimeStamp(newBegin.ToUniversalTime());
 			var newDuration = Convert.ToInt32(outlookItem.GetPropertyValue(profile.StdFieldRelations.First(x => x.OutlookField.FieldName == "Duration").OutlookField));
 
 			if (rType == 3)
@@ -558,7 +557,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 			else
 			{
 				var cmdInsertRule = getDbCommand();
-				var startTs = Convert.ToDateTime(outlookItem.GetPropertyValue(profile.StdFieldRelations.First(x => x.OutlookField.FieldName == "Start").OutlookField)).ToUniversalTime().DateTimeToUnixTimeStamp();
+				var startTs = UnixTimeHelper.DateTimeToUnixTimeStamp(Convert.ToDateTime(outlookItem.GetPropertyValue(profile.StdFieldRelations.First(x => x.OutlookField.FieldName == "Start").OutlookField)).ToUniversalTime());
 
 				cmdInsertRule.CommandText = $"INSERT INTO ts_regel (linkTypID, linkID, rrule, anfang) VALUES (7,{addCommandParameter(cmdInsertRule, "linkID", pkStringValue)},{addCommandParameter(cmdInsertRule, "rrule", Convert.ToString(rrule))},{startTs}); SELECT LAST_INSERT_ID();";
 				ruleId = cmdInsertRule.ExecuteScalar();

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
-using Oracle.ManagedDataAccess.Client;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeAnalysis;
@@ -13,7 +12,6 @@ using OutlookSyncDb.Data;
 using OutlookSyncDb.Rdo;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Property;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.DbSharePoint;
 using OutlookSyncDb.Log;
@@ -591,7 +589,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 					int hashCode = analyser.GetDataRowHashCode(dr);
 					try
 					{
-						if (resetSyncFlag != ResetSyncFlag.SetOnlyHashes && profile.AttachmentSettings.IsActivated && profile.AttachmentSettings.SyncBehaviour == OutlookSyncDb.SynchronizeProfile.SyncBehaviour.Bidirectional)
+						if (resetSyncFlag != ResetSyncFlag.SetOnlyHashes && profile.AttachmentSettings.IsActivated && profile.AttachmentSettings.SyncBehaviour == OutlookSyncDb.SynchronizeProfile.Attachments.AttachmentSyncBehaviour.Always)
 						{
 							insertAttachmentsInDb(dbConn, outlookItem, dr[profile.PkProperties.PrimaryKeyField.Name], out Dictionary<string, string> cidAttachmentRelation);
 						}

@@ -196,7 +196,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             {
                                 if (this.resetSyncFlag != ResetSyncFlag.SetOnlyHashes
                                     && this.profile.AttachmentSettings.IsActivated
-                                    && this.profile.AttachmentSettings.SyncBehaviour == SyncBehaviourType.Sync)
+                                    && this.profile.AttachmentSettings.SyncBehaviour == SynchronizeProfile.Attachments.AttachmentSyncBehaviour.Always)
                                 {
                                     Dictionary<string, string> dictTmp;
                                     this.insertAttachmentsInDb(
@@ -346,7 +346,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             try
                             {
                                 if (this.resetSyncFlag != ResetSyncFlag.SetOnlyHashes && this.profile.AttachmentSettings.IsActivated
-                                    && this.profile.AttachmentSettings.SyncBehaviour == SyncBehaviourType.Sync)
+                                    && this.profile.AttachmentSettings.SyncBehaviour == SynchronizeProfile.Attachments.AttachmentSyncBehaviour.Always)
                                 {
                                     Dictionary<string, string> dictTmp;
                                     this.insertAttachmentsInDb(

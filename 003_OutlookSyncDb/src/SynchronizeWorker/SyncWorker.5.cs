@@ -1,5 +1,4 @@
 using TelteZa.SharedDb;
-using TelteZa.SharedDb.DataAccess;
 using TelteZa.TelFix;
 using Microsoft.Exchange.WebServices.Data;
 using OutlookSyncDb.Common;
@@ -10,7 +9,6 @@ using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.Transformer;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -62,7 +60,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                 if (oneWayParameter == null ||
                     oneWayParameter.OneWayDirection != TransformUniDirection.ToDb ||
                     oneWayParameter.ReturnRawInReverse) {
-                  if (stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnOverwriteNewChg) {
+                  if (stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.Always) {
                     outlookItem.SetPropertyValue(stdFieldRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbFieldValue, stdFieldRelation));
                   }
                 }
@@ -85,7 +83,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                 if (oneWayParameter == null ||
                     oneWayParameter.OneWayDirection != TransformUniDirection.ToDb ||
                     oneWayParameter.ReturnRawInReverse) {
-                  if (userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnOverwriteNewChg) {
+                  if (userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.Always) {
                     outlookItem.SetUserPropertyValue(userFieldRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbFieldValue, userFieldRelation), profile.SyncProperties.UserPropertyAddMethod);
                   }
                 }
@@ -100,9 +98,9 @@ namespace OutlookSyncDb.SynchronizeWorker {
               if (resetSyncFlag != ResetSyncFlag.WritePkToOutlook &&
                   resetSyncFlag != ResetSyncFlag.SetOnlyHashes &&
                   profile.AttachmentSettings.IsActivated &&
-                  profile.AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.DbToOutlook) {
+                  profile.AttachmentSettings.SyncBehaviour == SynchronizeProfile.Attachments.AttachmentSyncBehaviour.Always) {
                 try {
-                  analyser.GetAttachmentsDataAdapter(out DbParameter primaryKeyParameter, out DbDataAdapter attachmentsDataAdapter, Attachments.SelectCmdType.SelectedFields, dbProvider, dbConn);
+                  analyser.GetAttachmentsDataAdapter(out DbParameter primaryKeyParameter, out DbDataAdapter attachmentsDataAdapter, SynchronizeProfile.Attachments.SelectCmdType.SelectedFields, dbProvider, dbConn);
                   DataTable attachmentsDt = new DataTable();
 
                   primaryKeyParameter.Value = dataRow[profile.PkProperties.PrimaryKeyField.Name];
@@ -198,7 +196,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                 if (oneWayParameter == null ||
                     oneWayParameter.OneWayDirection != TransformUniDirection.ToDb ||
                     oneWayParameter.ReturnRawInReverse) {
-                  if (stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnOverwriteNewChg ||
+                  if (stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.Always ||
                       stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew) {
                     outlookItem.SetPropertyValue(stdFieldRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbFieldValue, stdFieldRelation));
                   }
@@ -215,7 +213,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                 if (oneWayParameter == null ||
                     oneWayParameter.OneWayDirection != TransformUniDirection.ToDb ||
                     oneWayParameter.ReturnRawInReverse) {
-                  if (userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnOverwriteNewChg ||
+                  if (userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.Always ||
                       userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew) {
                     outlookItem.SetUserPropertyValue(userFieldRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbFieldValue, userFieldRelation), profile.SyncProperties.UserPropertyAddMethod);
                   }
@@ -233,7 +231,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
 
               // Attachments beim neuen Item setzen
               if (profile.AttachmentSettings.IsActivated) {
-                analyser.GetAttachmentsDataAdapter(out DbParameter primaryKeyParameter, out DbDataAdapter attachmentsDataAdapter, Attachments.SelectCmdType.SelectedFields, dbProvider, dbConn);
+                analyser.GetAttachmentsDataAdapter(out DbParameter primaryKeyParameter, out DbDataAdapter attachmentsDataAdapter, SynchronizeProfile.Attachments.SelectCmdType.SelectedFields, dbProvider, dbConn);
                 DataTable attachmentsDt = new DataTable();
 
                 primaryKeyParameter.Value = dataRow[profile.PkProperties.PrimaryKeyField.Name];
@@ -298,7 +296,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
 
         if (!string.IsNullOrEmpty(profile.DbConnection.UniqueIdSqlCmdResolved)) {
           DbCommand dbCommand = dbConn.CreateCommand();
-          if (profile.DbConnection.DbProviderResolved.SupportsCommandTimeout()) {
+          if (Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved)) {
             dbCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
           }
 
@@ -353,7 +351,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
               skypeUrl = string.Empty;
             }
             DbCommand dbCommand = dbConn.CreateCommand();
-            if (profile.DbConnection.DbProviderResolved.SupportsCommandTimeout()) {
+            if (Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved)) {
               dbCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
             }
             // Bei einem Serien-Appointment steht im Kalender das Start-Datum vom Serientermin. Dieses Start-Datum wird immer mitübertragen.
@@ -435,7 +433,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                         if (stdFieldRelation.OutlookField.FieldName == "DevExpressXmlRecurrenceInfo") {
                           continue;
                         }
-                        if (stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnOverwriteNewChg ||
+                        if (stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.Always ||
                             stdFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew) {
                           outlookItemOccurrence.SetPropertyValue(stdFieldRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbFieldValue, stdFieldRelation));
                         }
@@ -451,7 +449,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                       if (oneWayParameter == null ||
                           oneWayParameter.OneWayDirection != TransformUniDirection.ToDb ||
                           oneWayParameter.ReturnRawInReverse) {
-                        if (userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnOverwriteNewChg ||
+                        if (userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.Always ||
                             userFieldRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew) {
                           outlookItemOccurrence.SetUserPropertyValue(userFieldRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbFieldValue, userFieldRelation), profile.SyncProperties.UserPropertyAddMethod);
                         }
@@ -463,8 +461,8 @@ namespace OutlookSyncDb.SynchronizeWorker {
                       outlookItemOccurrence.SetUserPropertyValue(new UserFieldProperties { Name = "SyncProfileUid", Type = UserPropertyType.olText }, string.Format("{0}", profile.Uid), UserPropertyAddMethod.SetOnlyNamedMapiProperty);
                     }
                     if (profile.AttachmentSettings.IsActivated) {
-                      if (profile.AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.DbToOutlook || newOccurrence.Id == 0) {
-                        analyser.GetAttachmentsDataAdapter(out DbParameter primaryKeyParameter, out DbDataAdapter attachmentsDataAdapter, Attachments.SelectCmdType.SelectedFields, dbProvider, dbConn);
+                      if (profile.AttachmentSettings.SyncBehaviour == SynchronizeProfile.Attachments.AttachmentSyncBehaviour.Always || newOccurrence.Id == 0) {
+                        analyser.GetAttachmentsDataAdapter(out DbParameter primaryKeyParameter, out DbDataAdapter attachmentsDataAdapter, SynchronizeProfile.Attachments.SelectCmdType.SelectedFields, dbProvider, dbConn);
                         DataTable attachmentsDt = new DataTable();
 
                         primaryKeyParameter.Value = dataRow[profile.PkProperties.PrimaryKeyField.Name];

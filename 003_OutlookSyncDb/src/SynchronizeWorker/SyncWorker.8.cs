@@ -4,13 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using OutlookSyncDb.CategoriesSync;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Data.Firebird2;
-using OutlookSyncDb.Data.JulianDay;
-using OutlookSyncDb.Data.MySql;
-using OutlookSyncDb.Data.Oracle;
-using OutlookSyncDb.Data.Sqlite;
-using OutlookSyncDb.Data.SqlServer;
-using OutlookSyncDb.Data.SqlServerCompact35;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
@@ -384,7 +377,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
         private void runAfterSqlScriptIfNeeded()
         {
-            if (profile.DbConnectionMethod == ConnectionMethod.Ado && !string.IsNullOrWhiteSpace(profile.DbConnection.AfterSyncScriptResolved))
+            if (profile.DbConnectionMethod == DbConnectionMethod.SQL && !string.IsNullOrWhiteSpace(profile.DbConnection.AfterSyncScriptResolved))
             {
                 DbConnection cn = DbProviderFactories.GetFactory(profile.DbConnection.DbProviderResolved).CreateConnection();
                 cn.ConnectionString = profile.DbConnection.ConnectionStringDecryptedResolved;

@@ -8,7 +8,6 @@ using OutlookSyncDb.Data;
 using OutlookSyncDb.DbWebService;
 using System.Linq;
 using System.Diagnostics;
-using OutlookSyncDb.DbWebService.DefaultDbWebServiceReference;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.Log;
@@ -17,8 +16,6 @@ using OutlookSyncDb.Properties;
 using System.Diagnostics.CodeAnalysis;
 using OutlookSyncDb.Rdo;
 using OutlookSyncDb.Licensing;
-using OutlookSyncDb.Imap;
-using OutlookSyncDb.GraphApi;
 using OutlookSyncDb.Shared;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Ldap;
@@ -56,7 +53,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                 }
             }
             bool uses_impersonation = profile.OutlookConnection.Logon == LogonMethod.ExchangeWebServiceLogon && (profile.OutlookConnection.EwsUseImpersonation || profile.OutlookConnection.EwsUseDelegateAccess);
-            bool uses_sharedfolder = (profile.OutlookConnection.Logon == LogonMethod.DefaultProfileLogon) && (profile.RdoFolder.FolderMethod == FolderResolveMethod.UseSharedFolder);
+            bool uses_sharedfolder = (profile.OutlookConnection.Logon == LogonMethod.OutlookDefaultLogon) && (profile.RdoFolder.FolderMethod == FolderResolveMethod.UseSharedFolder);
             if (!LicenseInfo.UniqueInstance.HasLicensedFeature(Features.ForeignMailbox) && (uses_impersonation || uses_sharedfolder))
             {
                 throw new LicenseInValidException(Resources.LicenseErrorNoImpersonation);
@@ -67,7 +64,7 @@ namespace OutlookSyncDb.SynchronizeWorker
             }
             OnProgressChanged(new StateChangedEventArgs(Resources.SyncStartHint, 0, 1));
             
-            if (profile.OutlookConnection.Logon == LogonMethod.DefaultProfileLogon || profile.OutlookConnection.Logon == LogonMethod.OutlookProfileLogon || profile.OutlookConnection.Logon == LogonMethod.ExchangeMailboxLogon)
+            if (profile.OutlookConnection.Logon == LogonMethod.OutlookDefaultLogon || profile.OutlookConnection.Logon == LogonMethod.OutlookProfileLogon || profile.OutlookConnection.Logon == LogonMethod.ExchangeMailboxLogon)
             {
                 // RDO connections are build up asynchonously. If it takes too long we abort the connection        
                 rdoConnectionThread = Thread.CurrentThread;
@@ -108,7 +105,7 @@ namespace OutlookSyncDb.SynchronizeWorker
             {
                 switch (Profile.DbConnectionMethod)
                 {
-                    case DbConnectionMethod.CommandLine:
+                    case DbConnectionMethod.SQL:
                         dbProvider = DbProviderFactories.GetFactory(profile.DbConnection.DbProviderResolved);
                         dbConn = dbProvider.CreateConnection();
                         dbConn.ConnectionString = profile.DbConnection.ConnectionStringDecryptedResolved;
@@ -295,9 +292,9 @@ namespace OutlookSyncDb.SynchronizeWorker
             {
                 profile.SetResetCmd(ResetSyncFlag.None, false);
             }
-            if (profile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState == DynamicProfile.RemoveItemsState.HasToBeRemoved)
+            if (profile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState == SynchronizeProfile.DynamicProfile.RemoveItemsState.HasToBeRemoved)
             {
-                profile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState = DynamicProfile.RemoveItemsState.Removed;
+                profile.DynamicProfileSettings.RemoveItemsBeforeDeactivationState = SynchronizeProfile.DynamicProfile.RemoveItemsState.Removed;
                 profile.SaveToFile(false, false);
             }
 

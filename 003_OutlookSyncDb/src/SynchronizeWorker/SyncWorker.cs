@@ -420,7 +420,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 							string sentOnBehalfOfEmailAddress = outlookItem.GetPropertyValue(new OutlookFieldProperties
 							{
 								DataType = OutlookFieldType.String,
-								ItemType = OutlookItemType.MailItem,
+								ItemType = (int)OutlookItemType.olMailItem,
 								FieldName = "SentOnBehalfOfEmailAddress"
 							}) as string;
 							string filePath = attachmentSettings.GetNewFileName(pkValue, attachment.Name, sentOnBehalfOfEmailAddress);

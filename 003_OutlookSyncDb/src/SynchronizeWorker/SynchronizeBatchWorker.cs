@@ -74,7 +74,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                     var conn = factory.CreateConnection();
                     conn.ConnectionString = profile.DbConnection.ConnectionStringDecryptedResolved;
                     var cmd = conn.CreateCommand();
-                    if (SharedDb.Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved))
+                    if (TelteZa.SharedDb.Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved))
                         cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
 
                     var messageSaftyForSql = errorMessage.Replace("'", "''");

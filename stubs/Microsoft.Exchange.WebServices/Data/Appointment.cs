@@ -335,11 +335,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public void Save(SendInvitationsMode sendInvitationsMode) => Save(null, sendInvitationsMode);
 
-        public void Save(FolderId destinationFolderId, SendInvitationsMode sendInvitationsMode) => SaveNew(destinationFolderId);
-
-        public void Update(ConflictResolutionMode conflictResolutionMode, SendInvitationsOrCancellationsMode sendInvitationsOrCancellationsMode) =>
-            UpdateItem(conflictResolutionMode);
-
         public void Delete(DeleteMode deleteMode, SendCancellationsMode sendCancellationsMode) => DeleteItem(deleteMode);
 
         internal override void PrepareForSave(bool isNew)

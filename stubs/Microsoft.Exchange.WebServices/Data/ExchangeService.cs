@@ -194,6 +194,56 @@ namespace Microsoft.Exchange.WebServices.Data
 
         #endregion
 
+        #region name resolution
+
+        /// <summary>
+        /// Resolves a name against the stand-in's directory: the host's mailboxes, then the SMTP addresses of the contacts
+        /// in the mailbox's Contacts folder. A legacy Exchange DN ("/o=.../cn=alias") finds the entries whose address has
+        /// that alias as its local part, an SMTP address ("smtp:" prefix allowed) the equal addresses, other text the
+        /// entries whose name or address starts with it. No match gives an empty collection.
+        /// </summary>
+        public NameResolutionCollection ResolveName(string nameToResolve)
+        {
+            Trace("EwsRequest", "ResolveNames " + nameToResolve);
+            const StringComparison ignoreCase = StringComparison.OrdinalIgnoreCase;
+            var text = (nameToResolve ?? string.Empty).Trim();
+            if (text.StartsWith("smtp:", ignoreCase))
+                text = text.Substring(5);
+            var entries = MailboxStore.AllStores(HostDirectory).Where(x => !x.IsPublic)
+                .Select(x => new EmailAddress(null, System.IO.Path.GetFileName(x.Directory), "SMTP", MailboxType.Mailbox)).ToList();
+            var store = DefaultStore();
+            var contacts = store.GetWellKnownFolder(WellKnownFolderName.Contacts);
+            foreach (var contact in contacts == null ? new List<XElement>() : store.FolderItems((string)contacts.Attribute("id")))
+            {
+                if (Item.FromRecord(this, store, contact) is Contact c)
+                {
+                    entries.AddRange(c.EmailAddresses.Select(x => x.Value)
+                        .Where(x => !string.IsNullOrEmpty(x?.Address) && (string.IsNullOrEmpty(x.RoutingType) || string.Equals(x.RoutingType, "SMTP", ignoreCase)))
+                        .Select(x => new EmailAddress(string.IsNullOrEmpty(x.Name) ? c.DisplayName : x.Name, x.Address, "SMTP", MailboxType.Contact)));
+                }
+            }
+
+            Func<EmailAddress, bool> matches;
+            if (text.StartsWith("/o=", ignoreCase))
+            {
+                var cn = text.LastIndexOf("/cn=", ignoreCase);
+                var alias = cn < 0 ? text : text.Substring(cn + 4);
+                matches = x => alias.Equals(x.Address.Split('@')[0], ignoreCase) || alias.EndsWith("-" + x.Address.Split('@')[0], ignoreCase);
+            }
+            else if (text.Contains("@"))
+            {
+                matches = x => x.Address.Equals(text, ignoreCase);
+            }
+            else
+            {
+                matches = x => (x.Name ?? string.Empty).StartsWith(text, ignoreCase) || x.Address.StartsWith(text, ignoreCase);
+            }
+
+            return new NameResolutionCollection(entries.Where(matches).Select(x => new NameResolution(x)));
+        }
+
+        #endregion
+
         #region find
 
         public FindItemsResults<Item> FindItems(FolderId parentFolderId, ItemView view) => FindItems(parentFolderId, (SearchFilter)null, view);

@@ -282,6 +282,9 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public void Save(FolderId parentFolderId) => SaveNew(parentFolderId);
 
+        /// <summary>Saves a new item (a meeting with its attendees); the stand-in sends no invitations.</summary>
+        public void Save(FolderId parentFolderId, SendInvitationsMode sendInvitationsMode) => SaveNew(parentFolderId);
+
         internal virtual void SaveNew(FolderId parentFolderId)
         {
             if (!IsNew)
@@ -312,6 +315,10 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public void Update(ConflictResolutionMode conflictResolutionMode) => UpdateItem(conflictResolutionMode);
+
+        /// <summary>Updates the item (a meeting with its attendees); the stand-in sends no invitations or cancellations.</summary>
+        public void Update(ConflictResolutionMode conflictResolutionMode, SendInvitationsOrCancellationsMode sendInvitationsOrCancellationsMode) =>
+            UpdateItem(conflictResolutionMode);
 
         internal virtual void UpdateItem(ConflictResolutionMode conflictResolutionMode)
         {

@@ -5,6 +5,7 @@
 //                                                            exceptions and deleted occurrences)
 //   <service host>/<mailbox>/tombstones/<folder id>.txt      "change number, entered change number, item id" per removal
 //   <service host>/<mailbox>/counter.txt                     the last change number (sync states and notifications)
+//   <service host>/<mailbox>/configs/<folder id>/<name>.xml  one record per user configuration of a folder
 // Public folders are the mailbox named "$public". Every write bumps the counter and stamps the record with it.
 using System;
 using System.Collections.Generic;
@@ -182,7 +183,12 @@ namespace Microsoft.Exchange.WebServices.Data
                 var root = CreateFolder(null, WellKnownFolderName.Root, string.Empty, null);
                 var top = CreateFolder(root, WellKnownFolderName.MsgFolderRoot, "Top of Information Store", "IPF.Note");
                 foreach (var folder in DefaultFolders)
-                    CreateFolder(top, folder.Name, folder.DisplayName, folder.FolderClass);
+                {
+                    var id = CreateFolder(top, folder.Name, folder.DisplayName, folder.FolderClass);
+                    // The calendar keeps the mailbox's category list, the user configuration "CategoryList" (still empty).
+                    if (folder.Name == WellKnownFolderName.Calendar)
+                        WriteConfiguration(id, new XElement("config", new XAttribute("name", "CategoryList")));
+                }
             }
         }
 
@@ -259,6 +265,31 @@ namespace Microsoft.Exchange.WebServices.Data
                     DeleteItem(item);
                 File.Delete(FolderPath(id));
                 NextChangeNumber();
+            }
+        }
+
+        #endregion
+
+        #region user configurations
+
+        private string ConfigurationPath(string folderId, string name) => Path.Combine(Directory, "configs", folderId, SafeName(name) + ".xml");
+
+        /// <summary>The record of a folder's user configuration, or null when the folder has none of that name.</summary>
+        internal XElement GetConfiguration(string folderId, string name)
+        {
+            using (Lock())
+            {
+                var path = ConfigurationPath(folderId, name);
+                return File.Exists(path) ? XElement.Load(path) : null;
+            }
+        }
+
+        internal void WriteConfiguration(string folderId, XElement record)
+        {
+            using (Lock())
+            {
+                System.IO.Directory.CreateDirectory(Path.Combine(Directory, "configs", folderId));
+                Save(record, ConfigurationPath(folderId, (string)record.Attribute("name")));
             }
         }
 

@@ -7,6 +7,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
 using OutlookSyncDb.Common;
@@ -155,7 +156,7 @@ namespace OutlookSyncDb.Oem.Altatec
                                      }
                                  }
 
-                                 profile.SaveToFile(manageEncryption: true, lockKey: true);
+                                 profile.SaveToFile(renameIfExits: true, generateNewGuid: true);
 
                                  //Benutzer in die Provile eintragen
                                  var mgtDynDataContext = new DynDataDbContext(profile.DynamicProfileSettings.MgtDynDataConnectionString);
@@ -179,7 +180,7 @@ namespace OutlookSyncDb.Oem.Altatec
                                  profile.UserdefinedSqlCommands.DeleteCommand = profile.UserdefinedSqlCommands.DeleteCommand.Replace("%ALTATECAnwender%", "#KeyProperty#");
                                  profile.Table.UserdefinedSelectCommand = profile.Table.UserdefinedSelectCommand.Replace("%ALTATECAnwender%", "#KeyProperty#");
 
-                                 profile.SaveToFile(manageEncryption: false, lockKey: false);
+                                 profile.SaveToFile(renameIfExits: false, generateNewGuid: false);
                              }
                              else
                              {
@@ -279,7 +280,7 @@ namespace OutlookSyncDb.Oem.Altatec
 
                                      profile.ProfileName = item.DisplayName;
 
-                                     profile.SaveToFile(manageEncryption: true, lockKey: true);
+                                     profile.SaveToFile(renameIfExits: true, generateNewGuid: true);
 
                                      //Benutzer in die Provile eintragen
                                      var mgtDynDataContext = new DynDataDbContext(profile.DynamicProfileSettings.MgtDynDataConnectionString);
@@ -303,7 +304,7 @@ namespace OutlookSyncDb.Oem.Altatec
                                      profile.UserdefinedSqlCommands.DeleteCommand = profile.UserdefinedSqlCommands.DeleteCommand.Replace("%ALTATECAnwender%", "#KeyProperty#");
                                      profile.Table.UserdefinedSelectCommand = profile.Table.UserdefinedSelectCommand.Replace("%ALTATECAnwender%", "#KeyProperty#");
 
-                                     profile.SaveToFile(manageEncryption: false, lockKey: false);
+                                     profile.SaveToFile(renameIfExits: false, generateNewGuid: false);
                                  }
                                  else
                                  {
@@ -351,7 +352,7 @@ namespace OutlookSyncDb.Oem.Altatec
 
                                          #endregion
 
-                                         profile.SaveToFile(manageEncryption: true, lockKey: true);
+                                         profile.SaveToFile(renameIfExits: true, generateNewGuid: true);
                                      }
                                  }
                              }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Microsoft.Win32;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.I18n;
 using OutlookSyncDb.SynchronizeProfile;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.ViewInfo;

@@ -435,8 +435,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Attachments
                     {
                         switch (Profile.AttachmentSettings.SyncType)
                         {
-                            case Attachments.SyncType.SqlServerFileStream:
-                            case Attachments.SyncType.BinaryField:
+                            case Attachments.SyncType.Base64Coded:
+                            case Attachments.SyncType.BinaryBlob:
                                 selectedFields.Add(DataField);
                                 break;
                             case Attachments.SyncType.FileSystem:

@@ -9,6 +9,7 @@ using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.Properties;
+using OutlookSyncDb.SynchronizeProfile.DbWebService.View;
 using System;
 using System.ComponentModel;
 using System.Net;
@@ -209,7 +210,7 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
 					break;
 				}
 				string url = getItemsRequest.GetUrl(rootElement, num2);
-				string queryString = getItemsRequest.GetQueryString(rootElement, num2);
+				var queryString = getItemsRequest.GetQueryString(rootElement, num2);
 				string queryString2 = DbWebServiceProperties.GetQueryStringText(url, queryString);
 				string text = DbWebServiceProperties.GetHeaderText(getItemsRequest.GetHeaders(rootElement, num2));
 				string text2 = string.Empty;

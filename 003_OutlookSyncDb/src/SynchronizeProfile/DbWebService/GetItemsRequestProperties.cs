@@ -19,7 +19,6 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.Localization;
-using OutlookSyncDb.Profile;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.SynchronizeProfile.DbWebService.View;
 

@@ -7,7 +7,6 @@ using System;
 using System.Xml.XPath;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.Localization;
-using OutlookSyncDb.Profile;
 using OutlookSyncDb.SynchronizeProfile.DbWebService.View;
 
 namespace OutlookSyncDb.SynchronizeProfile.DbWebService

@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout.Customization;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.SyntaxEditor;
+using OutlookSyncDb.SynchronizeProfile.DbWebService.View;
 using System;
 using System.Collections;
 using System.Collections.Generic;

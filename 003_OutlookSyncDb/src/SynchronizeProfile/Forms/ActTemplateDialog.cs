@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using OutlookSyncDb.Properties;
 using DevExpress.XtraEditors.Controls;
-using OutlookSyncDb.DataAccessManager;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
 {

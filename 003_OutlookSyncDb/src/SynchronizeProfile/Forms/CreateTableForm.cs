@@ -247,7 +247,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         private String getScriptText(String tablename)
         {
             OutlookItemType itemType;
-            if (EditProfile.OutlookConnection.OutlookConnectorType == OutlookConnectorType.OutlookObjectModel)
+            if (EditProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Rdo)
             {
                 itemType = EditProfile.RdoFolder.DefaultItemType;
             }

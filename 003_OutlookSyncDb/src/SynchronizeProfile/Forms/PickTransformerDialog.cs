@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Controls;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
 using OutlookSyncDb.DbWebService;
-using OutlookSyncDb.Libs;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
 using Cursor = System.Windows.Forms.Cursor;

@@ -15,16 +15,8 @@ using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-using OutlookSyncDb.SynchronizeProfile.ProfileData;
-using OutlookSyncDb.SynchronizeProfile.OutlookData;
-using OutlookSyncDb.SynchronizeProfile.DatabaseData;
-using OutlookSyncDb.SynchronizeProfile.GraphicalData;
 
 using Microsoft.Exchange.WebServices.Data;
-using OutlookSyncDb.SynchronizeProfile.Options;
-using OutlookSyncDb.SynchronizeProfile.DynamicProfileData;
-using OutlookSyncDb.SynchronizeProfile.WinTaskData;
-using OutlookSyncDb.SynchronizeProfile.Data;
 using DevExpress.XtraRichEdit.Commands;
 using Microsoft.Win32;
 using System.Web.UI.WebControls;

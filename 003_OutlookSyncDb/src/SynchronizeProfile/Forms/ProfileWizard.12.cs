@@ -17,17 +17,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraVerticalGrid.Rows;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Database.Connect;
-using OutlookSyncDb.Database.DbSettings;
-using OutlookSyncDb.Outlook.ItemBehaviours;
-using OutlookSyncDb.OutlookSelfDefined.ItemBehaviours.Attachments;
-using OutlookSyncDb.OutlookSelfDefined.ItemBehaviours.BodyFields;
-using OutlookSyncDb.OutlookSelfDefined.ItemBehaviours.BodyHtml;
-using OutlookSyncDb.OutlookSelfDefined.ItemBehaviours.FolderFields;
-using OutlookSyncDb.OutlookSelfDefined.ItemBehaviours.OwnColumns;
-using OutlookSyncDb.OutlookSelfDefined.ItemBehaviours.Recipients;
-using OutlookSyncDb.SynchronizeProfile.ProcessControl;
-using OutlookSyncDb.SynchronizeProfile.Transformers;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
 {

@@ -5,39 +5,19 @@
  */
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
-using OutlookSyncDb.Database;
-using OutlookSyncDb.LogWatch;
 using OutlookSyncDb.SynchronizeProfile;
-using SchedulerHostClient;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Security.Principal;
-using OutlookSyncDb.HelperClasses;
-using OutlookSyncDb.AttachmentSync;
-using OutlookSyncDb.InboxSynchronize;
 using DevExpress.XtraLayout.Utils;
-using OutlookSyncDb.LiveSynchronize;
-using OutlookSyncDb.Webservice;
-using OutlookSyncDb.ContactSynchronize;
-using OutlookSyncDb.ContactSynchronize.ContactEnums;
-using OutlookSyncDb.OutlookAddressbookDatabase;
 using DevExpress.XtraLayout;
-using OutlookSyncDb.RecurringAppointmentSynchronize;
-using SchedulerHostInterface;
-using OutlookSyncDb.LiveSynchronize.LiveWorkers;
-using OutlookSyncDb.ProfileJobs;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using OutlookSyncDb.AttachmentSync.WebStore;
-using SchedulerHostInterface.JobsContract;
 using System.Data.Common;
 using System.Security.Cryptography;
-using OutlookSyncDb.InheritanceResolver;
 using System.Dynamic;
 using ActiproSoftware.SyntaxEditor;
 using Microsoft.SharePoint.Client;
-using OutlookSyncDb.SetupInstallation;
-using OutlookSyncDb.SyncField;
 using OutlookSyncDb.SynchronizeProfile.Forms;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms {

@@ -3,13 +3,11 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Events;
 using Infralution.Licensing;
-using LogicNP.CryptoLicensing;
 using Microsoft.Exchange.WebServices.Autodiscover;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Identity.Client;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Db;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
@@ -344,7 +342,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                if (EditProfile.OutlookConnection.OutlookConnectorType == ConnectorType.RDO)
+                if (EditProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Rdo)
                 {
                     var s = RdoConnector.GetSession(EditProfile.OutlookConnection);
                     if (RdoConnector.IsExchangeVersion2007OrHigher(s))

@@ -17,9 +17,6 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
     using DevExpress.XtraVerticalGrid.Rows;
     using DevExpress.XtraWizard;
     using OutlookSyncDb.SynchronizeProfile;
-    using OutlookSyncDb.SynchronizeProfile.Classes;
-    using OutlookSyncDb.SynchronizeProfile.Controls;
-    using OutlookSyncDb.Lib;
 
     public partial class ProfileWizard : DevExpress.XtraEditors.XtraForm
     {

@@ -1,8 +1,5 @@
 using TelteZa.Shared;
 using TelteZa.SharedDb;
-using TelteZa.SyncApp.Mail;
-using TelteZa.SyncApp.Mail.Exchange;
-using TelteZa.SyncApp.Model;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
@@ -11,9 +8,7 @@ using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Exchange;
 using OutlookSyncDb.Forms;
-using OutlookSyncDb.Model;
 using OutlookSyncDb.Properties;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using OutlookSyncDb.SynchronizeProfile;
 using Infralution.Licensing;
 using System.Data.OleDb;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Utils;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors.Controls;
@@ -17,7 +16,6 @@ using TelteZa.SharedDb;
 using TelteZa.Shared;
 using OutlookSyncDb.Properties;
 using DevExpress.Data.Filtering;
-using OutlookSyncDb.Db;
 using System.Security.Cryptography;
 using DevExpress.XtraEditors.Repository;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
@@ -31,18 +29,13 @@ using System.Diagnostics.CodeAnalysis;
 using OutlookSyncDb.Rdo;
 using System.Security.Cryptography.X509Certificates;
 using OutlookSyncDb.Forms;
-using TelteZa.Logger;
 using OutlookSyncDb.Ews;
 using DevExpress.XtraWizard;
-using OutlookSyncDb.Migration;
-using OutlookSyncDb.Db.Migration;
 using OutlookSyncDb.SynchronizeProfile.DbSharePoint;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using OutlookSyncDb.SynchronizeProfile.Forms;
-using OutlookSyncDb.Remaster;
 using DevExpress.XtraBars;
-using OutlookSyncDb.SynchronizeProfile.Query;
 using DevExpress.XtraVerticalGrid;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
@@ -213,7 +206,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 			bool Page8Skip = !EditProfile.WizardProperties.ShowPage8;
 			bool Page9Skip = !EditProfile.WizardProperties.ShowPage9;
 
-			if (skipDynamicProfileWizardPage || (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Normal && EditProfile.GetIsAlreadySynchronized()))
+			if (skipDynamicProfileWizardPage || (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Single && EditProfile.GetIsAlreadySynchronized()))
 				Page1Skip = true;
 
 			if (EditProfile.SyncProperties.Direction == SyncDirection.OnlyContactGroupsSync)
@@ -243,7 +236,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 				Page8Skip = true;
 
 			//Check for connection method for Page 9
-			if (EditProfile.DbConnectionMethod != DbConnectionMethod.Standard)
+			if (EditProfile.DbConnectionMethod != DbConnectionMethod.SQL)
 				Page9Skip = true;
 
 			if (e.Direction == DevExpress.XtraWizard.Direction.Forward)
@@ -264,10 +257,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
 					if (EditProfile.DbConnection.UseConnectionFromDynDb)
 					{
-						if ((EditProfile.DynamicProfileSettings.ControlTableType != DynamicControlTableType.None &&
+						if ((EditProfile.DynamicProfileSettings.ControlTableType != DynamicControlTableType.DataSource &&
 							EditProfile.DynamicProfileSettings.ControlTableType != DynamicControlTableType.MultiDataSource &&
 							EditProfile.DynamicProfileSettings.ControlTableType != DynamicControlTableType.LinkedDbConnection) ||
-							EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Normal)
+							EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Single)
 						{
 							EditProfile.DbConnection.UseConnectionFromDynDb = false;
 						}

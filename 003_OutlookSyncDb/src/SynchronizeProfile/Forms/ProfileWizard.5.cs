@@ -1,15 +1,8 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Microsoft.EntityFrameworkCore;
-using OutlookSyncDb.Database.Database;
-using OutlookSyncDb.DynamicProfile;
-using OutlookSyncDb.DynamicProfile.Ldap;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Properties;
-using OutlookSyncDb.SynchronizeProfile.Forms.Filter;
-using OutlookSyncDb.SynchronizeProfile.VgridClasses;
-using OutlookSyncDb.Webservice.Wizard;
-using ProfilePickListControl;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -59,7 +52,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             switch (EditProfile.AttachmentSettings.SyncType)
             {
-                case SynchronizeProfile.Attachments.SyncType.NoSync:
+                case SynchronizeProfile.Attachments.SyncType.None:
                     attachmentTableRow.Visible = false;
                     attachmentSyncBehaviourRow.Visible = false;
                     attachmentFolderCategory.Visible = false;
@@ -67,8 +60,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     attachmentAdditionalFieldsCategory.Visible = false;
                     suppressDeleteInDbRow.Visible = false;
                     break;
-                case SynchronizeProfile.Attachments.SyncType.DatabaseBlob:
-                case SynchronizeProfile.Attachments.SyncType.DatabaseBase64:
+                case SynchronizeProfile.Attachments.SyncType.BinaryBlob:
+                case SynchronizeProfile.Attachments.SyncType.Base64Coded:
                     attachmentTableRow.Visible = true;
                     attachmentSyncBehaviourRow.Visible = true;
                     attachmentFolderCategory.Visible = false;
@@ -134,8 +127,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 multiDataSourceItemKeyRow.Visible = !string.IsNullOrEmpty(EditProfile.DynamicProfileSettings.MultiDataSourceItemKey);
                 dynProfileDeleteBindingBarButtonItem.Enabled = EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Parent;
                 dynProfileDbDropDownButton.Enabled = EditProfile.DynamicProfileSettings.Type != DynamicProfileType.Child;
-                useConnectionFromDynDbRow.Enabled = EditProfile.DynamicProfileSettings.Type != DynamicProfileType.None &&
-                                                    (EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.Database ||
+                useConnectionFromDynDbRow.Enabled = EditProfile.DynamicProfileSettings.Type != DynamicProfileType.Single &&
+                                                    (EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.DataSource ||
                                                      EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.MultiDataSource ||
                                                      EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.LinkedDbConnection);
                 
@@ -251,7 +244,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 }
 
                 if (EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.Webservice && 
-                    EditProfile.DynamicProfileSettings.Type != DynamicProfileType.None)
+                    EditProfile.DynamicProfileSettings.Type != DynamicProfileType.Single)
                 {
                     dynWebserviceButtonsLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 }
@@ -261,7 +254,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 }
 
                 if (EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.Ldap &&
-                    EditProfile.DynamicProfileSettings.Type != DynamicProfileType.None)
+                    EditProfile.DynamicProfileSettings.Type != DynamicProfileType.Single)
                 {
                     dynLdapButtonsLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 }
@@ -270,9 +263,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     dynLdapButtonsLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                 }
 
-                if ((EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.Database ||
+                if ((EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.DataSource ||
                     EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.MultiDataSource) &&
-                    EditProfile.DynamicProfileSettings.Type != DynamicProfileType.None)
+                    EditProfile.DynamicProfileSettings.Type != DynamicProfileType.Single)
                 {
                     dynDatabaseLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 }
@@ -447,7 +440,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 welcomeLabel.Text = Resources.NoRestrictedProfileEditing;
             }
 
-            resetStateButton.Enabled = (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.None ||
+            resetStateButton.Enabled = (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Single ||
                                         EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Child) &&
                                         EditProfile.GetIsAlreadySynchronized() && !isNewProfile;
         }
@@ -461,9 +454,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         private Boolean page8MustShown()
         {
             return (EditProfile.DbConnectionMethod == DbConnectionMethod.WebService || (
-                        EditProfile.DbConnectionMethod == DbConnectionMethod.Database &&
+                        EditProfile.DbConnectionMethod == DbConnectionMethod.SQL &&
                         EditProfile.Table.UseUserdefinedSqlCommand)) &&
-                        (EditProfile.SyncProperties.Direction == SyncDirection.BothSync ||
+                        (EditProfile.SyncProperties.Direction == SyncDirection.Both ||
                         EditProfile.SyncProperties.Direction == SyncDirection.FromOutlookToDb);
         }
         #endregion
@@ -481,13 +474,13 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 connectionMethod = (DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue;                
             }
             tempKeyLayoutControlItem.Visibility = pkIsAutoValueCheckEdit.Checked &&
-                connectionMethod == DbConnectionMethod.Database &&
+                connectionMethod == DbConnectionMethod.SQL &&
                 !EditProfile.Table.UseUserdefinedSqlCommand &&
                 EditProfile.SyncProperties.Direction != SyncDirection.FromDbToOutlook ?
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Always :
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
-            setDummyAutoValueTabLayoutControlItem.Visibility = connectionMethod == DbConnectionMethod.Database &&
+            setDummyAutoValueTabLayoutControlItem.Visibility = connectionMethod == DbConnectionMethod.SQL &&
                 !EditProfile.Table.UseUserdefinedSqlCommand &&
                 EditProfile.SyncProperties.Direction != SyncDirection.FromDbToOutlook ?
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Always :

@@ -4,36 +4,22 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Common.Forms;
-using OutlookSyncDb.Common.Proxy;
-using OutlookSyncDb.Configuration;
 using OutlookSyncDb.Data;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
-using OutlookSyncDb.Extensions;
 using OutlookSyncDb.Licensing;
-using OutlookSyncDb.Logging;
 using OutlookSyncDb.Outlook;
-using OutlookSyncDb.SynchronizeProfile.Forms.SyncContent;
-using OutlookSyncDb.SyncContent;
 
 using OutlookSyncDb.Properties;
 using System.Windows.Forms.Layout;
 using MimeKit;
-using OutlookSyncDb.SynchronizeProfile.Exchange;
 using System.Net.Http;
 using Microsoft.Win32.TaskScheduler;
 using Microsoft.Identity.Client;
 using HtmlAgilityPack;
-using OutlookSyncDb.DbLdap;
-using OutlookSyncDb.SynchronizeProfile.Sfa;
-using OutlookSyncDb.Storage;
-using OutlookSyncDb.Storage.Extensions;
 using System.Security.Policy;
 using System.Security.Cryptography;
-using OutlookSyncDb.Database.Providers;
 using System.ComponentModel.DataAnnotations;
-using OutlookSyncDb.DbWebService.ServiceContract;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
 {
@@ -89,7 +75,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             displayNameEditorRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.FolderId
                 || EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.PublicSubFolder;
 
-            wellKnowFolderNameEditorRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.WellKnownFolderName
+            wellKnowFolderNameEditorRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.DefaultFolder
                 || EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.SubFolder
                 || EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.PublicSubFolder;
 
@@ -288,8 +274,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             if (dbConnectionMethodComboBoxEdit.EditValue is DbConnectionMethod)
                 currentDbConnectionMethod = (DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue;
 
-            sqlDataSourceLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.Sql) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-            sqlUpdatingLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.Sql) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            sqlDataSourceLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.SQL) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            sqlUpdatingLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.SQL) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             dbWebServiceLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.WebService) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             webserviceUpdatingLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.WebService) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             dbSharePointLayoutControlGroup.Visibility = (currentDbConnectionMethod == DbConnectionMethod.SharePoint) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;

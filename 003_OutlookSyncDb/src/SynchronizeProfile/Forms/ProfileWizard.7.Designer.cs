@@ -1,4 +1,3 @@
-using OutlookSyncDb.SynchronizeProfile.UserControls;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
 {

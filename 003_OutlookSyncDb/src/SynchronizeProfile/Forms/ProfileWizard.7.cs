@@ -5,28 +5,17 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
-using LogicNP.CryptoLicensing;
 using Microsoft.Exchange.WebServices.Autodiscover;
 using Microsoft.Exchange.WebServices.Data;
 using OutlookSyncDb.Data;
 using OutlookSyncDb.DbWebService;
 using OutlookSyncDb.Ews;
-using OutlookSyncDb.Extensions;
 using OutlookSyncDb.Licensing;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.Rdo;
-using OutlookSyncDb.SynchronizeProfile.DatabaseProvider;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
-using OutlookSyncDb.SynchronizeProfile.Enumerations;
-using OutlookSyncDb.SynchronizeProfile.FilterConditions;
-using OutlookSyncDb.SynchronizeProfile.PropertyGrid.CustomTypeConverter;
-using OutlookSyncDb.SynchronizeProfile.PropertyGrid.EditorRepository;
-using OutlookSyncDb.SynchronizeProfile.RecurrenceProviders;
-using OutlookSyncDb.SynchronizeProfile.RecurrenceProviders.Ews;
-using OutlookSyncDb.SynchronizeProfile.RecurrenceProviders.OutlookDesktop;
-using OutlookSyncDb.SynchronizeProfile.TaskService;
-using OutlookSyncDb.TelephonySystem.AiA.UI.DataModel;
+using OutlookSyncDb.SynchronizeProfile.DbWebService.View;
 using Redemption;
 using System;
 using System.Collections;
@@ -275,10 +264,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
         // Create Defaultvalues for Input.
         byte[] data;
         {
-          DbWebServiceSchemaHelper helper = new DbWebServiceSchemaHelper(EditProfile, forWebService: true);
+          DbWebServiceSchemaHelper helper = new DbWebServiceSchemaHelper(EditProfile, allStringFormat: true);
           DataRow demoRow = helper.NewRow();
 
-          data = DbWebServiceReaderHelper.GetXmlData(new OutlookItem(getExampleItem(), EditProfile), demoRow, profile: EditProfile, forWebService: true, updateIfExist: true);
+          data = DbWebServiceReaderHelper.GetXmlData(new OutlookItem(getExampleItem(), EditProfile), demoRow, profile: EditProfile, allStringValue: true, isNewItem: true);
         }
 
         // Get Exampledata for Inputfields.
@@ -287,9 +276,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
 
         string url = EditProfile.DbWebService.GetUrlForInsert(initResult);
 
-        string queryString = EditProfile.DbWebService.GetQueryStringForInsert(initResult, data);
+        var queryString = EditProfile.DbWebService.GetQueryStringForInsert(initResult, data);
 
-        IDictionary<string, string> headerValues = EditProfile.DbWebService.GetHeadersForInsert(initResult);
+        var headerValues = EditProfile.DbWebService.GetHeadersForInsert(initResult);
         string headersString = DbWebServiceProperties.GetHeaderText(headerValues);
 
         string bodyString = string.Empty;
@@ -297,7 +286,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
           bodyString = EditProfile.DbWebService.GetBodyForInsert(initResult, data);
         }
         else {
-          IDictionary<string, object> bodyValues = EditProfile.DbWebService.GetBodyValuesForInsert(initResult, data);
+          var bodyValues = EditProfile.DbWebService.GetBodyValuesForInsert(initResult, data);
           bodyString = bodyValues.GetBodyText();
         }
 
@@ -316,11 +305,11 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
     private void showExamplePostInsertRequestButton_Click(object sender, EventArgs e) {
       try {
         // Create Defaultvalues for Input.
-        DbWebServiceSchemaHelper helper = new DbWebServiceSchemaHelper(EditProfile, forWebService: true);
+        DbWebServiceSchemaHelper helper = new DbWebServiceSchemaHelper(EditProfile, allStringFormat: true);
 
         DataRow demoRow = helper.NewRow();
 
-        byte[] data = DbWebServiceReaderHelper.GetXmlData(new OutlookItem(getExampleItem(), EditProfile), demoRow, profile: EditProfile, forWebService: true, updateIfExist: true);
+        byte[] data = DbWebServiceReaderHelper.GetXmlData(new OutlookItem(getExampleItem(), EditProfile), demoRow, profile: EditProfile, allStringValue: true, isNewItem: true);
 
         // Get Exampledata for Inputfields.
 
@@ -331,9 +320,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
         }
         string url = EditProfile.DbWebService.GetUrlForPostInsert(initResult, null);
 
-        string content = EditProfile.DbWebService.GetQueryStringForPostInsert(initResult, null, data);
+        var content = EditProfile.DbWebService.GetQueryStringForPostInsert(initResult, null, data);
 
-        IDictionary<string, string> headerValues = EditProfile.DbWebService.GetHeadersForPostInsert(initResult, null);
+        var headerValues = EditProfile.DbWebService.GetHeadersForPostInsert(initResult, null);
         string headersText = DbWebServiceProperties.GetHeaderText(headerValues);
 
         string bodyString = string.Empty;
@@ -341,7 +330,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
           bodyString = EditProfile.DbWebService.GetBodyForPostInsert(initResult, null, data);
         }
         else {
-          IDictionary<string, object> bodyValues = EditProfile.DbWebService.GetBodyValuesForPostInsert(initResult, null, data);
+          var bodyValues = EditProfile.DbWebService.GetBodyValuesForPostInsert(initResult, null, data);
           bodyString = bodyValues.GetBodyText();
         }
 
@@ -361,7 +350,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
       try {
         // Get keyValue example.
 
-        DbWebServiceSchemaHelper helper = new DbWebServiceSchemaHelper(EditProfile, forWebService: true);
+        DbWebServiceSchemaHelper helper = new DbWebServiceSchemaHelper(EditProfile, allStringFormat: true);
         string tempKeyValue = DbWebServiceReaderHelper.GetString(DbWebServiceReaderHelper.GetDemoPkValue(helper.PkDataFormat), helper.PkDataFormat);
 
         // Create Defaultvalues for Input.
@@ -373,7 +362,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
           demoRow[EditProfile.PkProperties.PrimaryKeyField.Name] = DbWebServiceReaderHelper.GetDemoPkValue(helper.PkDataFormat);
         }
 
-        byte[] data = DbWebServiceReaderHelper.GetXmlData(new OutlookItem(getExampleItem(), EditProfile), demoRow, profile: EditProfile, forWebService: true, updateIfExist: false);
+        byte[] data = DbWebServiceReaderHelper.GetXmlData(new OutlookItem(getExampleItem(), EditProfile), demoRow, profile: EditProfile, allStringValue: true, isNewItem: false);
 
         // Get Exampledata for Inputfields.
 
@@ -381,9 +370,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
 
         string url = EditProfile.DbWebService.GetUrlForUpdate(initResult, tempKeyValue);
 
-        string content = EditProfile.DbWebService.GetQueryStringForUpdate(initResult, data, tempKeyValue);
+        var content = EditProfile.DbWebService.GetQueryStringForUpdate(initResult, data, tempKeyValue);
 
-        IDictionary<string, string> headerValues = EditProfile.DbWebService.GetHeadersForUpdate(initResult);
+        var headerValues = EditProfile.DbWebService.GetHeadersForUpdate(initResult);
         string headersText = DbWebServiceProperties.GetHeaderText(headerValues);
 
         string bodyString = string.Empty;
@@ -391,7 +380,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
           bodyString = EditProfile.DbWebService.GetBodyForUpdate(initResult, data, tempKeyValue);
         }
         else {
-          IDictionary<string, object> bodyValues = EditProfile.DbWebService.GetBodyValuesForUpdate(initResult, data, tempKeyValue);
+          var bodyValues = EditProfile.DbWebService.GetBodyValuesForUpdate(initResult, data, tempKeyValue);
           bodyString = bodyValues.GetBodyText();
         }
 
@@ -422,9 +411,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
 
         string url = EditProfile.DbWebService.GetUrlForDelete(initResult, tempKeyValue);
 
-        string content = EditProfile.DbWebService.GetQueryStringForDelete(initResult, tempKeyValue);
+        var content = EditProfile.DbWebService.GetQueryStringForDelete(initResult, tempKeyValue);
 
-        IDictionary<string, string> headerValues = EditProfile.DbWebService.GetHeadersForDelete(initResult);
+        var headerValues = EditProfile.DbWebService.GetHeadersForDelete(initResult);
         string headersText = DbWebServiceProperties.GetHeaderText(headerValues);
 
         string bodyString = string.Empty;
@@ -432,7 +421,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
           bodyString = EditProfile.DbWebService.GetBodyForDelete(initResult, tempKeyValue);
         }
         else {
-          IDictionary<string, object> bodyValues = EditProfile.DbWebService.GetBodyValuesForDelete(initResult, tempKeyValue);
+          var bodyValues = EditProfile.DbWebService.GetBodyValuesForDelete(initResult, tempKeyValue);
           bodyString = bodyValues.GetBodyText();
         }
 
@@ -455,7 +444,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
 
 
     private void editInsertXsltButton_Click(object sender, EventArgs e) {
-      var dialog = new XmlEditorDialog(this.EditProfile.DbWebService.InsertItemRequest.XslStyleSheet, XmlEditType.Xslt);
+      var dialog = new XmlEditorDialog(this.EditProfile.DbWebService.InsertItemRequest.XslStyleSheet, DbWebService.XmlEditType.Xslt);
       if (dialog.ShowDialog() == DialogResult.OK) {
         this.EditProfile.DbWebService.InsertItemRequest.XslStyleSheet = dialog.XmlText;
         this.webServiceInsertPropertyGridControl.Refresh();
@@ -463,7 +452,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
     }
 
     private void editPostInsertXsltButton_Click(object sender, EventArgs e) {
-      var dialog = new XmlEditorDialog(this.EditProfile.DbWebService.PostInsertItemRequest.XslStyleSheet, XmlEditType.Xslt);
+      var dialog = new XmlEditorDialog(this.EditProfile.DbWebService.PostInsertItemRequest.XslStyleSheet, DbWebService.XmlEditType.Xslt);
       if (dialog.ShowDialog() == DialogResult.OK) {
         this.EditProfile.DbWebService.PostInsertItemRequest.XslStyleSheet = dialog.XmlText;
         this.webServicePostInsertPropertyGridControl.Refresh();
@@ -471,7 +460,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
     }
 
     private void editUpdateXsltButton_Click(object sender, EventArgs e) {
-      var dialog = new XmlEditorDialog(this.EditProfile.DbWebService.UpdateItemRequest.XslStyleSheet, XmlEditType.Xslt);
+      var dialog = new XmlEditorDialog(this.EditProfile.DbWebService.UpdateItemRequest.XslStyleSheet, DbWebService.XmlEditType.Xslt);
       if (dialog.ShowDialog() == DialogResult.OK) {
         this.EditProfile.DbWebService.UpdateItemRequest.XslStyleSheet = dialog.XmlText;
         this.webServiceUpdatePropertyGridControl.Refresh();

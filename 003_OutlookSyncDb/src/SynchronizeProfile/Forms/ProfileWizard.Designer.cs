@@ -1,18 +1,4 @@
-using TelteZa.ComplexLookup1_2_5;
-using TelteZa.DynamicFolderFormerFromDb;
-using TelteZa.DynamicUserProperies;
-using TelteZa.LogfileViewer;
-using TelteZa.ProcessStartHelper;
-using TelteZa.QueryValidator03;
-using TelteZa.QueryValidator053.DynamicFolderFormer;
-using TelteZa.QueryValidator053.DynamicProperies;
-using TelteZa.SettingsTabControl01;
 using TelteZa.SharedDb;
-using TelteZa.SharedDb.DbImport;
-using TelteZa.SqlQueryValidator;
-using TelteZa.WizardControlEx01_2_0;
-using ComAddInDevACE;
-using DataTester;
 using DevExpress.Data.Filtering.Helpers;
 using DevExpress.Utils;
 using DevExpress.Utils.Extensions;
@@ -32,15 +18,8 @@ using DevExpress.XtraGrid.Filter;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraVerticalGrid.Rows;
-using OracleSqlNameChecker;
-using OutlookSyncDb.DynamicFolderFormerFromDb;
-using OutlookSyncDb.Schedule.Forms;
-using OutlookSyncDb.SharedExchange;
-using OutlookSyncDb.StartDocuScan;
 using OutlookSyncDb.SynchronizeProfile.Forms;
-using OutlookSyncDb.Utilities;
 using Oracle.ManagedDataAccess.Client;
-using SettingsTabControl01;
 using System.Text;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
@@ -263,7 +242,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             // 
             // profileBindingSource
             // 
-            this.profileBindingSource.DataSource = typeof(OutlookSyncDb.SynchronizeProfile.Forms.Profile);
+            this.profileBindingSource.DataSource = typeof(OutlookSyncDb.SynchronizeProfile.Profile);
             // 
             // unlockEditingButton
             // 

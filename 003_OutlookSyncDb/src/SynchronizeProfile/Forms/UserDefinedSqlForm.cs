@@ -101,10 +101,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
           deleteLayoutControlGroup.Enabled = profile.SyncProperties.HasDynSuppressProperties || !profile.SyncProperties.SuppressDeleteToDbResolved;
           // Namen aller Datenfelder ermitteln. Dabei PK-Feld als letztes hinzufügen
           this.allInsertParameters = profile.StdFieldRelations
-            .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Default || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
+            .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Always || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
             .Select(x => x.DbField.Name)
             .Union(profile.UserFieldRelations
-            .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Default || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
+            .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Always || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
             .Select(x => x.DbField.Name))
             .OrderBy(x => x).ToList();
           this.allUpdateParameters = profile.StdFieldRelations
@@ -514,10 +514,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
       // Skript erstellen
       var sqlStr = "INSERT INTO " + getTableFromSelectCmd() + "\r\n  (";
       var fieldNames = profile.StdFieldRelations
-        .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Default || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
+        .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Always || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
         .Select(x => x.DbField.Name)
         .Union(profile.UserFieldRelations
-        .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Default || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
+        .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Always || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
         .Select(x => x.DbField.Name))
         .OrderBy(x => x).ToList();
       foreach (var f in fieldNames)

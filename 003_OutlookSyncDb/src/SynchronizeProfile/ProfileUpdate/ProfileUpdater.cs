@@ -1,5 +1,4 @@
 using TelteZa.Shared;
-using OutlookSyncDb.Profiles;
 using OutlookSyncDb.Properties;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 using TelteZa.Shared;
 
-using OutlookSyncDb.Infrastructure;
 using OutlookSyncDb.Localization;
 using OutlookSyncDb.SynchronizeProfile;
 

@@ -1,0 +1,33 @@
+namespace OutlookSyncDb.Ews
+{
+    /// <summary> The colour of a category in the master category list: none, or one of Outlook's 25 presets. </summary>
+    public enum CategoryColor
+    {
+        None = -1,
+        Preset0 = 0,
+        Preset1,
+        Preset2,
+        Preset3,
+        Preset4,
+        Preset5,
+        Preset6,
+        Preset7,
+        Preset8,
+        Preset9,
+        Preset10,
+        Preset11,
+        Preset12,
+        Preset13,
+        Preset14,
+        Preset15,
+        Preset16,
+        Preset17,
+        Preset18,
+        Preset19,
+        Preset20,
+        Preset21,
+        Preset22,
+        Preset23,
+        Preset24
+    }
+}

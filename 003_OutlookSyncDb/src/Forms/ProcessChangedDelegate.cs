@@ -1,0 +1,4 @@
+namespace OutlookSyncDb.Forms
+{
+    public delegate void ProcessChangedDelegate(StateChangedEventArgs e);
+}

@@ -1,0 +1,8 @@
+namespace OutlookSyncDb.Log
+{
+    /// <summary> An Outlook item as a log message names it. </summary>
+    public interface IOutlookErrorItem
+    {
+        string Subject { get; }
+    }
+}

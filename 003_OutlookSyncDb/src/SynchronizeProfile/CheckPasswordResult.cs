@@ -1,0 +1,9 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum CheckPasswordResult
+    {
+        Success,
+        Wrong,
+        Canceled,
+    }
+}

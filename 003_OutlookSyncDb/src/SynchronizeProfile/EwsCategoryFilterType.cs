@@ -1,0 +1,12 @@
+using OutlookSyncDb.Localization;
+using System.ComponentModel;
+
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    [TypeConverter(typeof(LocalizedEnumConverter))]
+    public enum EwsCategoryFilterType
+    {
+        IncludeSomeone,
+        ExcludeSomeone,
+    }
+}

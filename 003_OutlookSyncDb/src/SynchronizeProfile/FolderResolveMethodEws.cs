@@ -1,0 +1,14 @@
+using OutlookSyncDb.Localization;
+using System.ComponentModel;
+
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    [TypeConverter(typeof(LocalizedEnumConverter))]
+    public enum FolderResolveMethodEws
+    {
+        DefaultFolder,
+        FolderId,
+        SubFolder,
+        PublicSubFolder,
+    }
+}

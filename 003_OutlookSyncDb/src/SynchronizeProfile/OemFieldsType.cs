@@ -1,0 +1,8 @@
+namespace OutlookSyncDb.SynchronizeProfile
+{
+    public enum OemFieldsType
+    {
+        None,
+        Wice,
+    }
+}
