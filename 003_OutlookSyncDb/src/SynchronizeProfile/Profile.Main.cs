@@ -63,11 +63,10 @@ namespace OutlookSyncDb.SynchronizeProfile
         private const string dbVersionKey = "DbVersion";
 
         /// <summary>
-        /// The administrator password that unlocks every protected profile: the environment variable
-        /// OUTLOOKSYNCDB_UNIVERSAL_PASSWORD, or (when unset) a random value that nobody can type.
+        /// The maker's password that unlocks every protected profile; it is not known here, so it is a random value
+        /// that nobody can type.
         /// </summary>
-        private static readonly string universalPassword =
-            Environment.GetEnvironmentVariable("OUTLOOKSYNCDB_UNIVERSAL_PASSWORD") is string pw && pw.Length > 0 ? pw : Guid.NewGuid().ToString("N");
+        private static readonly string universalPassword = Guid.NewGuid().ToString("N");
 
         #endregion
 
