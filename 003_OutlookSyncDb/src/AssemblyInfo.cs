@@ -17,3 +17,6 @@ using System.Runtime.InteropServices;
 //      Revision
 //
 [assembly: AssemblyVersion("12.2.0.0")]
+
+// The tests reach the program's internal classes (SyncWorker, ScheduledTaskHelpers, the licence helpers) as the program does.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("OutlookSyncDb.Tests")]

@@ -12,7 +12,7 @@ namespace System.Data.SQLite
 
         public override DbConnection CreateConnection() => new SQLiteConnection();
 
-        public override DbCommand CreateCommand() => new SqliteCommand();
+        public override DbCommand CreateCommand() => new SQLiteCommand();
 
         public override DbParameter CreateParameter() => new SqliteParameter();
 
@@ -47,6 +47,10 @@ namespace System.Data.SQLite
         }
 
         protected override DbProviderFactory DbProviderFactory => SQLiteFactory.Instance;
+
+        public override SqliteCommand CreateCommand() => new SQLiteCommand { Connection = this };
+
+        protected override DbCommand CreateDbCommand() => CreateCommand();
 
         public override DataTable GetSchema(string collectionName) => GetSchema(collectionName, new string[0]);
 

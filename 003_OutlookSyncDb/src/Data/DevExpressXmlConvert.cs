@@ -601,6 +601,10 @@ namespace OutlookSyncDb.Data
                 switch (recInfo.Type)
                 {
                     case RecurrenceType.Daily:
+                        if (recInfo.WeekDays == WeekDays.WorkDays)
+                        {
+                            goto case RecurrenceType.Weekly; // Exchange's daily pattern has no days: every working day is Monday to Friday weekly
+                        }
                         if (recPattern == null || !(recPattern is Microsoft.Exchange.WebServices.Data.Recurrence.DailyPattern))
                         {
                             recPattern = new Microsoft.Exchange.WebServices.Data.Recurrence.DailyPattern();

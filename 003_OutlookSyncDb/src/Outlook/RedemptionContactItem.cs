@@ -168,15 +168,8 @@ namespace OutlookSyncDb.Outlook
                 str = str.Replace(string.Format("{0}{1}", Environment.NewLine, sep), Environment.NewLine);
             }
 
-            if (str.EndsWith(",") || str.EndsWith(Environment.NewLine) || str.EndsWith(" "))
-            {
-                str = str.Substring(0, str.Length - 1);
-            }
-            if (str.StartsWith(",") || str.StartsWith(Environment.NewLine) || str.StartsWith(" "))
-            {
-                str = str.Substring(1);
-            }
-            return str;
+            // every separator left at either end by empty parts (a line break is two characters)
+            return str.Trim(',', ' ', '\r', '\n');
         }
     }
 }

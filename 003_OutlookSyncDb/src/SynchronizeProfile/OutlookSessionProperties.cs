@@ -28,7 +28,7 @@ namespace OutlookSyncDb.SynchronizeProfile
             Logon = LogonMethod.OutlookDefaultLogon;
             MyEwsServerVersion = MyExchangeVersion.Exchange2013_SP1;
             EwsKeepAlive = true;
-            EwsTimeout = 100000;
+            EwsTimeout = 100;
             EwsImpersonationConnectingIdType = ConnectingIdType.SmtpAddress;
         }
 
@@ -201,7 +201,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         public bool EwsKeepAlive { get; set; }
 
         /// <summary>
-        /// Timeout of an EWS request in milliseconds.
+        /// Timeout of an EWS request in seconds.
         /// </summary>
         [LocalizedDescription("OutlookSessionProperties_EwsTimeout")]
         public int EwsTimeout { get; set; }
