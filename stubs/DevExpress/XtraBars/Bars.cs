@@ -103,7 +103,9 @@ namespace DevExpress.XtraBars
 
         internal virtual void UpdateToolStripItem(ToolStripItem item)
         {
-            item.Text = string.IsNullOrEmpty(Caption) ? Name : Caption;
+            // a hosted editor keeps its own text
+            if (!(item is ToolStripControlHost))
+                item.Text = string.IsNullOrEmpty(Caption) ? Name : Caption;
             item.Enabled = Enabled;
             item.Visible = Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
             item.ToolTipText = Hint;
@@ -505,10 +507,12 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    public class ApplicationMenu : Component
+    public class ApplicationMenu : Component, ISupportInitialize
     {
         public ApplicationMenu() { }
         public ApplicationMenu(IContainer container) { container?.Add(this); }
+        public void BeginInit() { }
+        public void EndInit() { }
         public string Name { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public RibbonControl Ribbon { get; set; }

@@ -31,7 +31,9 @@ namespace TelteZa.SharedDb
 
         private readonly Point propertyGroupBoxLocation = new Point(13, 107);
         private readonly OdbcConnectionStringBuilder odbcConnStringBuilder = new OdbcConnectionStringBuilder();
-        private readonly OleDbConnectionStringBuilder oleDbConnStringBuilder = new OleDbConnectionStringBuilder();
+        // Made on first use: Mono has no OleDb (Access and Excel files), and the dialog serves the other providers without it.
+        private OleDbConnectionStringBuilder oleDbConnStringBuilderValue;
+        private OleDbConnectionStringBuilder oleDbConnStringBuilder => oleDbConnStringBuilderValue ??= new OleDbConnectionStringBuilder();
         private readonly OracleConnectionStringBuilder oracleMsConnStringBuilder = new OracleConnectionStringBuilder();
         private readonly Oracle.ManagedDataAccess.Client.OracleConnectionStringBuilder oracleConnStringBuilder = new Oracle.ManagedDataAccess.Client.OracleConnectionStringBuilder();
         private readonly SqlConnectionStringBuilder sqlConnStringBuilder = new SqlConnectionStringBuilder();
