@@ -27,7 +27,16 @@ namespace OutlookSyncDb
                 AppSettings.UseCommonSettings = true;
 
             if (!EventLog.SourceExists(SharedConstants.EventLogSource))
-                EventLogTask.CreateLog();
+            {
+                try
+                {
+                    EventLogTask.CreateLog();
+                }
+                catch (NotSupportedException)
+                {
+                    // Mono's local event log: the log and source are made, its size and overflow policy are refused.
+                }
+            }
 
             if (selection != null)
             {

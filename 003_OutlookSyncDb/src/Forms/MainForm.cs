@@ -388,7 +388,7 @@ namespace OutlookSyncDb.Forms
         if (allProfileList.Count > 0)
         {
           profileSelectionSortedList = profileSelections.Union(groupSelections).OrderBy(x => x.DisplayName)
-                                                        .OrderByDescending(x => x.Kind);
+                                                        .OrderByDescending(x => x.Kind).ToList();
         }
         else
         {

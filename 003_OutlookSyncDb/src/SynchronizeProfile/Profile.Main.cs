@@ -120,6 +120,17 @@ namespace OutlookSyncDb.SynchronizeProfile
         public string ProfileTemplate { get; set; }
 
         /// <summary>
+        /// Kept for the wizard, which binds its description, hint link, template version and lock fields to these names.
+        /// </summary>
+        public string Description { get; set; }
+
+        public string HintUrl { get; set; }
+
+        public string TemplateVersion { get; set; }
+
+        public string LockIdentifier { get; set; }
+
+        /// <summary>
         /// Keep synchronizing on EWS change notifications.
         /// </summary>
         public bool LiveSync { get; set; }

@@ -963,7 +963,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
       ((System.ComponentModel.ISupportInitialize)(this.layoutControl2)).BeginInit();
       this.layoutControl2.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.textEdit1.Properties)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.profileBindingSource)).BeginInit();
+      // No BeginInit for profileBindingSource: Mono's Binding looks up "WizardProperties.ShowPage1" and the like at once and
+      // finds no list in a BindingSource that is still initializing (ArgumentException "dataMember").
       ((System.ComponentModel.ISupportInitialize)(this.memoEdit1.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.hintUrlHyperLinkEdit.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();

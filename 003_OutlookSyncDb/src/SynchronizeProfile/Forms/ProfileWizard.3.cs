@@ -336,7 +336,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             stdFieldRelationBindingSource.DataSource = EditProfile.StdFieldRelations.Where( x => ( x.VisibilityLevel == StdFieldVisibilityLevel.Major && showPrimaryFields )
                                                                                                  || ( ( x.VisibilityLevel == StdFieldVisibilityLevel.Major || x.VisibilityLevel == StdFieldVisibilityLevel.Normal ) && showExtFields )
                                                                                                  || ( ( x.VisibilityLevel == StdFieldVisibilityLevel.Major || x.VisibilityLevel == StdFieldVisibilityLevel.Normal || x.MarkingIndex == 2 ) && showCombineFields )
-                                                                                                 || ( showAllFields && !( x.VisibilityLevel == StdFieldVisibilityLevel.Legacy && !AppSettings.Default.ShowLegacyOutlookFields ) ) || x.HasDbField() || ( x.Transformer?.Selector.IsValidWithoutRelation ?? false ) );
+                                                                                                 || ( showAllFields && !( x.VisibilityLevel == StdFieldVisibilityLevel.Legacy && !AppSettings.Default.ShowLegacyOutlookFields ) ) || x.HasDbField() || ( x.Transformer?.Selector.IsValidWithoutRelation ?? false ) ).ToList();
             stdFieldRelGridControl.RefreshDataSource();
         }
 
