@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Threading;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.LiveSync;
+using OutlookSyncDb.SynchronizeProfile;
 
 namespace OutlookSyncDb.Examples.ServiceHost;
 
@@ -14,15 +16,21 @@ internal static class Program
 {
     private static int Main()
     {
-        ServiceSettings settings = AppSettings.Default.ServiceSettings;
-        Console.WriteLine($"Service settings: {AppSettings.ServiceSettingsFilePath}");
+        // As the service: the machine-wide settings and profile folder, those of the program that WebServer starts
+        // (its selections carry /commonsettings). Set before AppSettings is first read.
+        AppSettings.UseCommonSettings = true;
 
+        // Hooking Ctrl+C sets up Mono's terminal, which clears it: before anything is written.
         using var stopped = new ManualResetEvent(false);
         Console.CancelKeyPress += (sender, e) =>
         {
             e.Cancel = true;
             stopped.Set();
         };
+
+        ServiceSettings settings = AppSettings.Default.ServiceSettings;
+        Console.WriteLine($"Service settings: {AppSettings.ServiceSettingsFilePath.Replace('\\', Path.DirectorySeparatorChar)}");
+        Console.WriteLine($"Profiles: {Profile.GetFolderPathFromFolderString(AppSettings.Default.ProfilesPath)}");
 
         WebServer webServer = null;
         if (settings.RemoteStartActivated)

@@ -95,10 +95,14 @@ namespace Microsoft.Exchange.WebServices.Data
                     try
                     {
                         lockFile = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+                        // Mono keeps share modes within one process: a record lock keeps other processes out too.
+                        lockFile.Lock(0, 1);
                         break;
                     }
                     catch (IOException) when (attempt < 400)
                     {
+                        lockFile?.Dispose();
+                        lockFile = null;
                         Thread.Sleep(25);
                     }
                 }

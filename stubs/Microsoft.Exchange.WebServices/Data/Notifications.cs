@@ -96,6 +96,8 @@ namespace Microsoft.Exchange.WebServices.Data
             foreach (var group in folders.GroupBy(x => x.Store))
             {
                 var store = group.Key;
+                // The counter and the records are read as one: a write of another process between them is seen once.
+                using var storeLock = store.Lock();
                 var since = lastSeen[store.Directory];
                 var current = store.CurrentChangeNumber();
                 if (current == since)
