@@ -135,14 +135,17 @@ namespace OutlookSyncDb.Forms
             this.itemsGridView.OptionsView.ShowGroupPanel = false;
             this.itemsGridView.Columns.AddRange(new[]
             {
-                new GridColumn { Name = "colOutlookId", FieldName = "OutlookId", Caption = "Outlook item", Visible = true },
-                new GridColumn { Name = "colDatabaseKey", FieldName = "DatabaseKey", Caption = "Database key", Visible = true },
+                new GridColumn { Name = "colOutlookId", FieldName = "OutlookId", Caption = "Outlook item", Visible = true, Width = 380 },
+                new GridColumn { Name = "colDatabaseKey", FieldName = "DatabaseKey", Caption = "Database key", Visible = true, Width = 160 },
             });
             this.itemsGridControl.MainView = this.itemsGridView;
             this.itemsGridControl.Dock = DockStyle.Fill;
             this.itemsGridControl.Name = "itemsGridControl";
             this.itemsGridControl.DoubleClick += (sender, e) => this.showValues();
             this.splitContainer.Dock = DockStyle.Fill;
+            // sized before the splitter and the buttons are placed: they keep their distances from a 880 x 500 form
+            this.splitContainer.Size = new Size(880, 460);
+            this.splitContainer.FixedPanel = FixedPanel.Panel1;
             this.splitContainer.Panel1.Controls.Add(this.kindListBox);
             this.splitContainer.Panel2.Controls.Add(this.itemsGridControl);
             this.splitContainer.SplitterDistance = 280;
@@ -158,7 +161,7 @@ namespace OutlookSyncDb.Forms
             this.closeButton.Name = "closeButton";
             this.closeButton.Text = "Close";
             this.bottomPanel.Dock = DockStyle.Bottom;
-            this.bottomPanel.Height = 40;
+            this.bottomPanel.Size = new Size(880, 40);
             this.bottomPanel.Controls.Add(this.showValuesButton);
             this.bottomPanel.Controls.Add(this.closeButton);
             this.CancelButton = this.closeButton;

@@ -131,7 +131,8 @@ namespace OutlookSyncDb.Forms
             this.filterTextEdit.Name = "filterTextEdit";
             this.filterTextEdit.EditValueChanged += (sender, e) => this.applyFilter();
             this.topPanel.Dock = DockStyle.Top;
-            this.topPanel.Height = 70;
+            // sized before the editors and the splitter are placed: they keep their distances from a 790 x 560 form
+            this.topPanel.Size = new Size(790, 70);
             this.topPanel.Controls.Add(fileLabel);
             this.topPanel.Controls.Add(this.fileComboBoxEdit);
             this.topPanel.Controls.Add(this.openButton);
@@ -163,6 +164,7 @@ namespace OutlookSyncDb.Forms
             this.fieldsGridControl.Name = "fieldsGridControl";
             this.splitContainer.Dock = DockStyle.Fill;
             this.splitContainer.Orientation = Orientation.Horizontal;
+            this.splitContainer.Size = new Size(790, 490);
             this.splitContainer.Panel1.Controls.Add(this.itemsGridControl);
             this.splitContainer.Panel2.Controls.Add(this.fieldsGridControl);
             this.splitContainer.SplitterDistance = 260;

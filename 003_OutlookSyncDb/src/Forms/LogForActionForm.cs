@@ -119,6 +119,8 @@ namespace OutlookSyncDb.Forms
             this.messageMemoEdit.Name = "messageMemoEdit";
             this.messageMemoEdit.Properties.ReadOnly = true;
             this.splitContainer.Dock = DockStyle.Fill;
+            // sized before the splitter and the buttons are placed: they keep their distances from a 800 x 520 form
+            this.splitContainer.Size = new Size(800, 480);
             this.splitContainer.Orientation = Orientation.Horizontal;
             this.splitContainer.Panel1.Controls.Add(this.logGridControl);
             this.splitContainer.Panel2.Controls.Add(this.messageMemoEdit);
@@ -135,7 +137,7 @@ namespace OutlookSyncDb.Forms
             this.closeButton.Name = "closeButton";
             this.closeButton.Text = "Close";
             this.bottomPanel.Dock = DockStyle.Bottom;
-            this.bottomPanel.Height = 40;
+            this.bottomPanel.Size = new Size(800, 40);
             this.bottomPanel.Controls.Add(this.refreshButton);
             this.bottomPanel.Controls.Add(this.closeButton);
             this.CancelButton = this.closeButton;

@@ -95,9 +95,10 @@ namespace OutlookSyncDb.Forms
             //
             this.analyseValidPastTimeThresholdSpinEdit = spin("analyseValidPastTimeThresholdSpinEdit", "AnalyseValidPastTimeThreshold", 0, 100000);
             this.spinEdit1 = spin("spinEdit1", "DbCommandTimeout", 0, 100000);
-            this.recurrenceFindDayChuckCountSpinEdit = spin("recurrenceFindDayChuckCountSpinEdit", "RecurrenceFindDayChuckCount", 1, 100000);
+            this.recurrenceFindDayChuckCountSpinEdit = spin("recurrenceFindDayChuckCountSpinEdit", "RecurrenceFindDayChuckCount", 0, 100000);
             this.timePartBaseImageComboBoxEdit = new ImageComboBoxEdit();
             this.timePartBaseImageComboBoxEdit.Name = "timePartBaseImageComboBoxEdit";
+            this.timePartBaseImageComboBoxEdit.Properties.Items.AddEnum(typeof(TimePartBase));
             this.timePartBaseImageComboBoxEdit.DataBindings.Add("EditValue", this.appSettingsBindingSource, "TimePartBaseDate", true, DataSourceUpdateMode.OnPropertyChanged);
             this.checkEdit3 = check("checkEdit3", "Show legacy Outlook fields", "ShowLegacyOutlookFields");
 

@@ -146,8 +146,9 @@ namespace OutlookSyncDb.Forms
             this.executeButton.Click += (sender, e) => this.execute();
             this.statusLabel.Location = new Point(430, 11);
             this.statusLabel.Name = "statusLabel";
+            // sized before docking: the anchored controls keep their distance to the panel's right edge
+            this.topPanel.Size = new Size(790, 70);
             this.topPanel.Dock = DockStyle.Top;
-            this.topPanel.Height = 70;
             this.topPanel.Controls.AddRange(new Control[] { providerLabel, this.providerComboBoxEdit, this.statusLabel, connectionLabel, this.connectionStringTextEdit, this.executeButton });
             this.sqlMemoEdit.Dock = DockStyle.Fill;
             this.sqlMemoEdit.Name = "sqlMemoEdit";
@@ -158,6 +159,7 @@ namespace OutlookSyncDb.Forms
             this.resultGridControl.MainView = this.resultGridView;
             this.resultGridControl.Dock = DockStyle.Fill;
             this.resultGridControl.Name = "resultGridControl";
+            this.splitContainer.Size = new Size(790, 490);
             this.splitContainer.Dock = DockStyle.Fill;
             this.splitContainer.Orientation = Orientation.Horizontal;
             this.splitContainer.Panel1.Controls.Add(this.sqlMemoEdit);

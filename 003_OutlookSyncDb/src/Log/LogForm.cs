@@ -129,6 +129,8 @@ namespace OutlookSyncDb.Log {
             try {
                 // clear log data
                 EventLogTask.ClearLog();
+                entryList.Clear();
+                profileNames.Clear();
                 // update grid ui
                 readLogToBindingSource(eventLog.Entries.Count - 1);
             } catch (Exception exception) {

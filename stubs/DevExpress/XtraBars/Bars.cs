@@ -105,7 +105,7 @@ namespace DevExpress.XtraBars
         {
             // a hosted editor keeps its own text
             if (!(item is ToolStripControlHost))
-                item.Text = string.IsNullOrEmpty(Caption) ? Name : Caption;
+                item.Text = string.IsNullOrEmpty(Caption) && !(this is BarStaticItem) ? Name : Caption;
             item.Enabled = Enabled;
             item.Visible = Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
             item.ToolTipText = Hint;
@@ -265,8 +265,8 @@ namespace DevExpress.XtraBars
             }
             else if (item is ToolStripControlHost host && host.Control is XtraEditors.BaseEdit editor)
             {
+                // (not host.Text: a host's text is its editor's, and would clear the value)
                 editor.EditValue = EditValue;
-                host.Text = string.Empty;
             }
         }
     }
@@ -522,7 +522,7 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonControl : Control, ISupportInitialize
     {
         private readonly ToolStrip headerStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System };
-        private readonly ToolStrip pageStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(16, 16) };
+        private readonly ToolStrip pageStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(16, 16), LayoutStyle = ToolStripLayoutStyle.Flow };
         private RibbonPage selectedPage;
         private bool built;
 
@@ -535,6 +535,18 @@ namespace DevExpress.XtraBars.Ribbon
             ExpandCollapseItem = new RibbonExpandCollapseItem();
             PageHeaderItemLinks.Changed += (s, e) => Rebuild();
             Toolbar.ItemLinks.Changed += (s, e) => Rebuild();
+            pageStrip.LayoutCompleted += (s, e) => FitHeight();
+        }
+
+        /// <summary>The page's groups flow onto as many rows as the width needs: the strip and the ribbon grow to hold them.</summary>
+        private void FitHeight()
+        {
+            int bottom = pageStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Bounds.Bottom + i.Margin.Bottom).DefaultIfEmpty(0).Max();
+            int height = Math.Max(bottom + pageStrip.Padding.Bottom, 25);
+            if (pageStrip.Height != height)
+                pageStrip.Height = height;
+            if (built && Height != headerStrip.Height + height)
+                Height = headerStrip.Height + height;
         }
 
         public RibbonPageCollection Pages { get; } = new RibbonPageCollection();

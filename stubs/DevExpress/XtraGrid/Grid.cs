@@ -399,6 +399,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             grid.CellFormatting += OnCellFormatting;
             grid.CellBeginEdit += OnCellBeginEdit;
+            grid.CellPainting += OnCellPainting;
+            grid.CellMouseClick += OnCellMouseClick;
             grid.CurrentCellChanged += (s, e) =>
             {
                 int row = FocusedRowHandle;
@@ -409,7 +411,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                     FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, row));
                 }
             };
-            grid.DataBindingComplete += (s, e) => ApplyFilter();
+            grid.DataBindingComplete += (s, e) =>
+            {
+                ApplyFilter();
+                ResizeRows();
+            };
+            grid.RowsAdded += (s, e) =>
+            {
+                if (OptionsView.RowAutoHeight)
+                    for (int i = e.RowIndex; i < e.RowIndex + e.RowCount && i < grid.Rows.Count; i++)
+                        grid.AutoResizeRow(i, DataGridViewAutoSizeRowMode.AllCells);
+            };
             grid.DataError += (s, e) => e.ThrowException = false;
             grid.Scroll += (s, e) => CloseEditor();
             grid.CellContentClick += (s, e) =>
@@ -459,6 +471,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             else
                 BuildColumns();
             ApplyFilter();
+            ResizeRows();
+        }
+
+        /// <summary>Mono's grid sizes its rows to their text only when asked.</summary>
+        private void ResizeRows()
+        {
+            if (OptionsView.RowAutoHeight)
+                Grid?.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
         }
 
         private GridColumn ColumnAt(int index) => index >= 0 && Grid != null && index < Grid.Columns.Count ? Grid.Columns[index].Tag as GridColumn : null;
@@ -478,6 +498,51 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Value = column.DisplayFormat.Format(e.Value);
                 e.FormattingApplied = true;
             }
+        }
+
+        /// <summary>The editor of a column that shows buttons without a text box: its buttons are drawn in every cell.</summary>
+        private static RepositoryItemButtonEdit ButtonsOf(GridColumn column) =>
+            column?.ColumnEdit is RepositoryItemButtonEdit edit && edit.GetType() == typeof(RepositoryItemButtonEdit) && edit.TextEditStyle == XtraEditors.Controls.TextEditStyles.HideTextEditor ? edit : null;
+
+        private static List<(XtraEditors.Controls.EditorButton Button, Rectangle Bounds)> ButtonBounds(RepositoryItemButtonEdit edit, Rectangle cell, Font font)
+        {
+            var result = new List<(XtraEditors.Controls.EditorButton, Rectangle)>();
+            int right = cell.Right - 2;
+            foreach (XtraEditors.Controls.EditorButton button in edit.Buttons.Where(b => b.Visible).Reverse())
+            {
+                int width = button.Width > 0 ? button.Width : Math.Max(24, TextRenderer.MeasureText(button.DisplayText, font).Width + 10);
+                int height = Math.Min(cell.Height - 3, 24);
+                result.Add((button, new Rectangle(right - width, cell.Top + (cell.Height - height) / 2, width, height)));
+                right -= width + 1;
+            }
+            return result;
+        }
+
+        private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            RepositoryItemButtonEdit edit = e.RowIndex >= 0 ? ButtonsOf(ColumnAt(e.ColumnIndex)) : null;
+            if (edit == null)
+                return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            foreach (var (button, bounds) in ButtonBounds(edit, e.CellBounds, Grid.Font))
+            {
+                ControlPaint.DrawButton(e.Graphics, bounds, button.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+                TextRenderer.DrawText(e.Graphics, button.DisplayText, Grid.Font, bounds, button.Enabled ? SystemColors.ControlText : SystemColors.GrayText);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>A click on a drawn button raises the editor's ButtonClick, as the editor's own button would.</summary>
+        private void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            RepositoryItemButtonEdit edit = e.RowIndex >= 0 && e.Button == MouseButtons.Left ? ButtonsOf(ColumnAt(e.ColumnIndex)) : null;
+            if (edit == null)
+                return;
+            Rectangle cell = Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            var point = new Point(cell.X + e.X, cell.Y + e.Y);
+            var hit = ButtonBounds(edit, cell, Grid.Font).FirstOrDefault(b => b.Button.Enabled && b.Bounds.Contains(point));
+            if (hit.Button != null)
+                edit.RaiseButtonClick(GridControl, new XtraEditors.Controls.ButtonPressedEventArgs(hit.Button));
         }
 
         private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)

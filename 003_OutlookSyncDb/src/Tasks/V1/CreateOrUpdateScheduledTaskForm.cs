@@ -241,7 +241,9 @@ namespace OutlookSyncDb.Tasks.V1
             this.scheduleComboBoxEdit.Properties.Items.AddRange(new object[] { scheduleOnce, scheduleDaily, scheduleWeekly });
             this.scheduleComboBoxEdit.EditValueChanged += (sender, e) => this.setEnabledState();
             this.startDateTimePicker.Format = DateTimePickerFormat.Custom;
-            this.startDateTimePicker.CustomFormat = "g";
+            // a custom format is a pattern: "g" alone there is the era, not the general date and time
+            System.Globalization.DateTimeFormatInfo format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+            this.startDateTimePicker.CustomFormat = format.ShortDatePattern + " " + format.ShortTimePattern;
             this.intervalSpinEdit.Properties.MinValue = 1;
             this.intervalSpinEdit.Properties.MaxValue = 365;
             this.weekDaysCheckedListBox.CheckOnClick = true;
@@ -261,7 +263,7 @@ namespace OutlookSyncDb.Tasks.V1
             this.Controls.AddRange(row(string.Empty, this.repeatCheckEdit));
             this.Controls.AddRange(row("Repeat every (minutes)", this.repeatMinutesSpinEdit));
             this.Controls.AddRange(row("Run as user", this.userTextEdit));
-            this.Controls.AddRange(row("Password (empty: only when logged on)", this.passwordTextEdit));
+            this.Controls.AddRange(row("Password (optional)", this.passwordTextEdit));
             this.nextRunLabel.Location = new Point(12, y + 6);
             this.saveButton.Text = "Save";
             this.saveButton.Location = new Point(254, y);
