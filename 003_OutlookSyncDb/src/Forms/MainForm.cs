@@ -170,6 +170,11 @@ namespace OutlookSyncDb.Forms
 
       InitializeComponent();
 
+      // The copy-settings command has its handler but no button in the designer code: it goes under "More".
+      var copySettingsToBarButtonItem = new BarButtonItem { Caption = Properties.Resources.CopySettingsToCommand };
+      copySettingsToBarButtonItem.ItemClick += copySettingsToBarButtonItem_ItemClick;
+      profileEditMoreSubItem.ItemLinks.Add(copySettingsToBarButtonItem, true);
+
       // Fill status bar version info
       //
       Version asmVersion = Assembly.GetExecutingAssembly().GetName().Version;

@@ -1901,6 +1901,15 @@ namespace OutlookSyncDb.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Copy settings to other profiles....
+        /// </summary>
+        internal static string CopySettingsToCommand {
+            get {
+                return ResourceManager.GetString("CopySettingsToCommand", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The licence could not be read..
         /// </summary>
         internal static string LicenseReadingError {

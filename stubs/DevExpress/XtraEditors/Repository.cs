@@ -59,7 +59,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
-        public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
+        public RepositoryItemButtonEdit() { Buttons.Add(Buttons.DefaultButton = new EditorButton()); }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get; set; } = TextEditStyles.Standard;
         public event ButtonPressedEventHandler ButtonClick;
@@ -334,6 +334,16 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : DXCollection<EditorButton>
     {
+        /// <summary>The button a new editor has; the designer's list of buttons takes its place.</summary>
+        internal EditorButton DefaultButton;
+
+        public new void AddRange(IEnumerable<EditorButton> range)
+        {
+            if (Count == 1 && this[0] == DefaultButton)
+                Remove(DefaultButton);
+            base.AddRange(range);
+        }
+
         protected override void OnAdded(EditorButton item) => item.Collection = this;
         protected override void OnRemoved(EditorButton item) => item.Collection = null;
     }
