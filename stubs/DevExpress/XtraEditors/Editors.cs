@@ -82,6 +82,8 @@ namespace DevExpress.XtraEditors
         {
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
+            // Mono gives a docked multi-line text box its single-line height when its handle is made
+            inner.HandleCreated += (s, e) => BeginInvoke((Action)PerformLayout);
             inner.Validated += (s, e) => WriteBindings();
             inner.KeyDown += (s, e) => OnKeyDown(e);
             inner.Enter += (s, e) => OnEnter(e);
@@ -100,7 +102,8 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public void Reset() => EditValue = null;
+        /// <summary>Clears the selection and puts the caret at the start; the value stays.</summary>
+        public void Reset() => (InnerControl as TextBoxBase)?.Select(0, 0);
 
         public void SelectAll() => (InnerControl as TextBoxBase)?.SelectAll();
 
@@ -857,6 +860,8 @@ namespace DevExpress.XtraEditors
 
     public class SimpleButton : Button
     {
+        private static readonly ToolTip fullText = new ToolTip();
+
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public Utils.AppearanceObject Appearance { get; } = new Utils.AppearanceObject();
         public object StyleController { get; set; }
@@ -867,6 +872,13 @@ namespace DevExpress.XtraEditors
             Appearance.ApplyTo(this);
             if (ImageOptions.Image != null)
                 Image = ImageOptions.Image;
+        }
+
+        /// <summary>Icon buttons have no icons here: their text, cut to the button's width, shows whole as a tool tip.</summary>
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            fullText.SetToolTip(this, TextRenderer.MeasureText(Text, Font).Width > Width - 8 ? Text : null);
         }
     }
 
@@ -913,6 +925,14 @@ namespace DevExpress.XtraEditors
         public Utils.AppearanceObject AppearanceCaption { get; } = new Utils.AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
+
+        // Mono leaves docked children unplaced when the group was hidden while its form laid out
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                PerformLayout();
+        }
     }
 
     public class PanelControl : Panel, ISupportInitialize

@@ -158,6 +158,7 @@ namespace DevExpress.XtraLayout
                 {
                     caption = new Label { AutoEllipsis = true, TextAlign = ContentAlignment.MiddleLeft };
                     owner.Controls.Add(caption);
+                    owner.ZOrderChanged = true;
                 }
                 caption.Text = AllowHtmlStringInCaption ? System.Text.RegularExpressions.Regex.Replace(Text, "<[^>]*>", string.Empty) : Text;
                 caption.Enabled = enabled && Enabled;
@@ -194,7 +195,10 @@ namespace DevExpress.XtraLayout
             if (control == null)
                 return;
             if (control.Parent == null)
+            {
                 owner.Controls.Add(control);
+                owner.ZOrderChanged = true;
+            }
             if (visible)
             {
                 int height = r.Height;
@@ -236,6 +240,7 @@ namespace DevExpress.XtraLayout
             {
                 line = new Label { BorderStyle = BorderStyle.Fixed3D, AutoSize = false };
                 owner.Controls.Add(line);
+                owner.ZOrderChanged = true;
             }
             Rectangle r = owner.Scale(design);
             bool vertical = design.Height > design.Width;
@@ -366,9 +371,9 @@ namespace DevExpress.XtraLayout
             {
                 if (box == null)
                 {
-                    box = new GroupBox();
+                    box = new GroupBox { Tag = this };
                     owner.Controls.Add(box);
-                    box.SendToBack();
+                    owner.ZOrderChanged = true;
                 }
                 box.Text = Text;
                 box.Bounds = owner.Scale(design);
@@ -443,9 +448,9 @@ namespace DevExpress.XtraLayout
             enabled &= Enabled;
             if (tabs == null)
             {
-                tabs = new TabControl();
+                tabs = new TabControl { Tag = this };
                 owner.Controls.Add(tabs);
-                tabs.SendToBack();
+                owner.ZOrderChanged = true;
                 tabs.Selecting += (s, e) =>
                 {
                     if (syncing || e.TabPage == null)
@@ -544,9 +549,20 @@ namespace DevExpress.XtraLayout
                 scaleX = ClientSize.Width / (float)designWidth;
                 scaleY = ClientSize.Height / (float)designHeight;
                 root.Place(this, new Rectangle(0, 0, designWidth, designHeight), true, true);
+                if (ZOrderChanged)
+                {
+                    // group boxes and tabs go behind the items' controls and captions, outer ones behind inner ones
+                    ZOrderChanged = false;
+                    foreach (Control frame in Controls.Cast<Control>().Where(c => c.Tag is LayoutGroup).OrderByDescending(c => Depth((LayoutGroup)c.Tag)).ToList())
+                        frame.SendToBack();
+                }
             }
             finally { arranging = false; }
         }
+
+        internal bool ZOrderChanged { get; set; }
+
+        private static int Depth(BaseLayoutItem item) => item.Parent == null ? 0 : 1 + Depth(item.Parent);
 
         public void BeginInit() { }
         public void EndInit() => PerformLayout();

@@ -32,9 +32,9 @@ namespace TelteZa.SharedDb
             DbConnection conn;
             bool isExcel = false;
             string excelOdbcConnectionString = string.Empty;
-            // Starts as an empty builder so DataSource can still be read later; its value is only
+            // Made only for OLE DB (Mono has no OleDb, not even an empty builder); its value is only
             // used on the Excel path.
-            OleDbConnectionStringBuilder ConnectionStringBuilder = new OleDbConnectionStringBuilder();
+            OleDbConnectionStringBuilder ConnectionStringBuilder = null;
             if (providerName == "System.Data.OleDb")
             {
                 ConnectionStringBuilder = new OleDbConnectionStringBuilder(connString);

@@ -126,6 +126,7 @@ namespace TelteZa.SharedDb
             {
                 string invariantName = ((ProviderName)this.providerComboBoxEdit.SelectedItem).InvariantName;
                 this.hideAllProviderGroupControls();
+                this.okButton.Enabled = true;
 
                 this.QuotePrefix = "[";
                 this.QuoteSuffix = "]";
@@ -134,6 +135,13 @@ namespace TelteZa.SharedDb
                 {
                     case "System.Data.OleDb":
                         this.oleDbGroupBox.Visible = true;
+                        // Mono has no OleDb: its error shows in place of the file, and nothing can be picked
+                        try { _ = this.oleDbConnStringBuilder; }
+                        catch (NotImplementedException ex)
+                        {
+                            this.accessFilenameTextBox.Enabled = this.accessBrowseFileButton.Enabled = this.okButton.Enabled = false;
+                            this.warningOleDbLabelControl.Text = ex.Message;
+                        }
                         break;
                     case "System.Data.SqlServerCe.3.5":
                         this.sqlCeGroupControl.Visible = true;
