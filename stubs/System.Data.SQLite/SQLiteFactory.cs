@@ -1,7 +1,9 @@
 // Stand-in for System.Data.SQLite's provider factory (invariant name "System.Data.SQLite"): connections,
 // commands and parameters of Microsoft.Data.Sqlite, plus the data adapter and schema tables that
 // Microsoft.Data.Sqlite does not have.
+using System.Collections.Generic;
 using System.Data.Common;
+using System.Linq;
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SQLite
@@ -31,6 +33,65 @@ namespace System.Data.SQLite
         public SQLiteDataAdapter(DbCommand selectCommand)
         {
             SelectCommand = selectCommand;
+        }
+
+        protected override DataTable FillSchema(DataTable dataTable, SchemaType schemaType, IDbCommand command, CommandBehavior behavior)
+        {
+            return WithPrimaryKey(base.FillSchema(dataTable, schemaType, command, behavior), command);
+        }
+
+        protected override int Fill(DataTable[] dataTables, int startRecord, int maxRecords, IDbCommand command, CommandBehavior behavior)
+        {
+            int count = base.Fill(dataTables, startRecord, maxRecords, command, behavior);
+            if (MissingSchemaAction == MissingSchemaAction.AddWithKey && dataTables.Length == 1)
+            {
+                WithPrimaryKey(dataTables[0], command);
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Makes the key columns the table's primary key, as System.Data.SQLite does: Microsoft.Data.Sqlite reports a
+        /// key column declared without NOT NULL (such as "integer primary key") as nullable, so the adapter only
+        /// gives it a unique constraint (that constraint is what is made the key here).
+        /// </summary>
+        private static DataTable WithPrimaryKey(DataTable table, IDbCommand command)
+        {
+            if (table == null || table.PrimaryKey.Length > 0)
+            {
+                return table;
+            }
+            bool opened = command.Connection.State != ConnectionState.Open;
+            if (opened)
+            {
+                command.Connection.Open();
+            }
+            try
+            {
+                var keys = new List<DataColumn>();
+                using (var reader = command.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo))
+                {
+                    foreach (DataRow row in reader.GetSchemaTable().Rows)
+                    {
+                        if (row["IsKey"] is true)
+                        {
+                            keys.Add(table.Columns[(string)row["ColumnName"]]);
+                        }
+                    }
+                }
+                if (keys.Count > 0 && table.Constraints.OfType<UniqueConstraint>().Any(u => u.Columns.SequenceEqual(keys)))
+                {
+                    table.PrimaryKey = keys.ToArray();
+                }
+            }
+            finally
+            {
+                if (opened)
+                {
+                    command.Connection.Close();
+                }
+            }
+            return table;
         }
     }
 
