@@ -463,6 +463,8 @@ namespace Redemption
                 {
                     using (var stream = new FileStream(file, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
                     {
+                        // Mono keeps share modes within one process: a record lock keeps other processes out too.
+                        stream.Lock(0, 1);
                         var map = stream.Length > 0 ? XElement.Load(stream) : new XElement("NamedProperties");
                         var hit = map.Elements("N").FirstOrDefault(n => string.Equals(StoreRoot.Attr(n, "Key"), key, StringComparison.OrdinalIgnoreCase));
                         if (hit != null)
