@@ -47,9 +47,10 @@ namespace OutlookSyncDb.SynchronizeProfile
         public static string SharedProfileFolder => $"|CommonApplicationData|{Constants.AppName}";
 
         /// <summary>
-        /// Key of the encrypted sync-state connection strings in the application settings.
+        /// Key of the encrypted sync-state connection strings in the application settings (the key Options
+        /// encrypts them with).
         /// </summary>
-        public static string SyncStateConnStringPw => DynamicSettings.ConnectionCryptoKey;
+        public static string SyncStateConnStringPw => "<connection-string-key>";
 
         // keys of the SyncParameters rows of a profile in its sync state
         private const string icsDataKey = "IcsData";
@@ -99,6 +100,8 @@ namespace OutlookSyncDb.SynchronizeProfile
             EncryptedTextSubstitutions = new List<EncryptedTextSubstitution>();
             WizardProperties = new WizardProperties();
             TempText = "#TEMP#";
+            // Set here, as XmlSerializer runs this constructor too: the other parts write through the field.
+            logWriter = new Log.LogWriter(this);
             setInternalReferences();
         }
 
@@ -236,7 +239,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         [XmlIgnore]
         public Log.LogWriter LogWriter
         {
-            get { return logWriter ?? (logWriter = new Log.LogWriter(this)); }
+            get { return logWriter; }
         }
 
         /// <summary>
