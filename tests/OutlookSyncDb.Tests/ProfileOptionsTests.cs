@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -6,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraVerticalGrid;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Forms;
 using OutlookSyncDb.Log;
@@ -16,7 +18,8 @@ using Xunit;
 namespace OutlookSyncDb.Tests
 {
     /// <summary>
-    /// The jobs of a saved profile and of the Options dialog: resetting the ICS state and the state store's connection.
+    /// The jobs of a saved profile and of the Options dialog: resetting the ICS state, the state store's connection,
+    /// moving the profile folder and the service settings' grid.
     /// </summary>
     [Collection("Program state")]
     public class ProfileOptionsTests : IDisposable
@@ -34,6 +37,11 @@ namespace OutlookSyncDb.Tests
         {
             AppSettings.Default.ProfilesPath = profilesPath;
             Directory.Delete(folder, true);
+        }
+
+        private static IEnumerable<Control> descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(descendants(child)));
         }
 
         private static T field<T>(object owner, string name)
@@ -103,6 +111,60 @@ namespace OutlookSyncDb.Tests
             {
                 (AppSettings.Default.SyncStateConnectionStringEncrypted, AppSettings.Default.CommonSyncStateConnectionStringEncrypted, AppSettings.Default.UseMdfForSyncState, AppSettings.Default.MdfFilePath) = settings;
             }
+        }
+
+        [Fact]
+        public void SharedFolderButtonShowsTheSharedFolderInThePathEditor()
+        {
+            using (var options = new OptionsForm())
+            {
+                options.Show();
+                Application.DoEvents();
+                var pathEditor = field<ButtonEdit>(options, "profilePathButtonEdit");
+                Assert.Equal(AppSettings.Default.ProfilesPath, pathEditor.EditValue);
+                field<SimpleButton>(options, "setToSharedFolderButton").PerformClick();
+                Assert.Equal(Profile.SharedProfileFolder, pathEditor.EditValue);
+            }
+        }
+
+        [Fact]
+        public void MovingTheProfileFolderMovesEveryProfileAndItsState()
+        {
+            string[] names = { "Contacts", "Calendar", "Tasks" };
+            foreach (string name in names)
+            {
+                var profile = new Profile { ProfileName = name };
+                profile.SaveToFile(false);
+                profile.SaveIcsParameter("ics-" + name, null);
+            }
+            string oldFolder = Profile.ProfileFolder;
+            AppSettings.Default.ProfilesPath = Path.Combine(folder, "moved");
+            Directory.CreateDirectory(Profile.ProfileFolder);
+
+            FileHelpers.MoveProfileAndStateFiles(oldFolder, Profile.ProfileFolder);
+            Assert.Empty(Directory.GetFiles(oldFolder));
+            Assert.Equal(names.OrderBy(x => x), Profile.GetProfileList(true, false, false).Select(x => x.ProfileName).OrderBy(x => x));
+            Assert.All(Profile.GetProfileList(true, false, false), x => Assert.True(x.GetIsAlreadySynchronized()));
+        }
+
+        [Fact]
+        public void ServiceGridKeepsARefusedUrlPrefixUnwritten()
+        {
+            string prefix = AppSettings.Default.ServiceSettings.WebServiceUrlPrefix;
+            using (var options = new OptionsForm())
+            {
+                var grid = field<PropertyGridControl>(options, "liveSyncPropertyGridControl");
+                // The grid makes its editors with its window (the service's group is hidden where no service is installed).
+                Assert.NotEqual(IntPtr.Zero, grid.Handle);
+                TextEdit editor = descendants(grid).OfType<TextEdit>().Single(x => prefix.Equals(x.EditValue));
+                editor.Text = "no url";
+                grid.CloseEditor();
+                Assert.Equal(prefix, AppSettings.Default.ServiceSettings.WebServiceUrlPrefix);
+                editor.Text = "http://localhost:8080/sync/";
+                grid.CloseEditor();
+                Assert.Equal("http://localhost:8080/sync/", AppSettings.Default.ServiceSettings.WebServiceUrlPrefix);
+            }
+            AppSettings.Default.ServiceSettings.WebServiceUrlPrefix = prefix;
         }
     }
 }

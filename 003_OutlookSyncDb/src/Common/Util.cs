@@ -43,9 +43,16 @@ public static class FileHelpers
 
             File.Move(fileToMove, destFile);
 
-            var fileSecurity = File.GetAccessControl(destFile);
-            fileSecurity.SetAccessRuleProtection(false, false);
-            File.SetAccessControl(destFile, fileSecurity);
+            try
+            {
+                var fileSecurity = File.GetAccessControl(destFile);
+                fileSecurity.SetAccessRuleProtection(false, false);
+                File.SetAccessControl(destFile, fileSecurity);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // Mono can't read or set a file's access-control list; the moved file keeps the one it has.
+            }
         }
     }
 

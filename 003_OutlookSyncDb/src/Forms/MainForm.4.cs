@@ -279,7 +279,15 @@ namespace OutlookSyncDb.Forms
                     {
                         singleModeStatusStaticItem.Caption = Resources.ExclusiveModeActivated;
                         checkExclusiveModeBarButtonItem.Visibility = BarItemVisibility.Never;
-                        ServiceController serviceController = ServiceController.GetServices().Where(x => String.Compare(x.ServiceName, Constants.ServiceName, ignoreCase: true) == 0).FirstOrDefault();
+                        ServiceController serviceController = null;
+                        try
+                        {
+                            serviceController = ServiceController.GetServices().Where(x => String.Compare(x.ServiceName, Constants.ServiceName, ignoreCase: true) == 0).FirstOrDefault();
+                        }
+                        catch (NotImplementedException)
+                        {
+                            // Mono can't list the services; the service is taken as not found.
+                        }
                         if (serviceController != null && serviceController.Status == ServiceControllerStatus.Running)
                         {
                             if (XtraMessageBox.Show(Resources.CloseServiceQuestion, Resources.CloseServiceQuestionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -295,6 +303,12 @@ namespace OutlookSyncDb.Forms
                             }
                         }
                         Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().Location)).Where(x => x.Id != Process.GetCurrentProcess().Id).ToArray();
+                        if (processes.Length == 0 && Environment.OSVersion.Platform == PlatformID.Unix)
+                        {
+                            // Mono names the other instances after itself ("mono-sgen"): they are found by the program file on their command line.
+                            string program = Path.GetFileName(Assembly.GetExecutingAssembly().Location);
+                            processes = Process.GetProcesses().Where(x => x.Id != Process.GetCurrentProcess().Id && runsProgram(x, program)).ToArray();
+                        }
                         bool accessDenied = false;
                         if (processes.Count() > 0)
                         {
@@ -339,6 +353,21 @@ namespace OutlookSyncDb.Forms
             catch (Exception ex)
             {
                 XtraMessageBox.Show(ex.Message, Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Whether a process runs the given program file (by its command line under /proc); one that has ended runs none.
+        /// </summary>
+        private static bool runsProgram(Process process, string program)
+        {
+            try
+            {
+                return File.ReadAllText($"/proc/{process.Id}/cmdline").Split('\0').Any(x => string.Equals(Path.GetFileName(x), program, StringComparison.OrdinalIgnoreCase));
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 

@@ -104,10 +104,10 @@ namespace OutlookSyncDb.Forms
         }
         private void setToSharedFolderButton_Click(object sender, EventArgs e)
         {
-            // Points the profile folder at the shared profile folder. ResetCurrentItem then makes
+            // Points the profile folder at the shared profile folder. ResetBindings then makes
             // the bound editors show the changed value.
             AppSettings.Default.ProfilesPath = OutlookSyncDb.SynchronizeProfile.Profile.SharedProfileFolder;
-            this.appSettingsBindingSource.ResetCurrentItem();
+            this.appSettingsBindingSource.ResetBindings(false);
         }
         private void configureSyncStateConnectionButton_Click(object sender, EventArgs e)
         {
@@ -219,7 +219,7 @@ namespace OutlookSyncDb.Forms
                     // and the MSAL client apps are rebuilt before loadAccounts reads accounts from
                     // them.
                     AppSettings.Default.Load();
-                    this.appSettingsBindingSource.ResetCurrentItem();
+                    this.appSettingsBindingSource.ResetBindings(false);
                     this.bindPropertyGrids();
                     this.bindGlobalTextSubstitutions();
                     OAuthHelper.InitPublicClientApp();

@@ -171,7 +171,7 @@ namespace OutlookSyncDb.Forms
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem42;
         /// <summary>
         /// Points at AppSettings.Default itself, so bound editors write straight into the shared
-        /// settings instance; after code sets a property, ResetCurrentItem is called so the editors
+        /// settings instance; after code sets a property, ResetBindings is called so the editors
         /// re-read it.
         /// </summary>
         private System.Windows.Forms.BindingSource appSettingsBindingSource;
@@ -557,7 +557,7 @@ namespace OutlookSyncDb.Forms
                 AppSettings.Default.ProfilesPath = ofd.SelectedPath;
                 // The property was set in code rather than through the editor, so the binding must
                 // push the new value into the editors.
-                appSettingsBindingSource.ResetCurrentItem();
+                appSettingsBindingSource.ResetBindings(false);
             }
         }
         private void cancelButton_Click(object sender, EventArgs e)
@@ -653,7 +653,7 @@ namespace OutlookSyncDb.Forms
                 AppSettings.Default.ProfilesPath = Profile.SharedProfileFolder;
             }
             // Pushes the value set in code into the bound path editor.
-            appSettingsBindingSource.ResetCurrentItem();
+            appSettingsBindingSource.ResetBindings(false);
         }
         #endregion
     }

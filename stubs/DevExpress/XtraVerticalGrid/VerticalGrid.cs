@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraVerticalGrid (DevExpress WinForms): PropertyGridControl shows SelectedObject's properties
 // as rows (category rows with child rows, editor rows and multi-editor rows bound by FieldName), each with a caption and
 // an editor made from its RowEdit, a DefaultEditors entry or the property's type. Edits are written back to the object
-// and raise CellValueChanging/CellValueChanged with the row; focusing an editor raises FocusedRowChanged. VGridControl
+// (typed text when the editor is left, unless its Validating handlers refuse it) and raise CellValueChanging/CellValueChanged with the row; focusing an editor raises FocusedRowChanged. VGridControl
 // shows the records of a DataTable or list side by side, one row per field.
 using System;
 using System.Collections;
@@ -284,7 +284,11 @@ namespace DevExpress.XtraVerticalGrid
             };
             Action commitText = () =>
             {
+                var validating = new CancelEventArgs();
                 if (dirty)
+                    (editor.Properties as RepositoryItemTextEdit)?.RaiseValidating(editor, validating);
+                // A value that the Validating handlers refused stays in the editor and is not written.
+                if (dirty && !validating.Cancel)
                 {
                     dirty = false;
                     Commit(row, properties, record, editor.EditValue);
