@@ -150,7 +150,7 @@ namespace OutlookSyncDb.Ldap
             ldapConnection.Add(dn, atts.ToArray(), profile.DbLdap.NewItemObjectClass);
 
             // get new item to get dn  
-            var se = ldapConnection.Search($"(&(distinguishedName={MyLdapConnection.EscapeFilterValue(dn)}))", new List<string> { "cn" }, profile.DbLdap.NewItemBaseDn);
+            var se = ldapConnection.Search("(objectClass=*)", new List<string> { "cn" }, dn);
 
             if (se != null && se.Count > 0)
             {

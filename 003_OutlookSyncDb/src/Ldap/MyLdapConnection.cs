@@ -199,7 +199,7 @@ namespace OutlookSyncDb.Ldap
             }
             else
             {
-                modifyRequest = new ModifyRequest(dn, DirectoryAttributeOperation.Add, attributeName, values);
+                modifyRequest = new ModifyRequest(dn, DirectoryAttributeOperation.Replace, attributeName, values);
             }
             try
             {
@@ -218,7 +218,7 @@ namespace OutlookSyncDb.Ldap
             }
             catch (DirectoryOperationException)
             {
-                if (!isDelete) // seems we got an exception due to field already has a value. So Replace instead of Add  
+                if (!isDelete)
                 {
                     ReplaceAttribute(dn, attributeName, values);
                 }
