@@ -125,9 +125,26 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
+                if (value is BindingSource bindingSource)
+                {
+                    // Ahead of the grid's own handler, which it adds when bound.
+                    bindingSource.CurrencyManager.ListChanged -= keepPositionInList;
+                    bindingSource.CurrencyManager.ListChanged += keepPositionInList;
+                }
                 Grid.DataSource = value is Type type ? new BindingSource { DataSource = type } : value;
                 (mainView as GridView)?.OnDataSourceChanged();
             }
+        }
+
+        /// <summary>
+        /// When a binding source gets a shorter list, Mono's grid re-reads the list position before the currency manager
+        /// has moved it into the new list (and throws); a refresh of the manager moves it there first.
+        /// </summary>
+        private static void keepPositionInList(object sender, ListChangedEventArgs e)
+        {
+            var manager = (CurrencyManager)sender;
+            if (e.ListChangedType != ListChangedType.ItemDeleted && manager.Count > 0 && manager.Position >= manager.Count)
+                manager.Refresh();
         }
 
         public void RefreshDataSource()
