@@ -295,7 +295,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             }
             catch (Exception ex)
             {
-                if (!(ex.InnerException is MsalClientException inner && inner.ErrorCode == "authentication_canceled"))
+                if (!((ex.InnerException ?? ex) is MsalClientException inner && inner.ErrorCode == "authentication_canceled"))
                 {
                     XtraMessageBox.Show(LogWriter.GetErrorDescription(ex), Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -326,7 +326,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             }
             catch (Exception ex)
             {
-                if (!(ex.InnerException is MsalClientException inner && inner.ErrorCode == "authentication_canceled"))
+                if (!((ex.InnerException ?? ex) is MsalClientException inner && inner.ErrorCode == "authentication_canceled"))
                 {
                     XtraMessageBox.Show(LogWriter.GetErrorDescription(ex), Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
