@@ -29,7 +29,7 @@ namespace Microsoft.Win32.TaskScheduler
         InteractiveTokenOrPassword,
     }
 
-    public enum TaskRunLevel
+    internal enum TaskRunLevel
     {
         LUA,
         Highest,
@@ -49,7 +49,7 @@ namespace Microsoft.Win32.TaskScheduler
     }
 
     [Flags]
-    public enum MonthsOfTheYear : short
+    internal enum MonthsOfTheYear : short
     {
         January = 1,
         February = 2,
@@ -66,7 +66,7 @@ namespace Microsoft.Win32.TaskScheduler
         AllMonths = 0xFFF,
     }
 
-    public enum TaskTriggerType
+    internal enum TaskTriggerType
     {
         Event = 0,
         Time = 1,
@@ -81,7 +81,7 @@ namespace Microsoft.Win32.TaskScheduler
         SessionStateChange = 11,
     }
 
-    public enum TaskActionType
+    internal enum TaskActionType
     {
         Execute = 0,
         ComHandler = 5,
@@ -108,14 +108,14 @@ namespace Microsoft.Win32.TaskScheduler
 
         public string Description { get; set; }
 
-        public DateTime Date { get; set; }
+        internal DateTime Date { get; set; }
     }
 
     public sealed class TaskSettings
     {
         public bool Enabled { get; set; } = true;
 
-        public bool Hidden { get; set; }
+        internal bool Hidden { get; set; }
 
         public TimeSpan ExecutionTimeLimit { get; set; } = TimeSpan.FromDays(3);
 
@@ -125,18 +125,18 @@ namespace Microsoft.Win32.TaskScheduler
 
         public bool StartWhenAvailable { get; set; }
 
-        public bool RunOnlyIfNetworkAvailable { get; set; }
+        internal bool RunOnlyIfNetworkAvailable { get; set; }
 
-        public bool WakeToRun { get; set; }
+        internal bool WakeToRun { get; set; }
     }
 
     public sealed class TaskPrincipal
     {
         public string UserId { get; set; }
 
-        public TaskLogonType LogonType { get; set; } = TaskLogonType.InteractiveToken;
+        internal TaskLogonType LogonType { get; set; } = TaskLogonType.InteractiveToken;
 
-        public TaskRunLevel RunLevel { get; set; } = TaskRunLevel.LUA;
+        internal TaskRunLevel RunLevel { get; set; } = TaskRunLevel.LUA;
     }
 
     public sealed class RepetitionPattern
@@ -145,25 +145,25 @@ namespace Microsoft.Win32.TaskScheduler
 
         public TimeSpan Duration { get; set; }
 
-        public bool StopAtDurationEnd { get; set; }
+        internal bool StopAtDurationEnd { get; set; }
     }
 
     public abstract class Trigger
     {
-        protected Trigger(TaskTriggerType triggerType)
+        internal Trigger(TaskTriggerType triggerType)
         {
             TriggerType = triggerType;
         }
 
-        public TaskTriggerType TriggerType { get; }
+        internal TaskTriggerType TriggerType { get; }
 
-        public bool Enabled { get; set; } = true;
+        internal bool Enabled { get; set; } = true;
 
         public DateTime StartBoundary { get; set; } = DateTime.Now;
 
-        public DateTime EndBoundary { get; set; } = DateTime.MaxValue;
+        internal DateTime EndBoundary { get; set; } = DateTime.MaxValue;
 
-        public TimeSpan ExecutionTimeLimit { get; set; }
+        internal TimeSpan ExecutionTimeLimit { get; set; }
 
         public RepetitionPattern Repetition { get; } = new RepetitionPattern();
 
@@ -185,14 +185,14 @@ namespace Microsoft.Win32.TaskScheduler
         }
 
         /// <summary>The starts from the start boundary on, in order (none when the trigger is not time-based).</summary>
-        protected abstract IEnumerable<DateTime> Starts();
+        internal abstract IEnumerable<DateTime> Starts();
 
         public override string ToString() => $"{TriggerType} from {StartBoundary:g}";
     }
 
     public sealed class TimeTrigger : Trigger
     {
-        public TimeTrigger()
+        internal TimeTrigger()
             : base(TaskTriggerType.Time)
         {
         }
@@ -203,7 +203,7 @@ namespace Microsoft.Win32.TaskScheduler
             StartBoundary = startBoundary;
         }
 
-        protected override IEnumerable<DateTime> Starts()
+        internal override IEnumerable<DateTime> Starts()
         {
             yield return StartBoundary;
         }
@@ -219,7 +219,7 @@ namespace Microsoft.Win32.TaskScheduler
 
         public short DaysInterval { get; set; }
 
-        protected override IEnumerable<DateTime> Starts()
+        internal override IEnumerable<DateTime> Starts()
         {
             for (var date = StartBoundary; date < DateTime.MaxValue.AddYears(-1); date = date.AddDays(Math.Max((short)1, DaysInterval)))
             {
@@ -241,7 +241,7 @@ namespace Microsoft.Win32.TaskScheduler
 
         public short WeeksInterval { get; set; }
 
-        protected override IEnumerable<DateTime> Starts()
+        internal override IEnumerable<DateTime> Starts()
         {
             // Day by day: a day counts when its weekday is chosen and it lies in a week of the interval.
             var start = StartBoundary;
@@ -256,22 +256,22 @@ namespace Microsoft.Win32.TaskScheduler
         }
     }
 
-    public sealed class MonthlyTrigger : Trigger
+    internal sealed class MonthlyTrigger : Trigger
     {
-        public MonthlyTrigger(int dayOfMonth = 1, MonthsOfTheYear monthsOfYear = MonthsOfTheYear.AllMonths)
+        internal MonthlyTrigger(int dayOfMonth = 1, MonthsOfTheYear monthsOfYear = MonthsOfTheYear.AllMonths)
             : base(TaskTriggerType.Monthly)
         {
             DaysOfMonth = new[] { dayOfMonth };
             MonthsOfYear = monthsOfYear;
         }
 
-        public int[] DaysOfMonth { get; set; }
+        internal int[] DaysOfMonth { get; set; }
 
-        public MonthsOfTheYear MonthsOfYear { get; set; }
+        internal MonthsOfTheYear MonthsOfYear { get; set; }
 
-        public bool RunOnLastDayOfMonth { get; set; }
+        internal bool RunOnLastDayOfMonth { get; set; }
 
-        protected override IEnumerable<DateTime> Starts()
+        internal override IEnumerable<DateTime> Starts()
         {
             var start = StartBoundary;
             var month = new DateTime(start.Year, start.Month, 1, start.Hour, start.Minute, start.Second);
@@ -299,39 +299,35 @@ namespace Microsoft.Win32.TaskScheduler
         }
     }
 
-    public sealed class BootTrigger : Trigger
+    internal sealed class BootTrigger : Trigger
     {
-        public BootTrigger()
+        internal BootTrigger()
             : base(TaskTriggerType.Boot)
         {
         }
 
-        public TimeSpan Delay { get; set; }
+        internal TimeSpan Delay { get; set; }
 
-        protected override IEnumerable<DateTime> Starts() => Enumerable.Empty<DateTime>();
+        internal override IEnumerable<DateTime> Starts() => Enumerable.Empty<DateTime>();
     }
 
-    public sealed class LogonTrigger : Trigger
+    internal sealed class LogonTrigger : Trigger
     {
-        public LogonTrigger()
+        internal LogonTrigger()
             : base(TaskTriggerType.Logon)
         {
         }
 
-        public string UserId { get; set; }
+        internal string UserId { get; set; }
 
-        public TimeSpan Delay { get; set; }
+        internal TimeSpan Delay { get; set; }
 
-        protected override IEnumerable<DateTime> Starts() => Enumerable.Empty<DateTime>();
+        internal override IEnumerable<DateTime> Starts() => Enumerable.Empty<DateTime>();
     }
 
     public sealed class TriggerCollection : IEnumerable<Trigger>
     {
         private readonly List<Trigger> triggers = new List<Trigger>();
-
-        public int Count => triggers.Count;
-
-        public Trigger this[int index] => triggers[index];
 
         public TTrigger Add<TTrigger>(TTrigger trigger)
             where TTrigger : Trigger
@@ -340,12 +336,6 @@ namespace Microsoft.Win32.TaskScheduler
             return trigger;
         }
 
-        public void Remove(Trigger trigger) => triggers.Remove(trigger);
-
-        public void RemoveAt(int index) => triggers.RemoveAt(index);
-
-        public void Clear() => triggers.Clear();
-
         public IEnumerator<Trigger> GetEnumerator() => triggers.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -353,16 +343,12 @@ namespace Microsoft.Win32.TaskScheduler
 
     public abstract class Action
     {
-        public abstract TaskActionType ActionType { get; }
+        internal abstract TaskActionType ActionType { get; }
     }
 
     /// <summary>Starts a program.</summary>
     public sealed class ExecAction : Action
     {
-        public ExecAction()
-        {
-        }
-
         public ExecAction(string path, string arguments = null, string workingDirectory = null)
         {
             Path = path;
@@ -370,13 +356,13 @@ namespace Microsoft.Win32.TaskScheduler
             WorkingDirectory = workingDirectory;
         }
 
-        public override TaskActionType ActionType => TaskActionType.Execute;
+        internal override TaskActionType ActionType => TaskActionType.Execute;
 
-        public string Path { get; set; }
+        internal string Path { get; set; }
 
-        public string Arguments { get; set; }
+        internal string Arguments { get; set; }
 
-        public string WorkingDirectory { get; set; }
+        internal string WorkingDirectory { get; set; }
 
         public override string ToString() => string.IsNullOrEmpty(Arguments) ? Path : Path + " " + Arguments;
     }
@@ -385,9 +371,7 @@ namespace Microsoft.Win32.TaskScheduler
     {
         private readonly List<Action> actions = new List<Action>();
 
-        public int Count => actions.Count;
-
-        public Action this[int index] => actions[index];
+        internal int Count => actions.Count;
 
         public TAction Add<TAction>(TAction action)
             where TAction : Action
@@ -395,12 +379,6 @@ namespace Microsoft.Win32.TaskScheduler
             actions.Add(action ?? throw new ArgumentNullException(nameof(action)));
             return action;
         }
-
-        public ExecAction Add(string path, string arguments = null, string workingDirectory = null) => Add(new ExecAction(path, arguments, workingDirectory));
-
-        public void Remove(Action action) => actions.Remove(action);
-
-        public void Clear() => actions.Clear();
 
         public IEnumerator<Action> GetEnumerator() => actions.GetEnumerator();
 

@@ -14,19 +14,7 @@ namespace Microsoft.Win32.TaskScheduler
         {
         }
 
-        public TaskService(string targetServer, string userName = null, string accountDomain = null, string password = null, bool forceV1 = false)
-        {
-            TargetServer = targetServer;
-            UserName = userName;
-        }
-
-        public string TargetServer { get; }
-
-        public string UserName { get; }
-
         public TaskFolder RootFolder => new TaskFolder(this);
-
-        public IEnumerable<Task> AllTasks => RootFolder.Tasks;
 
         /// <summary>The task at the path ("\name" or "name"), or null.</summary>
         public Task GetTask(string taskPath)
@@ -36,19 +24,7 @@ namespace Microsoft.Win32.TaskScheduler
             return definition == null ? null : new Task(this, name, definition);
         }
 
-        public Task FindTask(string name, bool searchAllFolders = true) => GetTask(name);
-
         public TaskDefinition NewTask() => new TaskDefinition();
-
-        /// <summary>Registers a task with one trigger and one program to start.</summary>
-        public Task AddTask(string path, Trigger trigger, Action action, string userId = null, string password = null, TaskLogonType logonType = TaskLogonType.InteractiveToken, string description = null)
-        {
-            var definition = NewTask();
-            definition.Triggers.Add(trigger);
-            definition.Actions.Add(action);
-            definition.RegistrationInfo.Description = description;
-            return RootFolder.RegisterTaskDefinition(path, definition, TaskCreation.CreateOrUpdate, userId, password, logonType);
-        }
 
         /// <summary>There is no task scheduler console here: nothing is opened.</summary>
         public void StartSystemTaskSchedulerManager()
@@ -68,12 +44,6 @@ namespace Microsoft.Win32.TaskScheduler
         {
             this.service = service;
         }
-
-        public string Name => "\\";
-
-        public string Path => "\\";
-
-        public TaskCollection Tasks => new TaskCollection(TaskStore.Load().Select(p => new Task(service, p.Key, p.Value)).ToList());
 
         public Task RegisterTaskDefinition(string path, TaskDefinition definition)
         {
@@ -135,35 +105,6 @@ namespace Microsoft.Win32.TaskScheduler
         }
     }
 
-    public sealed class TaskCollection : IEnumerable<Task>
-    {
-        private readonly List<Task> tasks;
-
-        internal TaskCollection(List<Task> tasks)
-        {
-            this.tasks = tasks;
-        }
-
-        public int Count => tasks.Count;
-
-        public Task this[string name] => tasks.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
-
-        public bool Exists(string taskName) => this[taskName] != null;
-
-        public IEnumerator<Task> GetEnumerator() => tasks.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    public enum TaskState
-    {
-        Unknown,
-        Disabled,
-        Queued,
-        Ready,
-        Running,
-    }
-
     public sealed class Task : IDisposable
     {
         internal Task(TaskService service, string name, TaskDefinition definition)
@@ -173,29 +114,11 @@ namespace Microsoft.Win32.TaskScheduler
             Definition = definition;
         }
 
-        public TaskService TaskService { get; }
+        private TaskService TaskService { get; }
 
-        public string Name { get; }
-
-        public string Path => "\\" + Name;
+        internal string Name { get; }
 
         public TaskDefinition Definition { get; }
-
-        public TaskFolder Folder => TaskService.RootFolder;
-
-        public bool Enabled
-        {
-            get => Definition.Settings.Enabled;
-            set
-            {
-                Definition.Settings.Enabled = value;
-                RegisterChanges();
-            }
-        }
-
-        public TaskState State => Definition.Settings.Enabled ? TaskState.Ready : TaskState.Disabled;
-
-        public bool IsActive => Definition.Settings.Enabled && Definition.Triggers.Any(t => t.Enabled);
 
         /// <summary>The next start that one of the enabled triggers gives, or DateTime.MinValue.</summary>
         public DateTime NextRunTime
@@ -210,14 +133,6 @@ namespace Microsoft.Win32.TaskScheduler
                 var next = Definition.Triggers.Where(t => t.Enabled).Select(t => t.NextStartAfter(now)).Where(d => d.HasValue).Select(d => d.Value).ToList();
                 return next.Count == 0 ? DateTime.MinValue : next.Min();
             }
-        }
-
-        /// <summary>This stand-in never runs tasks.</summary>
-        public DateTime LastRunTime => DateTime.MinValue;
-
-        public void RegisterChanges()
-        {
-            Folder.RegisterTaskDefinition(Name, Definition, TaskCreation.Update, null, null, Definition.Principal.LogonType);
         }
 
         public void Dispose()
