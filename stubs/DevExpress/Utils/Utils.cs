@@ -43,7 +43,7 @@ namespace DevExpress.Utils
         public FontStyle FontStyleDelta { get; set; }
 
         /// <summary>Copies what the appearance sets onto a WinForms control.</summary>
-        public void ApplyTo(Control control)
+        internal void ApplyTo(Control control)
         {
             if (control == null)
                 return;
@@ -67,7 +67,7 @@ namespace DevExpress.Utils
         public string FormatString { get; set; } = string.Empty;
         public FormatType FormatType { get; set; }
 
-        public string Format(object value)
+        internal string Format(object value)
         {
             if (value == null || value == DBNull.Value)
                 return string.Empty;
@@ -80,7 +80,7 @@ namespace DevExpress.Utils
     public class KeyShortcut
     {
         public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; }
+        private Keys Key { get; }
     }
 
     public class SuperToolTip { }
@@ -91,15 +91,11 @@ namespace DevExpress.Utils
     {
         private readonly List<KeyValuePair<string, Svg.SvgImage>> images = new List<KeyValuePair<string, Svg.SvgImage>>();
 
-        public SvgImageCollection() { }
         public SvgImageCollection(IContainer container) { container?.Add(this); }
 
         public Size ImageSize { get; set; } = new Size(16, 16);
-        public int Count => images.Count;
 
         public void Add(string name, Svg.SvgImage image) => images.Add(new KeyValuePair<string, Svg.SvgImage>(name, image));
-
-        public Image GetImage(int index) => GetImage(index, ImageSize);
 
         public Image GetImage(int index, Size size)
         {
@@ -110,7 +106,7 @@ namespace DevExpress.Utils
         }
 
         /// <summary>An ImageList with the collection's images, for WinForms controls.</summary>
-        public ImageList ToImageList()
+        internal ImageList ToImageList()
         {
             var list = new ImageList { ImageSize = ImageSize };
             for (int i = 0; i < images.Count; i++)
@@ -139,9 +135,7 @@ namespace DevExpress.Utils.Svg
 {
     public class SvgImage
     {
-        public SvgImage() { }
-        public SvgImage(Image image) { Image = image; }
-        public Image Image { get; set; }
+        internal Image Image { get; set; }
     }
 }
 
@@ -149,29 +143,26 @@ namespace DevExpress.Utils.Menu
 {
     public class DXMenuItem
     {
-        public DXMenuItem() { }
-        public DXMenuItem(string caption) { Caption = caption; }
-        public DXMenuItem(string caption, EventHandler click) : this(caption) { if (click != null) Click += click; }
+        private DXMenuItem(string caption) { Caption = caption; }
+        private DXMenuItem(string caption, EventHandler click) : this(caption) { if (click != null) Click += click; }
         public DXMenuItem(string caption, EventHandler click, Image image) : this(caption, click) { Image = image; }
 
-        public string Caption { get; set; }
-        public Image Image { get; set; }
+        internal string Caption { get; set; }
+        internal Image Image { get; set; }
         public object Tag { get; set; }
         public bool BeginGroup { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public event EventHandler Click;
+        internal bool Enabled { get; set; } = true;
+        internal bool Visible { get; set; } = true;
+        private event EventHandler Click;
 
-        public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
+        internal void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
     }
 
     public class DXMenuItemCollection : IEnumerable<DXMenuItem>
     {
         private readonly List<DXMenuItem> items = new List<DXMenuItem>();
-        public int Count => items.Count;
-        public DXMenuItem this[int index] => items[index];
+        internal int Count => items.Count;
         public void Add(DXMenuItem item) => items.Add(item);
-        public void Clear() => items.Clear();
         public IEnumerator<DXMenuItem> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
     }
@@ -181,7 +172,7 @@ namespace DevExpress.Utils.Menu
         public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
 
         /// <summary>Shows the items as a context menu at a point of a control.</summary>
-        public void Show(Control owner, Point location)
+        internal void Show(Control owner, Point location)
         {
             if (Items.Count == 0 || owner == null)
                 return;
@@ -211,7 +202,7 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-        public string SkinName { get; private set; } = "Default";
+        private string SkinName { get; set; } = "Default";
         public bool UseDefaultLookAndFeel { get; set; } = true;
 
         /// <summary>Skins are not drawn by the stand-in; the name is kept.</summary>
@@ -223,8 +214,6 @@ namespace DevExpress.LookAndFeel
         public static class ForeColors
         {
             public static Color Critical => Color.Firebrick;
-            public static Color Warning => Color.DarkOrange;
-            public static Color Information => Color.SteelBlue;
         }
     }
 }

@@ -22,9 +22,9 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
-        public BarItem Item { get; }
-        public BarItemLink Link { get; }
+        internal ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+        private BarItem Item { get; }
+        private BarItemLink Link { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -36,7 +36,6 @@ namespace DevExpress.XtraBars
         public int DisabledImageIndex { get; set; } = -1;
         public Image Image { get; set; }
         public Image LargeImage { get; set; }
-        public Utils.Svg.SvgImage SvgImage { get; set; }
     }
 
     public class BarItemAppearances
@@ -55,12 +54,10 @@ namespace DevExpress.XtraBars
         public int Id { get; set; }
         public string Name { get; set; }
         public Guid CategoryGuid { get; set; }
-        public object Tag { get; set; }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public RibbonItemStyles RibbonStyle { get; set; }
         public BarItemLinkAlignment Alignment { get; set; }
-        public Utils.SuperToolTip SuperTip { get; set; }
         public event ItemClickEventHandler ItemClick;
 
         public string Caption
@@ -87,11 +84,9 @@ namespace DevExpress.XtraBars
             set { hint = value; OnChanged(); }
         }
 
-        protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 
-        public virtual void PerformClick() => OnItemClick(null);
-
-        protected internal virtual void OnItemClick(BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
+        internal virtual void OnItemClick(BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
 
         /// <summary>Creates the tool-strip item that shows this bar item (kept in sync with it).</summary>
         internal virtual ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
@@ -135,7 +130,6 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
-        public PopupMenu DropDownControl { get; set; }
     }
 
     public class BarStaticItem : BarItem
@@ -178,7 +172,7 @@ namespace DevExpress.XtraBars
             set => Checked = value;
         }
 
-        protected internal override void OnItemClick(BarItemLink link)
+        internal override void OnItemClick(BarItemLink link)
         {
             Checked = !Checked;
             base.OnItemClick(link);
@@ -227,8 +221,8 @@ namespace DevExpress.XtraBars
     {
         private object editValue;
         public RepositoryItem Edit { get; set; }
-        public int EditWidth { get; set; } = 100;
-        public event EventHandler EditValueChanged;
+        private int EditWidth { get; set; } = 100;
+        private event EventHandler EditValueChanged;
 
         public object EditValue
         {
@@ -273,19 +267,17 @@ namespace DevExpress.XtraBars
 
     public class RibbonGalleryBarItem : BarItem { }
 
-    public class SkinRibbonGalleryBarItem : RibbonGalleryBarItem { }
-
     public class RibbonExpandCollapseItem : BarItem
     {
-        public RibbonExpandCollapseItem() { Visibility = BarItemVisibility.Never; }
+        internal RibbonExpandCollapseItem() { Visibility = BarItemVisibility.Never; }
     }
 
     public class BarItemLink
     {
         internal BarItemLink(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
-        public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
-        public bool Visible { get; set; } = true;
+        internal BarItem Item { get; }
+        internal bool BeginGroup { get; set; }
+        internal bool Visible { get; set; } = true;
     }
 
     public class BarItemLinkCollection : IEnumerable<BarItemLink>
@@ -293,8 +285,7 @@ namespace DevExpress.XtraBars
         private readonly List<BarItemLink> links = new List<BarItemLink>();
         internal event EventHandler Changed;
 
-        public int Count => links.Count;
-        public BarItemLink this[int index] => links[index];
+        internal int Count => links.Count;
 
         public BarItemLink Add(BarItem item) => Add(item, false);
 
@@ -306,13 +297,7 @@ namespace DevExpress.XtraBars
             return link;
         }
 
-        public void Remove(BarItem item)
-        {
-            links.RemoveAll(l => l.Item == item);
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void Clear()
+        internal void Clear()
         {
             links.Clear();
             Changed?.Invoke(this, EventArgs.Empty);
@@ -338,8 +323,8 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) : this(item, false) { }
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
-        public BarItem Item { get; }
-        public bool BeginGroup { get; }
+        internal BarItem Item { get; }
+        internal bool BeginGroup { get; }
     }
 
     public class LinksInfo
@@ -370,7 +355,6 @@ namespace DevExpress.XtraBars
 
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
         public BarDockControls DockControls { get; } = new BarDockControls();
@@ -387,7 +371,7 @@ namespace DevExpress.XtraBars
 
     public class PopupMenu : Component, ISupportInitialize
     {
-        public PopupMenu() { ItemLinks = new BarItemLinkCollection(); LinksPersistInfo = new LinksInfo(ItemLinks); }
+        private PopupMenu() { ItemLinks = new BarItemLinkCollection(); LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
 
         public string Name { get; set; }
@@ -396,15 +380,7 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
         public RibbonControl Ribbon { get; set; }
 
-        /// <summary>Shows the links as a context menu at a screen position.</summary>
-        public void ShowPopup(Point screenPosition)
-        {
-            var strip = new ContextMenuStrip();
-            ItemLinks.AddTo(strip.Items, true);
-            strip.Show(screenPosition);
-        }
-
-        public void ShowPopup(Control owner, Point location)
+        internal void ShowPopup(Control owner, Point location)
         {
             var strip = new ContextMenuStrip();
             ItemLinks.AddTo(strip.Items, true);
@@ -427,7 +403,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private bool visible = true;
         public RibbonPageGroup() { }
-        public RibbonPageGroup(string text) { Text = text; }
 
         public string Name { get; set; }
         public string Text { get; set; }
@@ -450,10 +425,9 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonPage : Component
     {
         public RibbonPage() { }
-        public RibbonPage(string text) { Text = text; }
         public string Name { get; set; }
         public string Text { get; set; }
-        public bool Visible { get; set; } = true;
+        internal bool Visible { get; set; } = true;
         public RibbonPageGroupCollection Groups { get; } = new RibbonPageGroupCollection();
     }
 
@@ -474,7 +448,7 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonQuickAccessToolbar
     {
         public bool ShowCustomizeItem { get; set; } = true;
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        internal BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 
         public void SaveLayoutToStream(Stream stream)
         {
@@ -509,7 +483,6 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class ApplicationMenu : Component, ISupportInitialize
     {
-        public ApplicationMenu() { }
         public ApplicationMenu(IContainer container) { container?.Add(this); }
         public void BeginInit() { }
         public void EndInit() { }
@@ -572,7 +545,7 @@ namespace DevExpress.XtraBars.Ribbon
         public BarEditItem SearchEditItem { get; } = new BarEditItem();
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
 
-        public RibbonPage SelectedPage
+        private RibbonPage SelectedPage
         {
             get => selectedPage ?? Pages.FirstOrDefault(p => p.Visible);
             set { selectedPage = value; Rebuild(); }
@@ -586,7 +559,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         /// <summary>Rebuilds the page tabs and the selected page's tool strip.</summary>
-        public void Rebuild()
+        private void Rebuild()
         {
             built = true;
             headerStrip.SuspendLayout();

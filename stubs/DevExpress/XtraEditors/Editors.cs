@@ -19,16 +19,16 @@ namespace DevExpress.XtraEditors
         private object editValue;
         private bool showing;
 
-        protected BaseEdit(RepositoryItem properties)
+        internal BaseEdit(RepositoryItem properties)
         {
             this.properties = properties;
             Size = new Size(150, 22);
         }
 
-        public RepositoryItem Properties => properties;
+        internal RepositoryItem Properties => properties;
         public object StyleController { get; set; }
         public object MenuManager { get; set; }
-        public bool ReadOnly
+        internal bool ReadOnly
         {
             get => properties.ReadOnly;
             set { properties.ReadOnly = value; ApplyProperties(); }
@@ -59,7 +59,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Called by a subclass when the user changed the value in the hosted control.</summary>
-        protected void SetValueFromControl(object value)
+        internal void SetValueFromControl(object value)
         {
             if (showing || Equals(editValue, value))
                 return;
@@ -67,18 +67,18 @@ namespace DevExpress.XtraEditors
             OnEditValueChanged();
         }
 
-        protected virtual void OnEditValueChanged()
+        private void OnEditValueChanged()
         {
             EditValueChanged?.Invoke(this, EventArgs.Empty);
             properties.RaiseEditValueChanged(this);
             OnTextChanged(EventArgs.Empty);
         }
 
-        protected abstract void ShowValue(object value);
-        protected virtual void ApplyProperties() { }
-        protected virtual Control InnerControl => null;
+        internal abstract void ShowValue(object value);
+        internal virtual void ApplyProperties() { }
+        internal virtual Control InnerControl => null;
 
-        protected void Host(Control inner)
+        internal void Host(Control inner)
         {
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
@@ -93,7 +93,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Writes the value to the data source of each binding of this editor.</summary>
-        protected void WriteBindings()
+        private void WriteBindings()
         {
             foreach (Binding binding in DataBindings)
             {
@@ -106,12 +106,6 @@ namespace DevExpress.XtraEditors
         public void Reset() => (InnerControl as TextBoxBase)?.Select(0, 0);
 
         public void SelectAll() => (InnerControl as TextBoxBase)?.SelectAll();
-
-        public bool DoValidate()
-        {
-            WriteBindings();
-            return true;
-        }
 
         protected override void OnGotFocus(EventArgs e)
         {
@@ -137,11 +131,11 @@ namespace DevExpress.XtraEditors
 
     public class TextEdit : BaseEdit
     {
-        protected readonly TextBox textBox = new TextBox();
+        internal readonly TextBox textBox = new TextBox();
 
         public TextEdit() : this(new RepositoryItemTextEdit()) { }
 
-        public TextEdit(RepositoryItemTextEdit properties) : base(properties)
+        internal TextEdit(RepositoryItemTextEdit properties) : base(properties)
         {
             Host(textBox);
             textBox.TextChanged += (s, e) => SetValueFromControl(textBox.Text);
@@ -149,7 +143,7 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
-        protected override Control InnerControl => textBox;
+        internal override Control InnerControl => textBox;
 
         public override string Text
         {
@@ -157,13 +151,13 @@ namespace DevExpress.XtraEditors
             set => EditValue = value;
         }
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             textBox.Text = value == null || value == DBNull.Value ? string.Empty
                 : Properties.EditFormat.FormatType != Utils.FormatType.None ? Properties.EditFormat.Format(value) : value.ToString();
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             textBox.PasswordChar = Properties.PasswordChar;
             textBox.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
@@ -178,7 +172,7 @@ namespace DevExpress.XtraEditors
 
         public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
 
-        public ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
+        internal ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
         {
             Controls.Add(buttonPanel);
             properties.Buttons.CollectionChanged += (s, e) => ApplyProperties();
@@ -187,9 +181,9 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
+        private event ButtonPressedEventHandler ButtonPressed;
 
-        public void PerformClick(EditorButton button)
+        private void PerformClick(EditorButton button)
         {
             var e = new ButtonPressedEventArgs(button);
             ButtonPressed?.Invoke(this, e);
@@ -197,7 +191,7 @@ namespace DevExpress.XtraEditors
             Properties.RaiseButtonClick(this, e);
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             base.ApplyProperties();
             if (buttonPanel == null)
@@ -229,7 +223,7 @@ namespace DevExpress.XtraEditors
     {
         public MemoEdit() : this(new RepositoryItemMemoEdit()) { }
 
-        public MemoEdit(RepositoryItemMemoEdit properties) : base(properties)
+        internal MemoEdit(RepositoryItemMemoEdit properties) : base(properties)
         {
             textBox.Multiline = true;
             textBox.AcceptsReturn = true;
@@ -238,7 +232,7 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             base.ApplyProperties();
             textBox.ScrollBars = Properties.ScrollBars;
@@ -247,11 +241,9 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A text box whose button opens a larger multi-line editor.</summary>
-    public class MemoExEdit : ButtonEdit
+    internal class MemoExEdit : ButtonEdit
     {
-        public MemoExEdit() : this(new RepositoryItemMemoExEdit()) { }
-
-        public MemoExEdit(RepositoryItemMemoExEdit properties) : base(properties)
+        internal MemoExEdit(RepositoryItemMemoExEdit properties) : base(properties)
         {
             ButtonClick += (s, e) =>
             {
@@ -273,7 +265,7 @@ namespace DevExpress.XtraEditors
     {
         public HyperLinkEdit() : this(new RepositoryItemHyperLinkEdit()) { }
 
-        public HyperLinkEdit(RepositoryItemHyperLinkEdit properties) : base(properties)
+        internal HyperLinkEdit(RepositoryItemHyperLinkEdit properties) : base(properties)
         {
             properties.Buttons.Clear();
             properties.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "↗" });
@@ -284,7 +276,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)base.Properties;
         public event OpenLinkEventHandler OpenLink;
 
-        public void ShowLink()
+        private void ShowLink()
         {
             var e = new OpenLinkEventArgs(EditValue);
             OpenLink?.Invoke(this, e);
@@ -300,10 +292,10 @@ namespace DevExpress.XtraEditors
     /// <summary>Common part of the editors that host a ComboBox.</summary>
     public abstract class ComboHostEdit : BaseEdit
     {
-        protected readonly ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, IntegralHeight = false };
-        protected bool filling;
+        internal readonly ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, IntegralHeight = false };
+        internal bool filling;
 
-        protected ComboHostEdit(RepositoryItem properties) : base(properties)
+        internal ComboHostEdit(RepositoryItem properties) : base(properties)
         {
             Host(comboBox);
             comboBox.SelectedIndexChanged += (s, e) =>
@@ -317,7 +309,7 @@ namespace DevExpress.XtraEditors
             comboBox.DropDown += (s, e) => OnDropDown();
         }
 
-        protected override Control InnerControl => comboBox;
+        internal override Control InnerControl => comboBox;
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
 
@@ -333,10 +325,10 @@ namespace DevExpress.XtraEditors
             set => comboBox.SelectedItem = value;
         }
 
-        protected abstract object ValueOfSelection();
-        protected virtual void OnDropDown() { }
+        internal abstract object ValueOfSelection();
+        internal virtual void OnDropDown() { }
 
-        protected void Fill(IEnumerable items)
+        internal void Fill(IEnumerable items)
         {
             filling = true;
             try
@@ -351,7 +343,7 @@ namespace DevExpress.XtraEditors
             finally { filling = false; }
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             comboBox.Enabled = Enabled && !Properties.ReadOnly;
             Properties.Appearance.ApplyTo(comboBox);
@@ -362,7 +354,7 @@ namespace DevExpress.XtraEditors
     {
         public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
 
-        public ComboBoxEdit(RepositoryItemComboBox properties) : base(properties)
+        internal ComboBoxEdit(RepositoryItemComboBox properties) : base(properties)
         {
             properties.Items.CollectionChanged += (s, e) => Fill(Properties.Items);
             comboBox.TextChanged += (s, e) =>
@@ -381,9 +373,9 @@ namespace DevExpress.XtraEditors
             set => EditValue = value;
         }
 
-        protected override object ValueOfSelection() => comboBox.SelectedItem;
+        internal override object ValueOfSelection() => comboBox.SelectedItem;
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             int index = -1;
             for (int i = 0; i < comboBox.Items.Count; i++)
@@ -405,7 +397,7 @@ namespace DevExpress.XtraEditors
             finally { filling = wasFilling; }
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             base.ApplyProperties();
             ComboBoxStyle style = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
@@ -422,7 +414,7 @@ namespace DevExpress.XtraEditors
     {
         public ImageComboBoxEdit() : this(new RepositoryItemImageComboBox()) { }
 
-        public ImageComboBoxEdit(RepositoryItemImageComboBox properties) : base(properties)
+        internal ImageComboBoxEdit(RepositoryItemImageComboBox properties) : base(properties)
         {
             properties.Items.CollectionChanged += (s, e) => Fill(Properties.Items);
             Fill(properties.Items);
@@ -435,9 +427,9 @@ namespace DevExpress.XtraEditors
             set => comboBox.SelectedItem = value;
         }
 
-        protected override object ValueOfSelection() => (comboBox.SelectedItem as ImageComboBoxItem)?.Value;
+        internal override object ValueOfSelection() => (comboBox.SelectedItem as ImageComboBoxItem)?.Value;
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             bool wasFilling = filling;
             filling = true;
@@ -448,22 +440,22 @@ namespace DevExpress.XtraEditors
 
     public abstract class LookUpEditBase : ComboHostEdit
     {
-        protected LookUpEditBase(RepositoryItemLookUpEditBase properties) : base(properties)
+        internal LookUpEditBase(RepositoryItemLookUpEditBase properties) : base(properties)
         {
             comboBox.Format += (s, e) => e.Value = Convert.ToString(RepositoryItemLookUpEditBase.GetMember(e.ListItem, Properties.DisplayMember));
         }
 
-        public new RepositoryItemLookUpEditBase Properties => (RepositoryItemLookUpEditBase)base.Properties;
+        internal new RepositoryItemLookUpEditBase Properties => (RepositoryItemLookUpEditBase)base.Properties;
 
-        protected override object ValueOfSelection() => comboBox.SelectedItem == null ? null : Properties.GetValue(comboBox.SelectedItem);
+        internal override object ValueOfSelection() => comboBox.SelectedItem == null ? null : Properties.GetValue(comboBox.SelectedItem);
 
-        protected override void OnDropDown()
+        internal override void OnDropDown()
         {
             if (Properties.RaiseQueryPopUp(this))
                 Fill(Properties.GetRows());
         }
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             bool wasFilling = filling;
             filling = true;
@@ -505,24 +497,24 @@ namespace DevExpress.XtraEditors
     public class LookUpEdit : LookUpEditBase
     {
         public LookUpEdit() : this(new RepositoryItemLookUpEdit()) { }
-        public LookUpEdit(RepositoryItemLookUpEdit properties) : base(properties) { }
+        internal LookUpEdit(RepositoryItemLookUpEdit properties) : base(properties) { }
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
     }
 
     public class GridLookUpEdit : LookUpEditBase
     {
         public GridLookUpEdit() : this(new RepositoryItemGridLookUpEdit()) { }
-        public GridLookUpEdit(RepositoryItemGridLookUpEdit properties) : base(properties) { }
+        internal GridLookUpEdit(RepositoryItemGridLookUpEdit properties) : base(properties) { }
         public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)base.Properties;
     }
 
     public class CheckEdit : BaseEdit
     {
-        protected readonly CheckBox checkBox = new CheckBox { AutoSize = false };
+        internal readonly CheckBox checkBox = new CheckBox { AutoSize = false };
 
         public CheckEdit() : this(new RepositoryItemCheckEdit()) { }
 
-        public CheckEdit(RepositoryItemCheckEdit properties) : base(properties)
+        internal CheckEdit(RepositoryItemCheckEdit properties) : base(properties)
         {
             Host(checkBox);
             base.EditValue = false;
@@ -534,22 +526,16 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
-        protected override Control InnerControl => checkBox;
+        internal override Control InnerControl => checkBox;
         public event EventHandler CheckedChanged;
 
-        protected virtual void OnCheckedChanged(EventArgs e) => CheckedChanged?.Invoke(this, e);
+        internal virtual void OnCheckedChanged(EventArgs e) => CheckedChanged?.Invoke(this, e);
 
         [Bindable(true)]
         public bool Checked
         {
             get => checkBox.Checked;
             set => EditValue = value;
-        }
-
-        public CheckState CheckState
-        {
-            get => checkBox.CheckState;
-            set => checkBox.CheckState = value;
         }
 
         public override object EditValue
@@ -564,7 +550,7 @@ namespace DevExpress.XtraEditors
             set { Properties.Caption = value; ApplyProperties(); }
         }
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             bool newValue = value is bool b && b;
             if (checkBox.Checked != newValue)
@@ -574,7 +560,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             checkBox.Text = Properties.Caption;
             checkBox.Enabled = Enabled && !Properties.ReadOnly;
@@ -585,17 +571,16 @@ namespace DevExpress.XtraEditors
     public class ToggleSwitch : CheckEdit
     {
         public ToggleSwitch() : this(new RepositoryItemToggleSwitch()) { }
-        public ToggleSwitch(RepositoryItemToggleSwitch properties) : base(properties) { checkBox.Appearance = Appearance.Button; }
+        internal ToggleSwitch(RepositoryItemToggleSwitch properties) : base(properties) { checkBox.Appearance = Appearance.Button; }
         public new RepositoryItemToggleSwitch Properties => (RepositoryItemToggleSwitch)base.Properties;
-        public bool IsOn { get => Checked; set => Checked = value; }
 
-        protected override void OnCheckedChanged(EventArgs e)
+        internal override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
             checkBox.Text = Checked ? Properties.OnText : Properties.OffText;
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             base.ApplyProperties();
             checkBox.Text = Checked ? Properties.OnText : Properties.OffText;
@@ -608,7 +593,7 @@ namespace DevExpress.XtraEditors
 
         public SpinEdit() : this(new RepositoryItemSpinEdit()) { }
 
-        public SpinEdit(RepositoryItemSpinEdit properties) : base(properties)
+        internal SpinEdit(RepositoryItemSpinEdit properties) : base(properties)
         {
             Host(upDown);
             base.EditValue = 0m;
@@ -616,7 +601,7 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
-        protected override Control InnerControl => upDown;
+        internal override Control InnerControl => upDown;
 
         public decimal Value
         {
@@ -624,13 +609,13 @@ namespace DevExpress.XtraEditors
             set => EditValue = value;
         }
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             decimal number = value == null || value == DBNull.Value ? 0m : Convert.ToDecimal(value);
             upDown.Value = Math.Max(upDown.Minimum, Math.Min(upDown.Maximum, number));
         }
 
-        protected override void ApplyProperties()
+        internal override void ApplyProperties()
         {
             if (Properties.MaxValue > Properties.MinValue)
             {
@@ -643,27 +628,19 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class DateEdit : BaseEdit
+    internal class DateEdit : BaseEdit
     {
-        protected readonly DateTimePicker picker = new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short };
+        internal readonly DateTimePicker picker = new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short };
 
-        public DateEdit() : this(new RepositoryItemDateEdit()) { }
-
-        public DateEdit(RepositoryItemButtonEdit properties) : base(properties)
+        internal DateEdit(RepositoryItemButtonEdit properties) : base(properties)
         {
             Host(picker);
             picker.ValueChanged += (s, e) => SetValueFromControl(picker.Checked ? (object)picker.Value : null);
         }
 
-        protected override Control InnerControl => picker;
+        internal override Control InnerControl => picker;
 
-        public DateTime DateTime
-        {
-            get => EditValue is DateTime d ? d : DateTime.MinValue;
-            set => EditValue = value;
-        }
-
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             if (value is DateTime d && d >= picker.MinDate && d <= picker.MaxDate)
             {
@@ -674,13 +651,12 @@ namespace DevExpress.XtraEditors
                 picker.Checked = false;
         }
 
-        protected override void ApplyProperties() => picker.Enabled = Enabled && !Properties.ReadOnly;
+        internal override void ApplyProperties() => picker.Enabled = Enabled && !Properties.ReadOnly;
     }
 
-    public class TimeEdit : DateEdit
+    internal class TimeEdit : DateEdit
     {
-        public TimeEdit() : this(new RepositoryItemTimeEdit()) { }
-        public TimeEdit(RepositoryItemTimeEdit properties) : base(properties)
+        internal TimeEdit(RepositoryItemTimeEdit properties) : base(properties)
         {
             picker.Format = DateTimePickerFormat.Time;
             picker.ShowUpDown = true;
@@ -689,12 +665,11 @@ namespace DevExpress.XtraEditors
 
     public class ProgressBarControl : BaseEdit
     {
-        protected readonly ProgressBar bar = new ProgressBar();
+        internal readonly ProgressBar bar = new ProgressBar();
 
-        public ProgressBarControl() : this(new RepositoryItemProgressBar()) { }
-        public ProgressBarControl(RepositoryItem properties) : base(properties) { Host(bar); }
+        internal ProgressBarControl(RepositoryItem properties) : base(properties) { Host(bar); }
 
-        protected override void ShowValue(object value)
+        internal override void ShowValue(object value)
         {
             int number = value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
             bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, number));
@@ -704,9 +679,9 @@ namespace DevExpress.XtraEditors
     public class MarqueeProgressBarControl : ProgressBarControl
     {
         public MarqueeProgressBarControl() : this(new RepositoryItemMarqueeProgressBar()) { }
-        public MarqueeProgressBarControl(RepositoryItemMarqueeProgressBar properties) : base(properties) { bar.Style = ProgressBarStyle.Marquee; }
+        internal MarqueeProgressBarControl(RepositoryItemMarqueeProgressBar properties) : base(properties) { bar.Style = ProgressBarStyle.Marquee; }
         public new RepositoryItemMarqueeProgressBar Properties => (RepositoryItemMarqueeProgressBar)base.Properties;
-        protected override void ShowValue(object value) { }
+        internal override void ShowValue(object value) { }
     }
 
     public class CheckedListBoxControl : Control, ISupportInitialize
@@ -736,7 +711,7 @@ namespace DevExpress.XtraEditors
         public bool CheckOnClick { get => list.CheckOnClick; set => list.CheckOnClick = value; }
         public bool MultiColumn { get => list.MultiColumn; set => list.MultiColumn = value; }
         public SelectionMode SelectionMode { get => list.SelectionMode; set => list.SelectionMode = value == SelectionMode.None ? SelectionMode.None : SelectionMode.One; }
-        public string DisplayMember { get; set; }
+        private string DisplayMember { get; set; }
 
         public object DataSource
         {
@@ -799,8 +774,6 @@ namespace DevExpress.XtraEditors
     public class FormatConditionRuleValue
     {
         public FormatCondition Condition { get; set; }
-        public object Value1 { get; set; }
-        public Utils.AppearanceObject Appearance { get; } = new Utils.AppearanceObject();
     }
 
     public class LabelControl : Label
@@ -855,7 +828,7 @@ namespace DevExpress.XtraEditors
         public ImageLocation Location { get; set; }
         public Size SvgImageSize { get; set; }
         public Utils.Svg.SvgImage SvgImage { get; set; }
-        public Image Image { get; set; }
+        internal Image Image { get; set; }
     }
 
     public class SimpleButton : Button
@@ -922,7 +895,6 @@ namespace DevExpress.XtraEditors
 
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public Utils.AppearanceObject AppearanceCaption { get; } = new Utils.AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -955,7 +927,6 @@ namespace DevExpress.XtraEditors
     {
         public XtraForm() { IconOptions = new FormIconOptions(this); }
         public FormIconOptions IconOptions { get; }
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
     }
 
     public static class XtraMessageBox
@@ -964,30 +935,24 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
-        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
-        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
     }
 
     public class XtraOpenFileDialog : Component
     {
         public string FileName { get; set; } = string.Empty;
-        public string[] FileNames { get; private set; } = new string[0];
+        private string[] FileNames { get; set; } = new string[0];
         public string Filter { get; set; } = string.Empty;
-        public int FilterIndex { get; set; } = 1;
+        private int FilterIndex { get; set; } = 1;
         public string Title { get; set; } = string.Empty;
         public string InitialDirectory { get; set; } = string.Empty;
-        public string DefaultExt { get; set; } = string.Empty;
-        public bool CheckFileExists { get; set; } = true;
-        public bool Multiselect { get; set; }
-        public bool RestoreDirectory { get; set; }
+        private string DefaultExt { get; set; } = string.Empty;
+        private bool CheckFileExists { get; set; } = true;
+        private bool Multiselect { get; set; }
+        private bool RestoreDirectory { get; set; }
 
         public DialogResult ShowDialog() => ShowDialog(null);
 
-        public DialogResult ShowDialog(IWin32Window owner)
+        private DialogResult ShowDialog(IWin32Window owner)
         {
             using (var dialog = new OpenFileDialog { FileName = FileName, Filter = Filter, FilterIndex = FilterIndex, Title = Title, InitialDirectory = InitialDirectory, DefaultExt = DefaultExt, CheckFileExists = CheckFileExists, Multiselect = Multiselect, RestoreDirectory = RestoreDirectory })
             {
@@ -1007,16 +972,16 @@ namespace DevExpress.XtraEditors
     {
         public string FileName { get; set; } = string.Empty;
         public string Filter { get; set; } = string.Empty;
-        public int FilterIndex { get; set; } = 1;
-        public string Title { get; set; } = string.Empty;
-        public string InitialDirectory { get; set; } = string.Empty;
-        public string DefaultExt { get; set; } = string.Empty;
-        public bool OverwritePrompt { get; set; } = true;
-        public bool RestoreDirectory { get; set; }
+        private int FilterIndex { get; set; } = 1;
+        private string Title { get; set; } = string.Empty;
+        private string InitialDirectory { get; set; } = string.Empty;
+        private string DefaultExt { get; set; } = string.Empty;
+        private bool OverwritePrompt { get; set; } = true;
+        private bool RestoreDirectory { get; set; }
 
         public DialogResult ShowDialog() => ShowDialog(null);
 
-        public DialogResult ShowDialog(IWin32Window owner)
+        private DialogResult ShowDialog(IWin32Window owner)
         {
             using (var dialog = new SaveFileDialog { FileName = FileName, Filter = Filter, FilterIndex = FilterIndex, Title = Title, InitialDirectory = InitialDirectory, DefaultExt = DefaultExt, OverwritePrompt = OverwritePrompt, RestoreDirectory = RestoreDirectory })
             {
@@ -1034,13 +999,13 @@ namespace DevExpress.XtraEditors
     public class XtraFolderBrowserDialog : Component
     {
         public string SelectedPath { get; set; } = string.Empty;
-        public string Description { get; set; } = string.Empty;
-        public string Title { get; set; } = string.Empty;
-        public bool ShowNewFolderButton { get; set; } = true;
+        private string Description { get; set; } = string.Empty;
+        private string Title { get; set; } = string.Empty;
+        private bool ShowNewFolderButton { get; set; } = true;
 
         public DialogResult ShowDialog() => ShowDialog(null);
 
-        public DialogResult ShowDialog(IWin32Window owner)
+        private DialogResult ShowDialog(IWin32Window owner)
         {
             using (var dialog = new FolderBrowserDialog { SelectedPath = SelectedPath, Description = string.IsNullOrEmpty(Description) ? Title : Description, ShowNewFolderButton = ShowNewFolderButton })
             {
@@ -1055,7 +1020,6 @@ namespace DevExpress.XtraEditors
     public class NavigatorButton
     {
         public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
         public string Hint { get; set; }
     }
 
@@ -1068,10 +1032,6 @@ namespace DevExpress.XtraEditors
         public NavigatorButton NextPage { get; } = new NavigatorButton();
         public NavigatorButton Last { get; } = new NavigatorButton();
         public NavigatorButton Append { get; } = new NavigatorButton();
-        public NavigatorButton Remove { get; } = new NavigatorButton();
-        public NavigatorButton Edit { get; } = new NavigatorButton();
-        public NavigatorButton EndEdit { get; } = new NavigatorButton();
-        public NavigatorButton CancelEdit { get; } = new NavigatorButton();
     }
 
     public class DataNavigatorButtons : NavigatorButtonsBase { }

@@ -23,15 +23,15 @@ namespace DevExpress.XtraEditors.Repository
         public string NullValuePrompt { get; set; }
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public bool UseReadOnlyAppearance { get; set; } = true;
-        public event EventHandler EditValueChanged;
+        private event EventHandler EditValueChanged;
 
         internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
 
         /// <summary>Creates the editor control that these settings describe (its Properties are these settings).</summary>
-        public virtual BaseEdit CreateEditor() => new TextEdit(this as RepositoryItemTextEdit ?? new RepositoryItemTextEdit());
+        internal virtual BaseEdit CreateEditor() => new TextEdit(this as RepositoryItemTextEdit ?? new RepositoryItemTextEdit());
 
         /// <summary>Text shown for a value when no editor is open.</summary>
-        public virtual string GetDisplayText(object value) => value == null || value == DBNull.Value ? string.Empty : value.ToString();
+        internal virtual string GetDisplayText(object value) => value == null || value == DBNull.Value ? string.Empty : value.ToString();
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -44,12 +44,12 @@ namespace DevExpress.XtraEditors.Repository
         public MaskProperties Mask { get; } = new MaskProperties();
         public MaskSettings MaskSettings { get; } = new MaskSettings();
         public FormatInfo EditFormat { get; } = new FormatInfo();
-        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        private FormatInfo DisplayFormat { get; } = new FormatInfo();
         public event CancelEventHandler Validating;
 
         internal void RaiseValidating(object sender, CancelEventArgs e) => Validating?.Invoke(sender, e);
 
-        public override string GetDisplayText(object value)
+        internal override string GetDisplayText(object value)
         {
             if (PasswordChar != '\0' || UseSystemPasswordChar)
                 return new string('*', base.GetDisplayText(value).Length);
@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors.Repository
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get; set; } = TextEditStyles.Standard;
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
+        private event ButtonPressedEventHandler ButtonPressed;
 
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
         {
@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors.Repository
             ButtonClick?.Invoke(sender, e);
         }
 
-        public override BaseEdit CreateEditor() => new ButtonEdit(this);
+        internal override BaseEdit CreateEditor() => new ButtonEdit(this);
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -79,7 +79,7 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
         public bool ImmediatePopup { get; set; }
-        public override BaseEdit CreateEditor() => new ComboBoxEdit(this);
+        internal override BaseEdit CreateEditor() => new ComboBoxEdit(this);
     }
 
     public class RepositoryItemImageComboBox : RepositoryItemButtonEdit
@@ -87,9 +87,9 @@ namespace DevExpress.XtraEditors.Repository
         public ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
-        public override BaseEdit CreateEditor() => new ImageComboBoxEdit(this);
+        internal override BaseEdit CreateEditor() => new ImageComboBoxEdit(this);
 
-        public override string GetDisplayText(object value)
+        internal override string GetDisplayText(object value)
         {
             var item = Items.GetItem(value);
             return item != null ? item.ToString() : base.GetDisplayText(value);
@@ -98,7 +98,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
     {
-        public Type FlagsType { get; private set; }
+        private Type FlagsType { get; set; }
         public void SetFlags(Type enumType) { FlagsType = enumType; }
     }
 
@@ -108,9 +108,9 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayValueChecked { get; set; }
         public string DisplayValueGrayed { get; set; }
         public string DisplayValueUnchecked { get; set; }
-        public override BaseEdit CreateEditor() => new CheckEdit(this);
+        internal override BaseEdit CreateEditor() => new CheckEdit(this);
 
-        public override string GetDisplayText(object value)
+        internal override string GetDisplayText(object value)
         {
             if (value is bool b)
                 return b ? DisplayValueChecked ?? "✔" : DisplayValueUnchecked ?? string.Empty;
@@ -122,8 +122,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public string OnText { get; set; } = "On";
         public string OffText { get; set; } = "Off";
-        public override BaseEdit CreateEditor() => new ToggleSwitch(this);
-        public override string GetDisplayText(object value) => value is bool b && b ? OnText : OffText;
+        internal override BaseEdit CreateEditor() => new ToggleSwitch(this);
+        internal override string GetDisplayText(object value) => value is bool b && b ? OnText : OffText;
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -131,31 +131,31 @@ namespace DevExpress.XtraEditors.Repository
         public int LinesCount { get; set; }
         public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
         public bool WordWrap { get; set; } = true;
-        public override BaseEdit CreateEditor() => new MemoEdit(this);
+        internal override BaseEdit CreateEditor() => new MemoEdit(this);
     }
 
     public class RepositoryItemMemoExEdit : RepositoryItemButtonEdit
     {
-        public override BaseEdit CreateEditor() => new MemoExEdit(this);
+        internal override BaseEdit CreateEditor() => new MemoExEdit(this);
     }
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
         public BorderStyles BorderStyle { get; set; }
-        public override BaseEdit CreateEditor() => new HyperLinkEdit(this);
+        internal override BaseEdit CreateEditor() => new HyperLinkEdit(this);
     }
 
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
-        public override BaseEdit CreateEditor() => new DateEdit(this);
+        internal override BaseEdit CreateEditor() => new DateEdit(this);
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
-        public override BaseEdit CreateEditor() => new TimeEdit(this);
+        internal override BaseEdit CreateEditor() => new TimeEdit(this);
 
-        public override string GetDisplayText(object value)
+        internal override string GetDisplayText(object value)
         {
             if (value is DateTime d)
                 return d.ToString("T");
@@ -171,7 +171,7 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get; set; }
         public decimal MinValue { get; set; }
         public bool IsFloatValue { get; set; } = true;
-        public override BaseEdit CreateEditor() => new SpinEdit(this);
+        internal override BaseEdit CreateEditor() => new SpinEdit(this);
     }
 
     public class RepositoryItemLookUpEditBase : RepositoryItemButtonEdit
@@ -193,7 +193,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         /// <summary>The rows of the data source (a BindingSource, an IListSource or any enumerable).</summary>
-        public IList GetRows()
+        internal IList GetRows()
         {
             object source = DataSource;
             if (source is IListSource listSource)
@@ -213,9 +213,9 @@ namespace DevExpress.XtraEditors.Repository
             return property != null ? property.GetValue(row) : row;
         }
 
-        public object GetValue(object row) => GetMember(row, ValueMember);
+        internal object GetValue(object row) => GetMember(row, ValueMember);
 
-        public override string GetDisplayText(object value)
+        internal override string GetDisplayText(object value)
         {
             if (value == null || value == DBNull.Value)
                 return NullText ?? string.Empty;
@@ -231,25 +231,23 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public override BaseEdit CreateEditor() => new LookUpEdit(this);
+        internal override BaseEdit CreateEditor() => new LookUpEdit(this);
     }
 
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
         public XtraGrid.Views.Grid.GridView PopupView { get; set; }
-        public override BaseEdit CreateEditor() => new GridLookUpEdit(this);
+        internal override BaseEdit CreateEditor() => new GridLookUpEdit(this);
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-        public override BaseEdit CreateEditor() => new ProgressBarControl(this);
+        internal override BaseEdit CreateEditor() => new ProgressBarControl(this);
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItem
     {
-        public override BaseEdit CreateEditor() => new MarqueeProgressBarControl(this);
+        internal override BaseEdit CreateEditor() => new MarqueeProgressBarControl(this);
     }
 
     public class RepositoryItemCollection : List<RepositoryItem>
@@ -265,8 +263,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonImageOptions
     {
-        public Image Image { get; set; }
-        public int ImageIndex { get; set; } = -1;
     }
 
     public class EditorButton
@@ -292,20 +288,20 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; } = string.Empty;
-        public int Width { get; set; } = -1;
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
-        public EditorButtonImageOptions ImageOptions { get; set; } = new EditorButtonImageOptions();
-        public KeyShortcut Shortcut { get; set; }
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
+        internal string Caption { get; set; } = string.Empty;
+        internal int Width { get; set; } = -1;
+        internal bool Enabled { get; set; } = true;
+        internal bool Visible { get; set; } = true;
+        private bool IsLeft { get; set; }
+        private EditorButtonImageOptions ImageOptions { get; set; } = new EditorButtonImageOptions();
+        private KeyShortcut Shortcut { get; set; }
+        private string ToolTip { get; set; }
+        private object Tag { get; set; }
         public int Index => Collection?.IndexOf(this) ?? -1;
         internal EditorButtonCollection Collection { get; set; }
 
         /// <summary>What the button shows: its caption, or a sign for its kind.</summary>
-        public string DisplayText
+        internal string DisplayText
         {
             get
             {
@@ -344,19 +340,19 @@ namespace DevExpress.XtraEditors.Controls
             base.AddRange(range);
         }
 
-        protected override void OnAdded(EditorButton item) => item.Collection = this;
-        protected override void OnRemoved(EditorButton item) => item.Collection = null;
+        internal override void OnAdded(EditorButton item) => item.Collection = this;
+        internal override void OnRemoved(EditorButton item) => item.Collection = null;
     }
 
     /// <summary>A list with AddRange and a change notification, the base of the stand-in's item collections.</summary>
     public class DXCollection<T> : IList<T>, IList
     {
         private readonly List<T> items = new List<T>();
-        public event EventHandler CollectionChanged;
+        internal event EventHandler CollectionChanged;
 
-        protected virtual void OnAdded(T item) { }
-        protected virtual void OnRemoved(T item) { }
-        protected void Changed() => CollectionChanged?.Invoke(this, EventArgs.Empty);
+        internal virtual void OnAdded(T item) { }
+        internal virtual void OnRemoved(T item) { }
+        private void Changed() => CollectionChanged?.Invoke(this, EventArgs.Empty);
 
         public T this[int index]
         {
@@ -366,7 +362,7 @@ namespace DevExpress.XtraEditors.Controls
         public int Count => items.Count;
         public bool IsReadOnly => false;
         public void Add(T item) { items.Add(item); OnAdded(item); Changed(); }
-        public void AddRange(IEnumerable<T> range)
+        internal void AddRange(IEnumerable<T> range)
         {
             foreach (T item in range)
             {
@@ -420,8 +416,7 @@ namespace DevExpress.XtraEditors.Controls
     public class ImageComboBoxItem
     {
         public ImageComboBoxItem() { }
-        public ImageComboBoxItem(object value) { Value = value; }
-        public ImageComboBoxItem(string description, object value) { Description = description; Value = value; }
+        internal ImageComboBoxItem(string description, object value) { Description = description; Value = value; }
         public ImageComboBoxItem(string description, object value, int imageIndex) : this(description, value) { ImageIndex = imageIndex; }
 
         public string Description { get; set; }
@@ -441,17 +436,16 @@ namespace DevExpress.XtraEditors.Controls
                 Add(new ImageComboBoxItem(value.ToString(), value));
         }
 
-        public ImageComboBoxItem GetItem(object value) => this.FirstOrDefault(i => Equals(i.Value, value));
+        internal ImageComboBoxItem GetItem(object value) => this.FirstOrDefault(i => Equals(i.Value, value));
     }
 
     public class CheckedListBoxItem
     {
-        public CheckedListBoxItem() { }
-        public CheckedListBoxItem(object value) { Value = value; }
-        public CheckedListBoxItem(object value, string description) : this(value) { Description = description; }
+        internal CheckedListBoxItem(object value) { Value = value; }
+        internal CheckedListBoxItem(object value, string description) : this(value) { Description = description; }
 
         public object Value { get; set; }
-        public string Description { get; set; }
+        private string Description { get; set; }
         public CheckState CheckState
         {
             get => checkState;
@@ -470,8 +464,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
-        public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible,
             HorzAlignment alignment, Data.ColumnSortOrder sortOrder, DefaultBoolean allowSort)
         {
@@ -481,10 +473,10 @@ namespace DevExpress.XtraEditors.Controls
             Visible = visible;
         }
 
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public int Width { get; set; }
-        public bool Visible { get; set; } = true;
+        private string FieldName { get; set; }
+        private string Caption { get; set; }
+        private int Width { get; set; }
+        private bool Visible { get; set; } = true;
     }
 
     public class LookUpColumnInfoCollection : DXCollection<LookUpColumnInfo>
@@ -494,7 +486,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
+        internal ButtonPressedEventArgs(EditorButton button) { Button = button; }
         public EditorButton Button { get; }
     }
 
@@ -502,9 +494,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class OpenLinkEventArgs : EventArgs
     {
-        public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
-        public object EditValue { get; set; }
-        public bool Handled { get; set; }
+        internal OpenLinkEventArgs(object editValue) { EditValue = editValue; }
+        internal object EditValue { get; set; }
+        internal bool Handled { get; set; }
     }
 
     public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
@@ -512,22 +504,17 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
-
     public class MaskProperties
     {
         public string EditMask { get; set; } = string.Empty;
-        public MaskType MaskType { get; set; }
         public bool IgnoreMaskBlank { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool ShowPlaceHolders { get; set; } = true;
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 
     public class MaskSettings
     {
         private readonly Dictionary<string, string> settings = new Dictionary<string, string>();
         public void Set(string name, string value) => settings[name] = value;
-        public string Get(string name) => settings.TryGetValue(name, out string value) ? value : null;
     }
 }

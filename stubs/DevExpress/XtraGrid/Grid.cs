@@ -34,8 +34,6 @@ namespace DevExpress.XtraGrid
         public GridColumn Column { get; set; }
         public FormatConditionEnum Condition { get; set; }
         public string Expression { get; set; }
-        public object Value1 { get; set; }
-        public bool ApplyToRow { get; set; }
     }
 
     public class StyleFormatConditionCollection : List<StyleFormatCondition>
@@ -46,9 +44,7 @@ namespace DevExpress.XtraGrid
     public class GridFormatRule
     {
         public string Name { get; set; }
-        public GridColumn Column { get; set; }
         public object Rule { get; set; }
-        public bool ApplyToRow { get; set; }
     }
 
     public class GridFormatRuleCollection : List<GridFormatRule>
@@ -117,8 +113,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public BaseView FocusedView => mainView;
-
         public object DataSource
         {
             get => dataSource;
@@ -158,7 +152,6 @@ namespace DevExpress.XtraGrid.Columns
         public DefaultBoolean AllowMerge { get; set; }
         public DefaultBoolean AllowSort { get; set; }
         public bool ShowCaption { get; set; } = true;
-        public bool AllowFocus { get; set; } = true;
     }
 
     public class OptionsColumnFilter
@@ -180,13 +173,11 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
-        public AppearanceObjectEx AppearanceHeader { get; } = new AppearanceObjectEx();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public ColumnFilterMode FilterMode { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ColumnGroupInterval GroupInterval { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public Data.ColumnSortOrder SortOrder { get; set; }
         public int VisibleIndex { get; set; }
         internal GridView View { get; set; }
 
@@ -196,7 +187,7 @@ namespace DevExpress.XtraGrid.Columns
             set { caption = value; View?.BuildColumns(); }
         }
 
-        public string GetCaption() => !string.IsNullOrEmpty(caption) ? caption : FieldName;
+        internal string GetCaption() => !string.IsNullOrEmpty(caption) ? caption : FieldName;
 
         public bool Visible
         {
@@ -217,27 +208,7 @@ namespace DevExpress.XtraGrid.Columns
         private readonly GridView view;
         internal GridColumnCollection(GridView view) { this.view = view; }
 
-        public int Count => columns.Count;
-        public GridColumn this[int index] => columns[index];
-        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
-        public GridColumn ColumnByFieldName(string fieldName) => columns.FirstOrDefault(c => c.FieldName == fieldName);
-        public GridColumn ColumnByName(string name) => columns.FirstOrDefault(c => c.Name == name);
-
-        public void Add(GridColumn column)
-        {
-            column.View = view;
-            columns.Add(column);
-            view.BuildColumns();
-        }
-
-        public GridColumn AddField(string fieldName)
-        {
-            var column = new GridColumn { FieldName = fieldName, Name = "col" + fieldName };
-            Add(column);
-            return column;
-        }
-
-        public GridColumn AddVisible(string fieldName) => AddField(fieldName);
+        internal int Count => columns.Count;
 
         public void AddRange(GridColumn[] range)
         {
@@ -246,12 +217,6 @@ namespace DevExpress.XtraGrid.Columns
                 column.View = view;
                 columns.Add(column);
             }
-            view.BuildColumns();
-        }
-
-        public void Remove(GridColumn column)
-        {
-            columns.Remove(column);
             view.BuildColumns();
         }
 
@@ -268,8 +233,8 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumnSortInfo
     {
         public GridColumnSortInfo(GridColumn column, Data.ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
-        public GridColumn Column { get; }
-        public Data.ColumnSortOrder SortOrder { get; }
+        private GridColumn Column { get; }
+        private Data.ColumnSortOrder SortOrder { get; }
     }
 
     public class GridColumnSortInfoCollection : List<GridColumnSortInfo>
@@ -301,16 +266,16 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        protected virtual void OnGridControlChanged() { }
+        internal virtual void OnGridControlChanged() { }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
+        internal FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
+        private int PrevFocusedRowHandle { get; }
+        private int FocusedRowHandle { get; }
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -335,13 +300,13 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool MultiSelect { get; set; }
+        internal bool MultiSelect { get; set; }
     }
 
     public class GridOptionsBehavior
     {
         public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
+        internal bool ReadOnly { get; set; }
         public bool AutoExpandAllGroups { get; set; }
     }
 
@@ -352,7 +317,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridView : BaseView
     {
-        public const int InvalidRowHandle = int.MinValue;
+        private const int InvalidRowHandle = int.MinValue;
         private string filterString;
         private bool filterEnabled = true;
         private BaseEdit activeEditor;
@@ -361,7 +326,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool hooked;
 
         public GridView() { Columns = new GridColumnCollection(this); }
-        public GridView(GridControl grid) : this() { GridControl = grid; }
 
         public GridColumnCollection Columns { get; }
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
@@ -384,7 +348,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private DataGridView Grid => GridControl?.Grid;
 
-        protected override void OnGridControlChanged()
+        internal override void OnGridControlChanged()
         {
             hooked = false;
             BuildColumns();
@@ -592,13 +556,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public BaseEdit ActiveEditor => activeEditor;
-        public bool IsEditing => activeEditor != null || (Grid?.IsCurrentCellInEditMode ?? false);
-
-        public void ShowEditor()
-        {
-            if (Grid?.CurrentCell != null)
-                OpenEditor(Grid.CurrentCell.RowIndex, Grid.CurrentCell.ColumnIndex, null);
-        }
 
         public void ShowEditorByKey(KeyEventArgs e)
         {
@@ -625,7 +582,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid?.InvalidateRow(Math.Max(0, editorRow));
         }
 
-        public void HideEditor()
+        private void HideEditor()
         {
             if (activeEditor == null)
                 return;
@@ -635,13 +592,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.Dispose();
         }
 
-        public bool PostEditor()
-        {
-            CloseEditor();
-            return true;
-        }
-
-        public object GetRowCellValue(int rowHandle, GridColumn column)
+        private object GetRowCellValue(int rowHandle, GridColumn column)
         {
             object row = GetRow(rowHandle);
             if (row == null || column == null)
@@ -650,9 +601,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             return property?.GetValue(row);
         }
 
-        public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName });
-
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        private void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             object row = GetRow(rowHandle);
             if (row == null || column == null)
@@ -676,9 +625,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             RefreshRow(rowHandle);
         }
 
-        public int RowCount => Grid?.Rows.Cast<DataGridViewRow>().Count(r => r.Visible) ?? 0;
-        public int DataRowCount => RowCount;
-
         public object GetRow(int rowHandle)
         {
             DataGridView grid = Grid;
@@ -688,8 +634,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
-
-        public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
 
         public int FocusedRowHandle
         {
@@ -729,12 +673,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return rows.Where(r => r >= 0).Distinct().OrderBy(r => r).ToArray();
         }
 
-        public void SelectRow(int rowHandle)
-        {
-            if (Grid != null && rowHandle >= 0 && rowHandle < Grid.Rows.Count)
-                Grid.Rows[rowHandle].Selected = true;
-        }
-
         public void DeleteSelectedRows()
         {
             CloseEditor();
@@ -754,12 +692,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             RefreshData();
         }
 
-        public void DeleteRow(int rowHandle)
-        {
-            FocusedRowHandle = rowHandle;
-            DeleteSelectedRows();
-        }
-
         public void RefreshRow(int rowHandle)
         {
             DataGridView grid = Grid;
@@ -770,7 +702,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.InvalidateRow(rowHandle);
         }
 
-        public void RefreshData() => GridControl?.RefreshDataSource();
+        private void RefreshData() => GridControl?.RefreshDataSource();
 
         /// <summary>Makes one column for each property of the data source's items.</summary>
         public void PopulateColumns()
@@ -842,9 +774,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 catch (InvalidOperationException) { }
             }
         }
-
-        /// <summary>Saves the columns (field, visibility, width, order) and the filter as XML.</summary>
-        public void SaveLayoutToStream(Stream stream) => SaveLayoutToStream(stream, null);
 
         public void SaveLayoutToStream(Stream stream, OptionsLayoutBase options)
         {

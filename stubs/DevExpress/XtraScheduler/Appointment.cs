@@ -23,7 +23,7 @@ namespace DevExpress.XtraScheduler
             End = end;
         }
 
-        public AppointmentType Type { get; }
+        private AppointmentType Type { get; }
 
         public DateTime Start
         {
@@ -35,7 +35,7 @@ namespace DevExpress.XtraScheduler
             }
         }
 
-        public DateTime End { get; set; }
+        internal DateTime End { get; set; }
 
         /// <summary>Setting true attaches a reminder (15 minutes before start), false removes it.</summary>
         public bool HasReminder
@@ -127,11 +127,7 @@ namespace DevExpress.XtraScheduler
             End = end;
         }
 
-        public DateTime Start { get; }
-        public DateTime End { get; }
-        public TimeSpan Duration
-        {
-            get { return End - Start; }
-        }
+        internal DateTime Start { get; }
+        internal DateTime End { get; }
     }
 }

@@ -45,8 +45,6 @@ namespace DevExpress.XtraSplashScreen
         private readonly Type formType;
         private Form shown;
 
-        public SplashScreenManager() { }
-
         public SplashScreenManager(Form parentForm, Type splashFormType, bool useFadeIn, bool useFadeOut)
         {
             parent = parentForm;
@@ -58,7 +56,6 @@ namespace DevExpress.XtraSplashScreen
 
         public int ClosingDelay { get; set; }
         public bool IsSplashFormVisible => shown != null && !shown.IsDisposed && shown.Visible;
-        public Form ActiveSplashForm => IsSplashFormVisible ? shown : null;
 
         private Form CreateForm()
         {
@@ -98,8 +95,6 @@ namespace DevExpress.XtraSplashScreen
             shown.Refresh();
         }
 
-        public void ShowSplashScreen() => ShowWaitForm();
-
         public void CloseWaitForm()
         {
             Form form = shown;
@@ -109,13 +104,6 @@ namespace DevExpress.XtraSplashScreen
             form.Close();
             form.Dispose();
         }
-
-        public void CloseSplashScreen() => CloseWaitForm();
-
-        public void SetWaitFormCaption(string caption) { if (IsSplashFormVisible) shown.Text = caption; }
-        public void SetWaitFormDescription(string description) { }
-
-        public void SendCommand(Enum cmd, object arg) => (shown as SplashScreen)?.ProcessCommand(cmd, arg);
 
         protected override void Dispose(bool disposing)
         {

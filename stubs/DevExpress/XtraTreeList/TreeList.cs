@@ -53,8 +53,7 @@ namespace DevExpress.XtraTreeList
         internal TreeListHitInfo(TreeListNode node, HitInfoType type) { Node = node; HitInfoType = type; }
         public TreeListNode Node { get; }
         public HitInfoType HitInfoType { get; }
-        public TreeListColumn Column { get; internal set; }
-        public bool InRow => Node != null;
+        internal TreeListColumn Column { get; set; }
     }
 
     public class GetStateImageEventArgs : EventArgs
@@ -71,20 +70,20 @@ namespace DevExpress.XtraTreeList
         internal PopupMenuShowingEventArgs(TreeListMenu menu, Point point, TreeListHitInfo hitInfo) { Menu = menu; Point = point; HitInfo = hitInfo; }
         public TreeListMenu Menu { get; }
         public Point Point { get; }
-        public TreeListHitInfo HitInfo { get; }
-        public bool Allow { get; set; } = true;
+        private TreeListHitInfo HitInfo { get; }
+        internal bool Allow { get; set; } = true;
     }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-    public class FocusedNodeChangedEventArgs : EventArgs
+    internal class FocusedNodeChangedEventArgs : EventArgs
     {
         internal FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        public TreeListNode OldNode { get; }
-        public TreeListNode Node { get; }
+        private TreeListNode OldNode { get; }
+        private TreeListNode Node { get; }
     }
 
-    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
+    internal delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
     public class TreeList : TreeView, ISupportInitialize
     {
@@ -105,7 +104,7 @@ namespace DevExpress.XtraTreeList
 
         public new TreeListNodes Nodes => nodes;
         public TreeListColumnCollection Columns { get; }
-        public string KeyFieldName { get; set; } = "ID";
+        internal string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
         public string ImageIndexFieldName { get; set; } = string.Empty;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -120,7 +119,7 @@ namespace DevExpress.XtraTreeList
         public int TreeLevelWidth { get => Indent; set => Indent = Math.Max(value, 5); }
         public event GetStateImageEventHandler GetStateImage;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+        private event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event EventHandler Load;
 
         public new object StateImageList
@@ -149,7 +148,7 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        public TreeListNode FocusedNode
+        private TreeListNode FocusedNode
         {
             get => SelectedNode?.Tag as TreeListNode;
             set => SelectedNode = value?.TreeNode;
@@ -360,9 +359,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Saves the column visibility and the expanded nodes' keys as XML.</summary>
-        public void SaveLayoutToStream(Stream stream) => SaveLayoutToStream(stream, null);
-
         public void SaveLayoutToStream(Stream stream, OptionsLayoutBase options)
         {
             foreach (TreeListNode node in nodes.AllNodes().Where(n => n.Expanded))
@@ -395,7 +391,6 @@ namespace DevExpress.XtraTreeList
             RefreshDataSource();
         }
 
-        public void ExpandAll() => base.ExpandAll();
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -419,15 +414,12 @@ namespace DevExpress.XtraTreeList.Nodes
             Nodes = new TreeListNodes(owner, this);
         }
 
-        public TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; }
+        private TreeList TreeList { get; }
+        private TreeListNode ParentNode { get; }
         public TreeListNodes Nodes { get; }
-        public object Tag { get; set; }
         internal object Row { get; }
         internal TreeNode TreeNode { get; }
         internal object Key => TreeList.GetField(Row, TreeList.KeyFieldName);
-        public int Level => TreeNode.Level;
-        public bool HasChildren => Nodes.Count > 0;
 
         public bool Expanded
         {
@@ -436,8 +428,6 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public object GetValue(string fieldName) => TreeList.GetField(Row, fieldName);
-        public object GetValue(TreeListColumn column) => GetValue(column?.FieldName);
-        public string GetDisplayText(string fieldName) => Convert.ToString(GetValue(fieldName));
     }
 
     public class TreeListNodes : IEnumerable<TreeListNode>
@@ -445,12 +435,10 @@ namespace DevExpress.XtraTreeList.Nodes
         private readonly List<TreeListNode> list = new List<TreeListNode>();
         internal TreeListNodes(TreeList owner, TreeListNode parent) { TreeList = owner; ParentNode = parent; }
 
-        public TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; }
-        public int Count => list.Count;
-        public TreeListNode this[int index] => list[index];
+        private TreeList TreeList { get; }
+        private TreeListNode ParentNode { get; }
+        internal int Count => list.Count;
         public TreeListNode FirstNode => list.FirstOrDefault();
-        public TreeListNode LastNode => list.LastOrDefault();
 
         internal void Add(TreeListNode node) => list.Add(node);
         internal void Clear() => list.Clear();
@@ -486,17 +474,15 @@ namespace DevExpress.XtraTreeList.Columns
         public RepositoryItem ColumnEdit { get; set; }
         public FormatInfo Format { get; } = new FormatInfo();
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
-        public int Width { get; set; } = 75;
-        public int VisibleIndex { get; set; }
         internal TreeList TreeList { get; set; }
 
-        public bool Visible
+        internal bool Visible
         {
             get => visible;
             set { visible = value; TreeList?.OnColumnsChanged(); }
         }
 
-        public string GetCaption() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
+        internal string GetCaption() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
     }
 
     public class TreeListColumnCollection : IEnumerable<TreeListColumn>
@@ -504,17 +490,6 @@ namespace DevExpress.XtraTreeList.Columns
         private readonly List<TreeListColumn> list = new List<TreeListColumn>();
         private readonly TreeList owner;
         internal TreeListColumnCollection(TreeList owner) { this.owner = owner; }
-
-        public int Count => list.Count;
-        public TreeListColumn this[int index] => list[index];
-        public TreeListColumn this[string fieldName] => list.FirstOrDefault(c => c.FieldName == fieldName);
-
-        public void Add(TreeListColumn column)
-        {
-            column.TreeList = owner;
-            list.Add(column);
-            owner.OnColumnsChanged();
-        }
 
         public void AddRange(TreeListColumn[] columns)
         {

@@ -18,13 +18,12 @@ namespace DevExpress.XtraWizard
     public class WizardControlImageOptions
     {
         public int ImageWidth { get; set; }
-        public Image Image { get; set; }
     }
 
     public class BaseWizardPage : Panel
     {
         private string text = string.Empty;
-        public BaseWizardPage() { Visible = false; }
+        internal BaseWizardPage() { Visible = false; }
 
         public override string Text
         {
@@ -33,10 +32,10 @@ namespace DevExpress.XtraWizard
         }
 
         public string DescriptionText { get; set; } = string.Empty;
-        public bool AllowNext { get; set; } = true;
-        public bool AllowBack { get; set; } = true;
-        public bool AllowCancel { get; set; } = true;
-        public bool AllowFinish { get; set; } = true;
+        internal bool AllowNext { get; set; } = true;
+        internal bool AllowBack { get; set; } = true;
+        internal bool AllowCancel { get; set; } = true;
+        internal bool AllowFinish { get; set; } = true;
     }
 
     public class WizardPage : BaseWizardPage { }
@@ -49,11 +48,11 @@ namespace DevExpress.XtraWizard
         private readonly WizardControl owner;
         internal WizardPageCollection(WizardControl owner) { this.owner = owner; }
 
-        public int Count => pages.Count;
-        public BaseWizardPage this[int index] => pages[index];
-        public int IndexOf(BaseWizardPage page) => pages.IndexOf(page);
+        internal int Count => pages.Count;
+        internal BaseWizardPage this[int index] => pages[index];
+        internal int IndexOf(BaseWizardPage page) => pages.IndexOf(page);
 
-        public void Add(BaseWizardPage page)
+        private void Add(BaseWizardPage page)
         {
             pages.Add(page);
             owner.OnPageAdded(page);
@@ -71,7 +70,7 @@ namespace DevExpress.XtraWizard
 
     public class WizardPageChangingEventArgs : CancelEventArgs
     {
-        public WizardPageChangingEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { PrevPage = prevPage; Page = page; Direction = direction; }
+        internal WizardPageChangingEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { PrevPage = prevPage; Page = page; Direction = direction; }
         public BaseWizardPage PrevPage { get; }
         public BaseWizardPage Page { get; set; }
         public Direction Direction { get; }
@@ -79,31 +78,31 @@ namespace DevExpress.XtraWizard
 
     public delegate void WizardPageChangingEventHandler(object sender, WizardPageChangingEventArgs e);
 
-    public class WizardPageChangedEventArgs : EventArgs
+    internal class WizardPageChangedEventArgs : EventArgs
     {
-        public WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { PrevPage = prevPage; Page = page; Direction = direction; }
-        public BaseWizardPage PrevPage { get; }
-        public BaseWizardPage Page { get; }
-        public Direction Direction { get; }
+        internal WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { PrevPage = prevPage; Page = page; Direction = direction; }
+        private BaseWizardPage PrevPage { get; }
+        private BaseWizardPage Page { get; }
+        private Direction Direction { get; }
     }
 
-    public delegate void WizardPageChangedEventHandler(object sender, WizardPageChangedEventArgs e);
+    internal delegate void WizardPageChangedEventHandler(object sender, WizardPageChangedEventArgs e);
 
     public class WizardButtonClickEventArgs : EventArgs
     {
-        public WizardButtonClickEventArgs(BaseWizardPage page) { Page = page; }
-        public BaseWizardPage Page { get; }
-        public bool Handled { get; set; }
+        internal WizardButtonClickEventArgs(BaseWizardPage page) { Page = page; }
+        private BaseWizardPage Page { get; }
+        internal bool Handled { get; set; }
     }
 
     public delegate void WizardButtonClickEventHandler(object sender, WizardButtonClickEventArgs e);
 
-    public class WizardCommandButtonClickEventArgs : WizardButtonClickEventArgs
+    internal class WizardCommandButtonClickEventArgs : WizardButtonClickEventArgs
     {
-        public WizardCommandButtonClickEventArgs(BaseWizardPage page) : base(page) { }
+        internal WizardCommandButtonClickEventArgs(BaseWizardPage page) : base(page) { }
     }
 
-    public delegate void WizardCommandButtonClickEventHandler(object sender, WizardCommandButtonClickEventArgs e);
+    internal delegate void WizardCommandButtonClickEventHandler(object sender, WizardCommandButtonClickEventArgs e);
 
     public class WizardControl : UserControl, ISupportInitialize
     {
@@ -138,17 +137,13 @@ namespace DevExpress.XtraWizard
         public WizardStyle WizardStyle { get; set; }
         public WizardControlImageOptions ImageOptions { get; } = new WizardControlImageOptions();
         public bool HelpVisible { get => helpButton.Visible; set => helpButton.Visible = value; }
-        public string NextText { get => nextButton.Text; set => nextButton.Text = value; }
-        public string PreviousText { get => backButton.Text; set => backButton.Text = value; }
-        public string FinishText { get => finishButton.Text; set => finishButton.Text = value; }
-        public string CancelText { get => cancelButton.Text; set => cancelButton.Text = value; }
         public event WizardPageChangingEventHandler SelectedPageChanging;
-        public event WizardPageChangedEventHandler SelectedPageChanged;
+        private event WizardPageChangedEventHandler SelectedPageChanged;
         public event CancelEventHandler FinishClick;
-        public event CancelEventHandler CancelClick;
+        private event CancelEventHandler CancelClick;
         public event WizardButtonClickEventHandler HelpClick;
-        public event WizardCommandButtonClickEventHandler NextClick;
-        public event WizardCommandButtonClickEventHandler PrevClick;
+        private event WizardCommandButtonClickEventHandler NextClick;
+        private event WizardCommandButtonClickEventHandler PrevClick;
 
         public override string Text
         {
@@ -160,12 +155,6 @@ namespace DevExpress.XtraWizard
         {
             get => selectedPage ?? Pages.FirstOrDefault();
             set => Show(value);
-        }
-
-        public int SelectedPageIndex
-        {
-            get => Pages.IndexOf(SelectedPage);
-            set => SelectedPage = value >= 0 && value < Pages.Count ? Pages[value] : null;
         }
 
         internal void OnPageAdded(BaseWizardPage page)
@@ -219,7 +208,7 @@ namespace DevExpress.XtraWizard
         }
 
         /// <summary>Goes to the next or previous page, as the SelectedPageChanging handler allows or redirects.</summary>
-        public bool Navigate(Direction direction)
+        private bool Navigate(Direction direction)
         {
             BaseWizardPage current = SelectedPage;
             int index = Pages.IndexOf(current) + (direction == Direction.Forward ? 1 : -1);
