@@ -38,7 +38,7 @@ namespace ActiproSoftware.SyntaxEditor
     /// <summary>A zero-based line and character.</summary>
     public struct DocumentPosition
     {
-        public DocumentPosition(int line, int character)
+        internal DocumentPosition(int line, int character)
         {
             Line = line;
             Character = character;
@@ -53,7 +53,7 @@ namespace ActiproSoftware.SyntaxEditor
 
     public struct TextRange
     {
-        public TextRange(int startOffset, int endOffset)
+        internal TextRange(int startOffset, int endOffset)
         {
             StartOffset = startOffset;
             EndOffset = endOffset;
@@ -61,14 +61,12 @@ namespace ActiproSoftware.SyntaxEditor
 
         public int StartOffset { get; }
 
-        public int EndOffset { get; }
-
-        public int Length => EndOffset - StartOffset;
+        private int EndOffset { get; }
     }
 
     public class SyntaxError
     {
-        public SyntaxError(TextRange textRange, string message)
+        internal SyntaxError(TextRange textRange, string message)
         {
             TextRange = textRange;
             Message = message;
@@ -120,7 +118,7 @@ namespace ActiproSoftware.SyntaxEditor
             }
         }
 
-        public int Length => text.Length;
+        internal int Length => text.Length;
 
         public SyntaxLanguage Language
         {
@@ -166,16 +164,6 @@ namespace ActiproSoftware.SyntaxEditor
             Text = File.ReadAllText(path);
         }
 
-        public void LoadFile(string path, Encoding encoding)
-        {
-            Text = File.ReadAllText(path, encoding);
-        }
-
-        public void SaveFile(string path)
-        {
-            File.WriteAllText(path, text);
-        }
-
         public DocumentPosition OffsetToPosition(int offset)
         {
             offset = Math.Max(0, Math.Min(offset, text.Length));
@@ -190,19 +178,6 @@ namespace ActiproSoftware.SyntaxEditor
                 }
             }
             return new DocumentPosition(line, offset - lineStart);
-        }
-
-        public int PositionToOffset(DocumentPosition position)
-        {
-            var offset = 0;
-            for (var line = 0; line < position.Line && offset < text.Length; offset++)
-            {
-                if (text[offset] == '\n')
-                {
-                    line++;
-                }
-            }
-            return Math.Min(text.Length, offset + position.Character);
         }
 
         /// <summary>Replaces a range as one undoable step.</summary>
@@ -235,7 +210,7 @@ namespace ActiproSoftware.SyntaxEditor
 
     public class UndoRedoStateChangedEventArgs : EventArgs
     {
-        public UndoRedoStateChangedEventArgs(bool enabledStatesChanged)
+        internal UndoRedoStateChangedEventArgs(bool enabledStatesChanged)
         {
             EnabledStatesChanged = enabledStatesChanged;
         }
@@ -277,7 +252,7 @@ namespace ActiproSoftware.SyntaxEditor
             Step(redo, undo);
         }
 
-        public void Clear()
+        internal void Clear()
         {
             var before = (CanUndo, CanRedo);
             undo.Clear();

@@ -24,16 +24,16 @@ namespace ActiproSoftware.SyntaxEditor
 
         public string ReplaceText { get; set; } = string.Empty;
 
-        public bool MatchCase { get; set; }
+        internal bool MatchCase { get; set; }
 
-        public bool MatchWholeWord { get; set; }
+        internal bool MatchWholeWord { get; set; }
 
-        public bool SearchUp { get; set; }
+        internal bool SearchUp { get; set; }
     }
 
     public class FindReplaceStatusChangeEventArgs : EventArgs
     {
-        public FindReplaceStatusChangeEventArgs(FindReplaceStatusChangeType changeType, FindReplaceOptions options)
+        internal FindReplaceStatusChangeEventArgs(FindReplaceStatusChangeType changeType, FindReplaceOptions options)
         {
             ChangeType = changeType;
             Options = options;
@@ -92,9 +92,9 @@ namespace ActiproSoftware.SyntaxEditor
             Controls.AddRange(new Control[] { findLabel, replaceLabel, findTextBox, replaceTextBox, matchCaseCheckBox, wholeWordCheckBox, searchUpCheckBox, messageLabel, findButton, replaceButton, replaceAllButton, closeButton });
         }
 
-        public SyntaxEditor SyntaxEditor { get; set; }
+        private SyntaxEditor SyntaxEditor { get; set; }
 
-        public FindReplaceOptions Options { get; }
+        private FindReplaceOptions Options { get; }
 
         public event FindReplaceStatusChangeEventHandler StatusChanged;
 
@@ -151,7 +151,7 @@ namespace ActiproSoftware.SyntaxEditor
         }
 
         /// <summary>Selects the next match after (or before) the selection, wrapping round once.</summary>
-        public bool FindNext()
+        private bool FindNext()
         {
             TakeOptions();
             if (string.IsNullOrEmpty(Options.FindText))
@@ -186,7 +186,7 @@ namespace ActiproSoftware.SyntaxEditor
         }
 
         /// <summary>Replaces the selected match, then finds the next one.</summary>
-        public void Replace()
+        private void Replace()
         {
             TakeOptions();
             var selected = SyntaxEditor.SelectedView.SelectedText;
@@ -199,7 +199,7 @@ namespace ActiproSoftware.SyntaxEditor
             FindNext();
         }
 
-        public int ReplaceAll()
+        private int ReplaceAll()
         {
             TakeOptions();
             if (string.IsNullOrEmpty(Options.FindText))

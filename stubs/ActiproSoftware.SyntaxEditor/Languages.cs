@@ -26,16 +26,16 @@ namespace ActiproSoftware.SyntaxEditor
     {
         private LexicalState defaultLexicalState;
 
-        public SyntaxLanguage()
+        internal SyntaxLanguage()
         {
         }
 
-        public SyntaxLanguage(string key)
+        internal SyntaxLanguage(string key)
         {
             Key = key;
         }
 
-        public string Key { get; set; }
+        private string Key { get; set; }
 
         /// <summary>Set around batches of changes; nothing is re-lexed here.</summary>
         public bool IsUpdating { get; set; }
@@ -48,7 +48,7 @@ namespace ActiproSoftware.SyntaxEditor
 
         public HighlightingStyleCollection HighlightingStyles { get; } = new HighlightingStyleCollection();
 
-        protected virtual LexicalState CreateDefaultLexicalState() => new LexicalState("DefaultState");
+        internal virtual LexicalState CreateDefaultLexicalState() => new LexicalState("DefaultState");
 
         /// <summary>Reformats the document's text; plain languages leave it as it is.</summary>
         public virtual void FormatDocument(Document document)
@@ -56,19 +56,19 @@ namespace ActiproSoftware.SyntaxEditor
         }
 
         /// <summary>The semantic parse data for the document's current text (none for plain languages).</summary>
-        protected internal virtual object SemanticParse(Document document) => null;
+        internal virtual object SemanticParse(Document document) => null;
 
         public override string ToString() => Key ?? GetType().Name;
     }
 
     public class LexicalState
     {
-        public LexicalState(string key)
+        internal LexicalState(string key)
         {
             Key = key;
         }
 
-        public string Key { get; set; }
+        private string Key { get; set; }
     }
 
     public class HighlightingStyle
@@ -81,13 +81,13 @@ namespace ActiproSoftware.SyntaxEditor
             BackColor = backColor;
         }
 
-        public string Key { get; set; }
+        internal string Key { get; set; }
 
-        public string Name { get; set; }
+        private string Name { get; set; }
 
-        public Color ForeColor { get; set; }
+        private Color ForeColor { get; set; }
 
-        public Color BackColor { get; set; }
+        private Color BackColor { get; set; }
 
         public DefaultableBoolean Bold { get; set; }
 
@@ -97,10 +97,6 @@ namespace ActiproSoftware.SyntaxEditor
     public class HighlightingStyleCollection : IEnumerable<HighlightingStyle>
     {
         private readonly List<HighlightingStyle> styles = new List<HighlightingStyle>();
-
-        public int Count => styles.Count;
-
-        public HighlightingStyle this[string key] => styles.FirstOrDefault(s => s.Key == key);
 
         public void Add(HighlightingStyle style)
         {
@@ -129,17 +125,13 @@ namespace ActiproSoftware.SyntaxEditor
             this.tokens = tokens ?? new List<IToken>();
         }
 
-        public bool IsDocumentEnd => position >= tokens.Count;
-
         public IToken Peek() => position < tokens.Count ? tokens[position] : null;
-
-        public IToken Read() => position < tokens.Count ? tokens[position++] : null;
     }
 
     /// <summary>The semantic parser runs on demand here; Start and Stop only track its state.</summary>
     public static class SemanticParserService
     {
-        public static bool IsRunning { get; private set; }
+        private static bool IsRunning { get; set; }
 
         public static void Start()
         {
@@ -157,19 +149,19 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
 {
     public class DynamicSyntaxLanguage : SyntaxLanguage
     {
-        public DynamicSyntaxLanguage()
+        internal DynamicSyntaxLanguage()
         {
         }
 
-        public DynamicSyntaxLanguage(string key, bool secure)
+        internal DynamicSyntaxLanguage(string key, bool secure)
             : base(key)
         {
             Secure = secure;
         }
 
-        public bool Secure { get; }
+        private bool Secure { get; }
 
-        protected override LexicalState CreateDefaultLexicalState() => new DynamicLexicalState("DefaultState");
+        internal override LexicalState CreateDefaultLexicalState() => new DynamicLexicalState("DefaultState");
 
         /// <summary>
         /// Reads a language definition (.xdef). Only its key is taken over, since the stand-in does not
@@ -206,7 +198,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
 
     public class DynamicLexicalState : LexicalState
     {
-        public DynamicLexicalState(string key)
+        internal DynamicLexicalState(string key)
             : base(key)
         {
         }
@@ -221,7 +213,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
             Pattern = pattern;
         }
 
-        public string Pattern { get; set; }
+        private string Pattern { get; set; }
     }
 
     public class LexicalPatternGroup : IEnumerable<LexicalPattern>
@@ -235,17 +227,15 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
             Style = style;
         }
 
-        public LexicalPatternType Type { get; }
+        private LexicalPatternType Type { get; }
 
-        public string TokenKey { get; set; }
+        private string TokenKey { get; set; }
 
-        public HighlightingStyle Style { get; set; }
+        private HighlightingStyle Style { get; set; }
 
         public string Key { get; set; }
 
         public CaseSensitivity CaseSensitivity { get; set; } = CaseSensitivity.Insensitive;
-
-        public int Count => patterns.Count;
 
         public void Add(LexicalPattern pattern) => patterns.Add(pattern);
 
@@ -260,14 +250,8 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
     {
         private readonly List<LexicalPatternGroup> groups = new List<LexicalPatternGroup>();
 
-        public int Count => groups.Count;
-
         /// <summary>The group with the key, or null.</summary>
         public LexicalPatternGroup this[string key] => groups.FirstOrDefault(g => g.Key == key);
-
-        public LexicalPatternGroup this[int index] => groups[index];
-
-        public void Add(LexicalPatternGroup group) => groups.Add(group);
 
         public void Insert(int index, LexicalPatternGroup group) => groups.Insert(index, group);
 

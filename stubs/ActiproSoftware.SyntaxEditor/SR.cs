@@ -55,7 +55,7 @@ namespace ActiproSoftware.Products.SyntaxEditor
             }
         }
 
-        public static string GetString(string name)
+        internal static string GetString(string name)
         {
             if (custom.TryGetValue(name, out var value) || defaults.TryGetValue(name, out value))
             {

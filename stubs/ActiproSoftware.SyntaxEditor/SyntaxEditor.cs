@@ -11,7 +11,7 @@ namespace ActiproSoftware.SyntaxEditor
 {
     public class SelectionEventArgs : EventArgs
     {
-        public SelectionEventArgs(DocumentPosition displayCaretDocumentPosition, int displayCaretCharacterColumn)
+        internal SelectionEventArgs(DocumentPosition displayCaretDocumentPosition, int displayCaretCharacterColumn)
         {
             DisplayCaretDocumentPosition = displayCaretDocumentPosition;
             DisplayCaretCharacterColumn = displayCaretCharacterColumn;
@@ -45,8 +45,6 @@ namespace ActiproSoftware.SyntaxEditor
                 editor.CheckSelection();
             }
         }
-
-        public DocumentPosition DocumentPosition => editor.Document.OffsetToPosition(Offset);
     }
 
     /// <summary>The view that has the selection: clipboard and replacing the selected text.</summary>
@@ -59,9 +57,7 @@ namespace ActiproSoftware.SyntaxEditor
             this.editor = editor;
         }
 
-        public string SelectedText => editor.TextBox.SelectedText;
-
-        public TextRange Selection => new TextRange(editor.TextBox.SelectionStart, editor.TextBox.SelectionStart + editor.TextBox.SelectionLength);
+        internal string SelectedText => editor.TextBox.SelectedText;
 
         public void ReplaceSelectedText(DocumentModificationType type, string text)
         {
@@ -104,7 +100,7 @@ namespace ActiproSoftware.SyntaxEditor
             editor.Document.Replace(editor.TextBox.SelectionStart, length, string.Empty, DocumentModificationType.Delete);
         }
 
-        public void SelectAll()
+        internal void SelectAll()
         {
             editor.TextBox.SelectAll();
             editor.CheckSelection();
@@ -158,7 +154,7 @@ namespace ActiproSoftware.SyntaxEditor
         /// <summary>The text box that shows the document.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public TextBox TextBox { get; }
+        internal TextBox TextBox { get; }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -210,11 +206,11 @@ namespace ActiproSoftware.SyntaxEditor
             TextBox.Focus();
         }
 
-        protected virtual void OnUserInterfaceUpdate(EventArgs e) => UserInterfaceUpdate?.Invoke(this, e);
+        private void OnUserInterfaceUpdate(EventArgs e) => UserInterfaceUpdate?.Invoke(this, e);
 
-        protected virtual void OnSelectionChanged(SelectionEventArgs e) => SelectionChanged?.Invoke(this, e);
+        private void OnSelectionChanged(SelectionEventArgs e) => SelectionChanged?.Invoke(this, e);
 
-        protected virtual void OnDocumentUndoRedoStateChanged(UndoRedoStateChangedEventArgs e) => DocumentUndoRedoStateChanged?.Invoke(this, e);
+        private void OnDocumentUndoRedoStateChanged(UndoRedoStateChangedEventArgs e) => DocumentUndoRedoStateChanged?.Invoke(this, e);
 
         protected override void Dispose(bool disposing)
         {

@@ -35,10 +35,10 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Xml
 
         public void AddSchemaFile(string path) => LoadSchemaFile(path);
 
-        public int Count => schemas.Count;
+        internal int Count => schemas.Count;
 
         /// <summary>The loaded XSDs compiled together; one that does not fit with the others is left out.</summary>
-        public XmlSchemaSet SchemaSet
+        internal XmlSchemaSet SchemaSet
         {
             get
             {
@@ -74,16 +74,14 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Xml
     }
 
     /// <summary>The result of checking an XML document.</summary>
-    public class XmlCompilationUnit : ICompilationUnit
+    internal class XmlCompilationUnit : ICompilationUnit
     {
-        public XmlCompilationUnit(IList syntaxErrors)
+        internal XmlCompilationUnit(IList syntaxErrors)
         {
             SyntaxErrors = syntaxErrors;
         }
 
         public IList SyntaxErrors { get; }
-
-        public bool HasErrors => SyntaxErrors.Count > 0;
     }
 
     public class XmlSyntaxLanguage : SyntaxLanguage
@@ -120,7 +118,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Xml
             document.Replace(0, document.Length, sb.ToString(), DocumentModificationType.Custom);
         }
 
-        protected internal override object SemanticParse(Document document)
+        internal override object SemanticParse(Document document)
         {
             var text = document.Text;
             var errors = new ArrayList();
