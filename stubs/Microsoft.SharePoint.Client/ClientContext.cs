@@ -12,12 +12,12 @@ namespace Microsoft.SharePoint.Client
     /// <summary>Base of every object that is filled from the server.</summary>
     public abstract class ClientObject
     {
-        protected ClientObject(ClientContext context)
+        internal ClientObject(ClientContext context)
         {
             Context = context;
         }
 
-        public ClientContext Context { get; }
+        internal ClientContext Context { get; }
 
         internal virtual void OnLoad(ListStore.Batch batch)
         {
@@ -34,7 +34,7 @@ namespace Microsoft.SharePoint.Client
             Url = new Uri(webFullUrl, UriKind.Absolute).ToString();
         }
 
-        public string Url { get; }
+        private string Url { get; }
 
         /// <summary>Accepted and kept; the lists on disk need no sign-in.</summary>
         public ICredentials Credentials { get; set; }
@@ -81,10 +81,10 @@ namespace Microsoft.SharePoint.Client
             Password = password ?? throw new ArgumentNullException(nameof(password));
         }
 
-        public string UserName { get; }
+        private string UserName { get; }
 
-        public SecureString Password { get; }
+        private SecureString Password { get; }
 
-        public NetworkCredential GetCredential(Uri uri, string authType) => new NetworkCredential(UserName, Password);
+        NetworkCredential ICredentials.GetCredential(Uri uri, string authType) => new NetworkCredential(UserName, Password);
     }
 }

@@ -18,7 +18,7 @@ namespace Microsoft.SharePoint.Client
     /// <summary>Where the next page starts: "Paged=TRUE&amp;p_ID=&lt;last ID of the page before&gt;".</summary>
     public class ListItemCollectionPosition
     {
-        public string PagingInfo { get; set; }
+        internal string PagingInfo { get; set; }
     }
 
     public class ListItemCollection : ClientObject, IEnumerable<ListItem>
@@ -42,10 +42,6 @@ namespace Microsoft.SharePoint.Client
             loaded = result.Rows.Select(r => new ListItem(list, r.Key, r.Value)).ToList();
             ListItemCollectionPosition = result.NextPage;
         }
-
-        public int Count => Items.Count;
-
-        public ListItem this[int index] => Items[index];
 
         private List<ListItem> Items => loaded ?? throw new InvalidOperationException("The collection has not been initialized. It has not been requested or the request has not been executed. It may need to be explicitly requested.");
 

@@ -107,7 +107,7 @@ namespace Microsoft.SharePoint.Client
 
         public string StaticName { get; }
 
-        public string InternalName { get; }
+        private string InternalName { get; }
 
         public string Title { get; }
 
@@ -147,7 +147,7 @@ namespace Microsoft.SharePoint.Client
     /// <summary>The value of a lookup (or person) field.</summary>
     public class FieldLookupValue
     {
-        public int LookupId { get; set; }
+        internal int LookupId { get; set; }
 
         public string LookupValue { get; set; }
 
