@@ -23,9 +23,9 @@ namespace Microsoft.Exchange.WebServices.Autodiscover
 
     public enum AutodiscoverErrorCode { NoError, RedirectAddress, RedirectUrl, InvalidUser, InvalidRequest, InvalidSetting, SettingIsNotAvailable, ServerBusy, InvalidDomain, NotFederated, InternalServerError }
 
-    public class AutodiscoverLocalException : ServiceLocalException
+    internal class AutodiscoverLocalException : ServiceLocalException
     {
-        public AutodiscoverLocalException(string message) : base(message) { }
+        internal AutodiscoverLocalException(string message) : base(message) { }
     }
 
     internal static class AutodiscoverConfiguration
@@ -75,18 +75,14 @@ namespace Microsoft.Exchange.WebServices.Autodiscover
         public AutodiscoverErrorCode ErrorCode { get; internal set; }
         public string ErrorMessage { get; internal set; }
         public string RedirectTarget { get; internal set; }
-        public string SmtpAddress { get; internal set; }
+        internal string SmtpAddress { get; set; }
         public IDictionary<UserSettingName, object> Settings { get; } = new Dictionary<UserSettingName, object>();
     }
 
     public sealed class AutodiscoverService
     {
         public AutodiscoverService() { }
-        public AutodiscoverService(ExchangeVersion requestedServerVersion) { }
-        public AutodiscoverService(string domain) { Domain = domain; }
-        public AutodiscoverService(Uri url) { Url = url; }
 
-        public string Domain { get; set; }
         public Uri Url { get; set; }
         public ExchangeCredentials Credentials { get; set; }
         public bool UseDefaultCredentials { get; set; }

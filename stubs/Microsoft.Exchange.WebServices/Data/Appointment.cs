@@ -119,7 +119,7 @@ namespace Microsoft.Exchange.WebServices.Data
             }
         }
 
-        public OccurrenceInfo FirstOccurrence
+        private OccurrenceInfo FirstOccurrence
         {
             get
             {
@@ -276,7 +276,6 @@ namespace Microsoft.Exchange.WebServices.Data
             return occurrence;
         }
 
-        public static new Appointment Bind(ExchangeService service, ItemId id) => Bind<Appointment>(service, id, PropertySet.FirstClassProperties);
         public static new Appointment Bind(ExchangeService service, ItemId id, PropertySet propertySet) => Bind<Appointment>(service, id, propertySet);
 
         public static Appointment BindToOccurrence(ExchangeService service, ItemId recurringMasterId, int occurrenceIndex) =>
@@ -289,9 +288,6 @@ namespace Microsoft.Exchange.WebServices.Data
             occurrence.ApplyRequestedBodyType(propertySet);
             return occurrence;
         }
-
-        public static Appointment BindToRecurringMaster(ExchangeService service, ItemId occurrenceId) =>
-            BindToRecurringMaster(service, occurrenceId, PropertySet.FirstClassProperties);
 
         public static Appointment BindToRecurringMaster(ExchangeService service, ItemId occurrenceId, PropertySet propertySet)
         {
@@ -332,8 +328,6 @@ namespace Microsoft.Exchange.WebServices.Data
         #endregion
 
         #region save, update, delete
-
-        public void Save(SendInvitationsMode sendInvitationsMode) => Save(null, sendInvitationsMode);
 
         public void Delete(DeleteMode deleteMode, SendCancellationsMode sendCancellationsMode) => DeleteItem(deleteMode);
 

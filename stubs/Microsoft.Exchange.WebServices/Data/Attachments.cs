@@ -13,7 +13,7 @@ namespace Microsoft.Exchange.WebServices.Data
         internal Attachment() { }
 
         internal Item Owner { get; set; }
-        public string Id { get; internal set; }
+        internal string Id { get; set; }
         public string Name { get; set; }
         public string ContentType { get; set; }
         public string ContentId { get; set; }
@@ -52,8 +52,7 @@ namespace Microsoft.Exchange.WebServices.Data
         internal FileAttachment() { }
 
         public byte[] Content { get; internal set; }
-        public bool IsContactPhoto { get; internal set; }
-        public string FileName => fileName;
+        internal bool IsContactPhoto { get; set; }
         public override int Size => Content?.Length ?? 0;
 
         /// <summary>The stand-in keeps the content with the item, so loading it only checks that it is there.</summary>
@@ -68,12 +67,6 @@ namespace Microsoft.Exchange.WebServices.Data
             Load();
             File.WriteAllBytes(fileName, Content);
             this.fileName = fileName;
-        }
-
-        public void Load(Stream stream)
-        {
-            Load();
-            stream.Write(Content, 0, Content.Length);
         }
 
         internal override void Write(XElement element)
@@ -108,11 +101,6 @@ namespace Microsoft.Exchange.WebServices.Data
         private XElement itemRecord;
 
         internal ItemAttachment() { }
-
-        internal ItemAttachment(Item item)
-        {
-            this.item = item;
-        }
 
         public Item Item
         {
@@ -158,13 +146,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
     }
 
-    public sealed class ItemAttachment<TItem> : ItemAttachment where TItem : Item
-    {
-        internal ItemAttachment(TItem item) : base(item) { }
-
-        public new TItem Item => (TItem)base.Item;
-    }
-
     public sealed class AttachmentCollection : ComplexPropertyCollection<Attachment>
     {
         internal Item Owner { get; set; }
@@ -178,24 +159,9 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public FileAttachment AddFileAttachment(string fileName) => AddFileAttachment(Path.GetFileName(fileName), fileName);
 
-        public FileAttachment AddFileAttachment(string name, string fileName) => Add(FileAttachment.Create(name, File.ReadAllBytes(fileName)));
+        private FileAttachment AddFileAttachment(string name, string fileName) => Add(FileAttachment.Create(name, File.ReadAllBytes(fileName)));
 
         public FileAttachment AddFileAttachment(string name, byte[] content) => Add(FileAttachment.Create(name, content));
-
-        public FileAttachment AddFileAttachment(string name, Stream contentStream)
-        {
-            using (var memory = new MemoryStream())
-            {
-                contentStream.CopyTo(memory);
-                return Add(FileAttachment.Create(name, memory.ToArray()));
-            }
-        }
-
-        public ItemAttachment<TItem> AddItemAttachment<TItem>() where TItem : Item
-        {
-            var item = (TItem)Activator.CreateInstance(typeof(TItem), Owner.Service);
-            return Add(new ItemAttachment<TItem>(item) { Id = MailboxStore.NewId() });
-        }
 
         internal void AddContactPhoto(FileAttachment attachment)
         {
@@ -203,8 +169,7 @@ namespace Microsoft.Exchange.WebServices.Data
             Add(attachment);
         }
 
-        public bool Remove(Attachment attachment) => Items.Remove(attachment);
-        public void RemoveAt(int index) => Items.RemoveAt(index);
+        internal bool Remove(Attachment attachment) => Items.Remove(attachment);
         public void Clear() => Items.Clear();
 
         internal override void WriteItem(XElement element, Attachment item) => item.Write(element);

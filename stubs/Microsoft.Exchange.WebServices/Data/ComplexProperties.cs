@@ -16,20 +16,15 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public sealed class MessageBody : IStoreValue
     {
-        public MessageBody() { }
-
-        public MessageBody(string text) : this(BodyType.HTML, text) { }
-
         public MessageBody(BodyType bodyType, string text)
         {
             BodyType = bodyType;
             Text = text;
         }
 
-        public BodyType BodyType { get; set; }
+        internal BodyType BodyType { get; set; }
         public string Text { get; set; }
 
-        public static implicit operator MessageBody(string textBody) => new MessageBody(BodyType.HTML, textBody);
         public static implicit operator string(MessageBody messageBody) => messageBody?.Text;
 
         public override string ToString() => Text ?? string.Empty;
@@ -46,9 +41,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public sealed class MimeContent : IStoreValue
     {
-        public MimeContent() { }
-
-        public MimeContent(string characterSet, byte[] content)
+        internal MimeContent(string characterSet, byte[] content)
         {
             CharacterSet = characterSet;
             Content = content;
@@ -80,14 +73,6 @@ namespace Microsoft.Exchange.WebServices.Data
             AddRange(strings);
         }
 
-        public int Count => items.Count;
-
-        public string this[int index]
-        {
-            get => items[index];
-            set => items[index] = value;
-        }
-
         public void Add(string s) => items.Add(s);
 
         public void AddRange(IEnumerable<string> strings)
@@ -95,11 +80,6 @@ namespace Microsoft.Exchange.WebServices.Data
             if (strings != null)
                 items.AddRange(strings);
         }
-
-        public bool Contains(string s) => items.Contains(s);
-        public bool Remove(string s) => items.Remove(s);
-        public void RemoveAt(int index) => items.RemoveAt(index);
-        public void Clear() => items.Clear();
 
         public override string ToString() => string.Join(",", items);
 
@@ -119,16 +99,16 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public EmailAddress() { }
         public EmailAddress(string smtpAddress) { Address = smtpAddress; }
-        public EmailAddress(string name, string smtpAddress) { Name = name; Address = smtpAddress; }
+        internal EmailAddress(string name, string smtpAddress) { Name = name; Address = smtpAddress; }
 
-        public EmailAddress(string name, string address, string routingType)
+        internal EmailAddress(string name, string address, string routingType)
         {
             Name = name;
             Address = address;
             RoutingType = routingType;
         }
 
-        public EmailAddress(string name, string address, string routingType, MailboxType mailboxType)
+        internal EmailAddress(string name, string address, string routingType, MailboxType mailboxType)
             : this(name, address, routingType)
         {
             MailboxType = mailboxType;
@@ -137,10 +117,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public string Name { get; set; }
         public string Address { get; set; }
         public string RoutingType { get; set; }
-        public MailboxType? MailboxType { get; set; }
-        public ItemId Id { get; set; }
-
-        public static implicit operator EmailAddress(string smtpAddress) => new EmailAddress(smtpAddress);
+        internal MailboxType? MailboxType { get; set; }
+        internal ItemId Id { get; set; }
 
         public override string ToString() => string.IsNullOrEmpty(Name) ? Address ?? string.Empty : Name + " <" + Address + ">";
 
@@ -178,16 +156,10 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public sealed class Attendee : EmailAddress
     {
-        public Attendee() { }
-        public Attendee(string smtpAddress) : base(smtpAddress) { }
-        public Attendee(string name, string smtpAddress) : base(name, smtpAddress) { }
-        public Attendee(string name, string smtpAddress, string routingType) : base(name, smtpAddress, routingType) { }
-        public Attendee(EmailAddress mailbox) : base(mailbox.Name, mailbox.Address, mailbox.RoutingType) { }
+        private Attendee() { }
+        internal Attendee(string smtpAddress) : base(smtpAddress) { }
 
         public MeetingResponseType? ResponseType { get; set; }
-        public DateTime? LastResponseTime { get; set; }
-
-        public static implicit operator Attendee(string smtpAddress) => new Attendee(smtpAddress);
 
         internal override void WriteAttributes(XElement element)
         {
@@ -232,13 +204,8 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public sealed class EmailAddressCollection : ComplexPropertyCollection<EmailAddress>
     {
-        public void Add(EmailAddress emailAddress) => Items.Add(emailAddress);
         public EmailAddress Add(string smtpAddress) { var a = new EmailAddress(smtpAddress); Items.Add(a); return a; }
-        public EmailAddress Add(string name, string smtpAddress) { var a = new EmailAddress(name, smtpAddress); Items.Add(a); return a; }
-        public void AddRange(IEnumerable<EmailAddress> emailAddresses) => Items.AddRange(emailAddresses);
-        public void AddRange(IEnumerable<string> smtpAddresses) => Items.AddRange(smtpAddresses.Select(x => new EmailAddress(x)));
         public void Clear() => Items.Clear();
-        public bool Remove(EmailAddress emailAddress) => Items.Remove(emailAddress);
         public void RemoveAt(int index) => Items.RemoveAt(index);
 
         internal override void WriteItem(XElement element, EmailAddress item) => item.WriteAttributes(element);
@@ -253,12 +220,8 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public sealed class AttendeeCollection : ComplexPropertyCollection<Attendee>
     {
-        public void Add(Attendee attendee) => Items.Add(attendee);
         public Attendee Add(string smtpAddress) { var a = new Attendee(smtpAddress); Items.Add(a); return a; }
-        public Attendee Add(string name, string smtpAddress) { var a = new Attendee(name, smtpAddress); Items.Add(a); return a; }
-        public void Clear() => Items.Clear();
         public bool Remove(Attendee attendee) => Items.Remove(attendee);
-        public void RemoveAt(int index) => Items.RemoveAt(index);
 
         internal override void WriteItem(XElement element, Attendee item) => item.WriteAttributes(element);
 
@@ -274,8 +237,6 @@ namespace Microsoft.Exchange.WebServices.Data
     public abstract class DictionaryProperty<TKey, TValue> : IEnumerable<KeyValuePair<TKey, TValue>>, IStoreValue
     {
         internal readonly SortedDictionary<TKey, TValue> Entries = new SortedDictionary<TKey, TValue>();
-
-        public bool Contains(TKey key) => Entries.ContainsKey(key);
 
         public bool TryGetValue(TKey key, out TValue value) => Entries.TryGetValue(key, out value);
 
@@ -319,7 +280,7 @@ namespace Microsoft.Exchange.WebServices.Data
             set => SetEntry(key, value);
         }
 
-        public void Remove(EmailAddressKey key) => Entries.Remove(key);
+        internal void Remove(EmailAddressKey key) => Entries.Remove(key);
 
         internal override void WriteValue(XElement element, EmailAddress value) => value.WriteAttributes(element);
     }
@@ -335,14 +296,8 @@ namespace Microsoft.Exchange.WebServices.Data
         internal override void WriteValue(XElement element, string value) => element.Value = value;
     }
 
-    public sealed class ImAddressDictionary : DictionaryProperty<ImAddressKey, string>
+    internal sealed class ImAddressDictionary : DictionaryProperty<ImAddressKey, string>
     {
-        public string this[ImAddressKey key]
-        {
-            get => Entries[key];
-            set => SetEntry(key, string.IsNullOrEmpty(value) ? null : value);
-        }
-
         internal override void WriteValue(XElement element, string value) => element.Value = value;
     }
 
@@ -365,8 +320,6 @@ namespace Microsoft.Exchange.WebServices.Data
             get => Entries[key];
             set => SetEntry(key, value);
         }
-
-        public void Remove(PhysicalAddressKey key) => Entries.Remove(key);
 
         internal override void WriteValue(XElement element, PhysicalAddressEntry value)
         {
@@ -401,26 +354,23 @@ namespace Microsoft.Exchange.WebServices.Data
             FullName = string.Join(" ", new[] { Title, GivenName, MiddleName, Surname, Suffix }.Where(x => !string.IsNullOrEmpty(x)));
         }
 
-        public string Title { get; }
-        public string GivenName { get; }
-        public string MiddleName { get; }
-        public string Surname { get; }
-        public string Suffix { get; }
-        public string Initials { get; }
+        private string Title { get; }
+        private string GivenName { get; }
+        private string MiddleName { get; }
+        private string Surname { get; }
+        private string Suffix { get; }
+        private string Initials { get; }
         public string FullName { get; }
-        public string NickName { get; }
+        private string NickName { get; }
     }
 
     public sealed class GroupMember
     {
-        public GroupMember() { }
-        public GroupMember(string smtpAddress) { AddressInformation = new EmailAddress(smtpAddress); }
+        internal GroupMember() { }
         public GroupMember(string name, string smtpAddress) { AddressInformation = new EmailAddress(name, smtpAddress); }
-        public GroupMember(string name, string address, string routingType) { AddressInformation = new EmailAddress(name, address, routingType); }
-        public GroupMember(EmailAddress addressInformation) { AddressInformation = addressInformation; }
-        public GroupMember(ItemId contactGroupId) { AddressInformation = new EmailAddress { Id = contactGroupId, MailboxType = Data.MailboxType.ContactGroup }; }
+        internal GroupMember(ItemId contactGroupId) { AddressInformation = new EmailAddress { Id = contactGroupId, MailboxType = Data.MailboxType.ContactGroup }; }
 
-        public string Key { get; internal set; }
+        internal string Key { get; set; }
         public EmailAddress AddressInformation { get; set; }
     }
 
@@ -432,19 +382,8 @@ namespace Microsoft.Exchange.WebServices.Data
             Items.Add(member);
         }
 
-        public void AddRange(IEnumerable<GroupMember> members)
-        {
-            foreach (var member in members)
-                Add(member);
-        }
-
         public void AddContactGroup(ItemId contactGroupId) => Add(new GroupMember(contactGroupId));
-        public void AddOneOff(string displayName, string address) => Add(new GroupMember(displayName, address, "SMTP"));
-        public void AddPersonalContact(ItemId contactId) => Add(new GroupMember(new EmailAddress { Id = contactId, MailboxType = Data.MailboxType.Contact }));
         public bool Remove(GroupMember member) => Items.Remove(member);
-        public void RemoveAt(int index) => Items.RemoveAt(index);
-        public void Clear() => Items.Clear();
-        public GroupMember Find(string key) => Items.FirstOrDefault(x => x.Key == key);
 
         internal override void WriteItem(XElement element, GroupMember item)
         {
@@ -471,10 +410,10 @@ namespace Microsoft.Exchange.WebServices.Data
             OriginalStart = originalStart;
         }
 
-        public ItemId ItemId { get; }
-        public DateTime Start { get; }
+        private ItemId ItemId { get; }
+        private DateTime Start { get; }
         public DateTime End { get; }
-        public DateTime OriginalStart { get; }
+        private DateTime OriginalStart { get; }
     }
 
     public sealed class OccurrenceInfoCollection : ComplexPropertyCollection<OccurrenceInfo>
@@ -506,7 +445,7 @@ namespace Microsoft.Exchange.WebServices.Data
             Value = value;
         }
 
-        public ExtendedPropertyDefinition PropertyDefinition { get; }
+        private ExtendedPropertyDefinition PropertyDefinition { get; }
         public object Value { get; set; }
     }
 
@@ -516,7 +455,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         internal ExtendedPropertyCollection(IEnumerable<ExtendedProperty> items) { this.items = items.ToList(); }
 
-        public int Count => items.Count;
         public ExtendedProperty this[int index] => items[index];
 
         public IEnumerator<ExtendedProperty> GetEnumerator() => items.GetEnumerator();

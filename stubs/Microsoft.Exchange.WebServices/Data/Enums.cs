@@ -23,7 +23,6 @@ namespace Microsoft.Exchange.WebServices.Data
     public enum Sensitivity { Normal, Personal, Private, Confidential }
     public enum Importance { Low, Normal, High }
     public enum FolderTraversal { Shallow, Deep, SoftDeleted }
-    public enum ItemTraversal { Shallow, SoftDeleted, Associated }
     public enum LogicalOperator { And, Or }
     public enum SyncFolderItemsScope { NormalItems, NormalAndAssociatedItems }
     public enum IdFormat { EwsLegacyId, EwsId, EntryId, HexEntryId, StoreId, OwaId }
@@ -43,7 +42,7 @@ namespace Microsoft.Exchange.WebServices.Data
         HomePhone, HomePhone2, Isdn, MobilePhone, OtherFax, OtherTelephone, Pager, PrimaryPhone, RadioPhone, Telex,
         TtyTddPhone
     }
-    public enum ImAddressKey { ImAddress1, ImAddress2, ImAddress3 }
+    internal enum ImAddressKey { ImAddress1, ImAddress2, ImAddress3 }
     public enum DayOfTheWeek { Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, Day, Weekday, WeekendDay }
     public enum DayOfTheWeekIndex { First, Second, Third, Fourth, Last }
     public enum Month { January = 1, February, March, April, May, June, July, August, September, October, November, December }
@@ -64,7 +63,7 @@ namespace Microsoft.Exchange.WebServices.Data
         AutodiscoverResponse = 16, AutodiscoverResponseHttpHeaders = 32, AutodiscoverConfiguration = 64,
         DebugMessage = 128, EwsRequestHttpHeaders = 256, AutodiscoverRequestHttpHeaders = 512, All = long.MaxValue
     }
-    public enum MailboxType { Unknown, OneOff, Mailbox, PublicFolder, PublicGroup, ContactGroup, Contact }
+    internal enum MailboxType { Unknown, OneOff, Mailbox, PublicFolder, PublicGroup, ContactGroup, Contact }
     public enum ServiceError
     {
         NoError, ErrorItemNotFound, ErrorFolderNotFound, ErrorCalendarOccurrenceIndexIsOutOfRecurrenceRange,

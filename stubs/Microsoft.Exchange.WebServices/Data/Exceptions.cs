@@ -5,8 +5,7 @@ namespace Microsoft.Exchange.WebServices.Data
 {
     public class ServiceLocalException : Exception
     {
-        public ServiceLocalException(string message) : base(message) { }
-        public ServiceLocalException(string message, Exception innerException) : base(message, innerException) { }
+        internal ServiceLocalException(string message) : base(message) { }
     }
 
     public class ServiceObjectPropertyException : ServiceLocalException
@@ -16,29 +15,22 @@ namespace Microsoft.Exchange.WebServices.Data
             PropertyDefinition = propertyDefinition;
         }
 
-        public PropertyDefinitionBase PropertyDefinition { get; }
-    }
-
-    public class ServiceValidationException : ServiceLocalException
-    {
-        public ServiceValidationException(string message) : base(message) { }
+        private PropertyDefinitionBase PropertyDefinition { get; }
     }
 
     public class ServiceRemoteException : Exception
     {
-        public ServiceRemoteException(string message) : base(message) { }
-        public ServiceRemoteException(string message, Exception innerException) : base(message, innerException) { }
+        internal ServiceRemoteException(string message) : base(message) { }
     }
 
     public class ServiceRequestException : ServiceRemoteException
     {
         public ServiceRequestException(string message) : base(message) { }
-        public ServiceRequestException(string message, Exception innerException) : base(message, innerException) { }
     }
 
     public class ServiceResponseException : ServiceRemoteException
     {
-        public ServiceResponseException(ServiceError errorCode, string message) : base(message)
+        internal ServiceResponseException(ServiceError errorCode, string message) : base(message)
         {
             ErrorCode = errorCode;
         }

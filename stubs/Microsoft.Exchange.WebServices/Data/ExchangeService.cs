@@ -33,16 +33,14 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public ExchangeService(ExchangeVersion requestedServerVersion) : this(requestedServerVersion, TimeZoneInfo.Local) { }
 
-        public ExchangeService(TimeZoneInfo timeZone) : this(ExchangeVersion.Exchange2013_SP1, timeZone) { }
-
         public ExchangeService(ExchangeVersion requestedServerVersion, TimeZoneInfo timeZone)
         {
             RequestedServerVersion = requestedServerVersion;
             TimeZone = timeZone ?? TimeZoneInfo.Local;
         }
 
-        public ExchangeVersion RequestedServerVersion { get; }
-        public TimeZoneInfo TimeZone { get; }
+        private ExchangeVersion RequestedServerVersion { get; }
+        internal TimeZoneInfo TimeZone { get; }
         public Uri Url { get; set; }
         public ExchangeCredentials Credentials { get; set; }
         public bool UseDefaultCredentials { get; set; }
@@ -55,7 +53,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public bool TraceEnabled { get; set; }
         public TraceFlags TraceFlags { get; set; } = TraceFlags.All;
         public ITraceListener TraceListener { get; set; }
-        public string UserAgent { get; set; }
 
         #region autodiscover
 
@@ -271,8 +268,6 @@ namespace Microsoft.Exchange.WebServices.Data
             var next = view.Offset + page.Count;
             return new FindItemsResults<Item>(page, matches.Count, next < matches.Count ? next : (int?)null);
         }
-
-        public FindFoldersResults FindFolders(FolderId parentFolderId, FolderView view) => FindFolders(parentFolderId, null, view);
 
         public FindFoldersResults FindFolders(FolderId parentFolderId, SearchFilter searchFilter, FolderView view)
         {

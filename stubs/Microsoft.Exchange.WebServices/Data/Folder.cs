@@ -37,7 +37,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public int TotalCount => Record == null ? 0 : Store.FolderItems((string)Record.Attribute("id")).Count;
 
-        public int UnreadCount => Record == null ? 0 : Store.FolderItems((string)Record.Attribute("id"))
+        private int UnreadCount => Record == null ? 0 : Store.FolderItems((string)Record.Attribute("id"))
             .Count(x => x.Elements("p").Any(p => (string)p.Attribute("k") == "IsRead") && !(bool)StoreXml.Read(x.Elements("p").First(p => (string)p.Attribute("k") == "IsRead")));
 
         internal override object GetEffectiveValue(string key)
@@ -56,8 +56,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public static Folder Bind(ExchangeService service, FolderId id) => Bind(service, id, PropertySet.FirstClassProperties);
 
         public static Folder Bind(ExchangeService service, WellKnownFolderName name) => Bind(service, new FolderId(name), PropertySet.FirstClassProperties);
-
-        public static Folder Bind(ExchangeService service, WellKnownFolderName name, PropertySet propertySet) => Bind(service, new FolderId(name), propertySet);
 
         public static Folder Bind(ExchangeService service, FolderId id, PropertySet propertySet)
         {
@@ -88,8 +86,6 @@ namespace Microsoft.Exchange.WebServices.Data
             LoadBag(record);
         }
 
-        public void Load() => Load(PropertySet.FirstClassProperties);
-
         public void Load(PropertySet propertySet)
         {
             if (IsNew)
@@ -97,8 +93,6 @@ namespace Microsoft.Exchange.WebServices.Data
             var (store, record) = Service.FindFolderRecord(Id);
             LoadRecord(store, record);
         }
-
-        public void Save(WellKnownFolderName parentFolderName) => Save(new FolderId(parentFolderName));
 
         public void Save(FolderId parentFolderId)
         {
@@ -120,31 +114,9 @@ namespace Microsoft.Exchange.WebServices.Data
             LoadBag(record);
         }
 
-        public void Update()
-        {
-            var (store, record) = Service.FindFolderRecord(Id);
-            WriteChanges(record);
-            store.WriteFolder(record);
-            LoadRecord(store, record);
-        }
-
-        public void Delete(DeleteMode deleteMode)
-        {
-            Store.DeleteFolder((string)Record.Attribute("id"));
-            Record = null;
-        }
-
-        public void SetExtendedProperty(ExtendedPropertyDefinition extendedPropertyDefinition, object value) => SetExtended(extendedPropertyDefinition, value);
-
-        public bool RemoveExtendedProperty(ExtendedPropertyDefinition extendedPropertyDefinition) => RemoveExtended(extendedPropertyDefinition);
-
-        public FindFoldersResults FindFolders(FolderView view) => Service.FindFolders(Id, view);
-
         public FindFoldersResults FindFolders(SearchFilter searchFilter, FolderView view) => Service.FindFolders(Id, searchFilter, view);
 
         public FindItemsResults<Item> FindItems(ItemView view) => Service.FindItems(Id, view);
-
-        public FindItemsResults<Item> FindItems(SearchFilter searchFilter, ItemView view) => Service.FindItems(Id, searchFilter, view);
     }
 
     public class CalendarFolder : Folder
@@ -152,10 +124,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public CalendarFolder(ExchangeService service) : base(service) { }
 
         internal override string DefaultFolderClass => "IPF.Appointment";
-
-        public static new CalendarFolder Bind(ExchangeService service, FolderId id) => (CalendarFolder)Folder.Bind(service, id);
-
-        public FindItemsResults<Appointment> FindAppointments(CalendarView view) => Service.FindAppointments(Id, view);
     }
 
     public class ContactsFolder : Folder

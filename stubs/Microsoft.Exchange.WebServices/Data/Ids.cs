@@ -6,9 +6,9 @@ namespace Microsoft.Exchange.WebServices.Data
 {
     public abstract class ServiceId
     {
-        protected ServiceId() { }
+        internal ServiceId() { }
 
-        protected ServiceId(string uniqueId)
+        internal ServiceId(string uniqueId)
         {
             UniqueId = uniqueId;
         }
@@ -25,8 +25,6 @@ namespace Microsoft.Exchange.WebServices.Data
     public class ItemId : ServiceId
     {
         public ItemId(string uniqueId) : base(uniqueId) { }
-
-        public static implicit operator ItemId(string uniqueId) => new ItemId(uniqueId);
     }
 
     public class FolderId : ServiceId
@@ -44,11 +42,10 @@ namespace Microsoft.Exchange.WebServices.Data
             Mailbox = mailbox;
         }
 
-        public WellKnownFolderName? FolderName { get; }
-        public Mailbox Mailbox { get; }
+        internal WellKnownFolderName? FolderName { get; }
+        internal Mailbox Mailbox { get; }
 
         public static implicit operator FolderId(WellKnownFolderName folderName) => new FolderId(folderName);
-        public static implicit operator FolderId(string uniqueId) => new FolderId(uniqueId);
 
         public override string ToString() => UniqueId ?? (FolderName + (Mailbox != null ? " (" + Mailbox.Address + ")" : string.Empty));
 
@@ -64,11 +61,9 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class Mailbox
     {
-        public Mailbox() { }
-        public Mailbox(string smtpAddress) { Address = smtpAddress; }
+        private Mailbox(string smtpAddress) { Address = smtpAddress; }
 
-        public string Address { get; set; }
-        public string RoutingType { get; set; }
+        internal string Address { get; set; }
 
         public static implicit operator Mailbox(string smtpAddress) => new Mailbox(smtpAddress);
 
@@ -79,7 +74,7 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public AlternateId() { }
 
-        public AlternateId(IdFormat format, string id, string mailbox)
+        internal AlternateId(IdFormat format, string id, string mailbox)
         {
             Format = format;
             UniqueId = id;
@@ -93,41 +88,35 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class ImpersonatedUserId
     {
-        public ImpersonatedUserId() { }
-
         public ImpersonatedUserId(ConnectingIdType idType, string id)
         {
             IdType = idType;
             Id = id;
         }
 
-        public ConnectingIdType IdType { get; set; }
-        public string Id { get; set; }
+        private ConnectingIdType IdType { get; set; }
+        internal string Id { get; set; }
     }
 
     /// <summary>Base of the credential kinds; the stand-in's store has no accounts, so all are accepted as given.</summary>
     public abstract class ExchangeCredentials
     {
-        public static implicit operator ExchangeCredentials(NetworkCredential credentials) => new WebCredentials(credentials);
-
         /// <summary>The account name the credentials name, used to pick the mailbox when nothing else names one.</summary>
         internal abstract string AccountName { get; }
     }
 
     public class WebCredentials : ExchangeCredentials
     {
-        public WebCredentials() : this(CredentialCache.DefaultNetworkCredentials) { }
-
         public WebCredentials(string username, string password) : this(new NetworkCredential(username, password)) { }
 
         public WebCredentials(string username, string password, string domain) : this(new NetworkCredential(username, password, domain)) { }
 
-        public WebCredentials(ICredentials credentials)
+        internal WebCredentials(ICredentials credentials)
         {
             Credentials = credentials;
         }
 
-        public ICredentials Credentials { get; }
+        private ICredentials Credentials { get; }
 
         internal override string AccountName => (Credentials as NetworkCredential)?.UserName;
     }

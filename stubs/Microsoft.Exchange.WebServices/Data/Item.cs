@@ -15,7 +15,7 @@ namespace Microsoft.Exchange.WebServices.Data
         internal MailboxStore Store;
         internal ItemId ItemIdValue;
 
-        public Item(ExchangeService service) : base(service) { }
+        internal Item(ExchangeService service) : base(service) { }
 
         internal virtual string Kind => "Item";
         internal virtual string DefaultItemClass => "IPM.Note";
@@ -25,7 +25,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public ItemId Id => ItemIdValue;
 
-        public FolderId ParentFolderId => Record?.Attribute("folder") == null ? null : new FolderId((string)Record.Attribute("folder"));
+        private FolderId ParentFolderId => Record?.Attribute("folder") == null ? null : new FolderId((string)Record.Attribute("folder"));
 
         public string Subject
         {
@@ -60,11 +60,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public DateTime DateTimeCreated => Service.FromStoreTime(CreatedUtc);
 
         public DateTime DateTimeSent => Bag.ContainsKey(ItemSchema.DateTimeSent.Key) ? GetValueOrDefault<DateTime>(ItemSchema.DateTimeSent) : DateTimeCreated;
-
-        public DateTime DateTimeReceived => Bag.ContainsKey(ItemSchema.DateTimeReceived.Key) ? GetValueOrDefault<DateTime>(ItemSchema.DateTimeReceived) : DateTimeCreated;
-
-        public DateTime LastModifiedTime => Record?.Attribute("modified") == null ? DateTimeCreated
-            : Service.FromStoreTime(new DateTime((long)Record.Attribute("modified"), DateTimeKind.Utc));
 
         internal DateTime CreatedUtc => Record?.Attribute("createdTime") == null ? DateTime.UtcNow : new DateTime((long)Record.Attribute("createdTime"), DateTimeKind.Utc);
 
@@ -189,8 +184,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         #region bind and load
 
-        public static Item Bind(ExchangeService service, ItemId id) => Bind(service, id, PropertySet.FirstClassProperties);
-
         public static Item Bind(ExchangeService service, ItemId id, PropertySet propertySet)
         {
             if (id == null || string.IsNullOrEmpty(id.UniqueId))
@@ -239,8 +232,6 @@ namespace Microsoft.Exchange.WebServices.Data
             LoadBag(record);
         }
 
-        public void Load() => Load(PropertySet.FirstClassProperties);
-
         public virtual void Load(PropertySet propertySet)
         {
             if (IsNew)
@@ -277,8 +268,6 @@ namespace Microsoft.Exchange.WebServices.Data
         #endregion
 
         #region save, update, delete
-
-        public void Save() => Save(null);
 
         public void Save(FolderId parentFolderId) => SaveNew(parentFolderId);
 

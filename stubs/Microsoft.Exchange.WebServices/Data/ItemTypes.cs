@@ -12,9 +12,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         internal override string Kind => "EmailMessage";
 
-        public static new EmailMessage Bind(ExchangeService service, ItemId id) => Bind<EmailMessage>(service, id, PropertySet.FirstClassProperties);
-        public static new EmailMessage Bind(ExchangeService service, ItemId id, PropertySet propertySet) => Bind<EmailMessage>(service, id, propertySet);
-
         public EmailAddressCollection ToRecipients => GetCollection<EmailAddressCollection>(EmailMessageSchema.ToRecipients);
         public EmailAddressCollection CcRecipients => GetCollection<EmailAddressCollection>(EmailMessageSchema.CcRecipients);
         public EmailAddressCollection BccRecipients => GetCollection<EmailAddressCollection>(EmailMessageSchema.BccRecipients);
@@ -58,9 +55,6 @@ namespace Microsoft.Exchange.WebServices.Data
                 InternetMessageId = "<" + MailboxStore.NewId() + "@ews-stand-in>";
         }
 
-        /// <summary>The stand-in sends nothing; the message is kept as sent in the given folder (Sent Items by default).</summary>
-        public void SendAndSaveCopy() => SendAndSaveCopy(new FolderId(WellKnownFolderName.SentItems));
-
         public void SendAndSaveCopy(FolderId destinationFolderId)
         {
             SetValue(ItemSchema.IsSubmitted, true);
@@ -71,8 +65,6 @@ namespace Microsoft.Exchange.WebServices.Data
             else
                 Update(ConflictResolutionMode.AutoResolve);
         }
-
-        public void Send() => SendAndSaveCopy();
     }
 
     public class PostItem : EmailMessage
@@ -81,8 +73,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         internal override string Kind => "PostItem";
         internal override string DefaultItemClass => "IPM.Post";
-
-        public static new PostItem Bind(ExchangeService service, ItemId id, PropertySet propertySet) => Bind<PostItem>(service, id, propertySet);
     }
 
     public class Contact : Item
@@ -93,12 +83,11 @@ namespace Microsoft.Exchange.WebServices.Data
         internal override string DefaultItemClass => "IPM.Contact";
         internal override WellKnownFolderName DefaultFolder => WellKnownFolderName.Contacts;
 
-        public static new Contact Bind(ExchangeService service, ItemId id) => Bind<Contact>(service, id, PropertySet.FirstClassProperties);
         public static new Contact Bind(ExchangeService service, ItemId id, PropertySet propertySet) => Bind<Contact>(service, id, propertySet);
 
         private string Get(PropertyDefinition definition) => GetValueOrDefault<string>(definition);
 
-        public string DisplayName { get => Get(ContactSchema.DisplayName); set => SetValue(ContactSchema.DisplayName, value); }
+        internal string DisplayName { get => Get(ContactSchema.DisplayName); set => SetValue(ContactSchema.DisplayName, value); }
         public string FileAs { get => Get(ContactSchema.FileAs); set => SetValue(ContactSchema.FileAs, value); }
         public string GivenName { get => Get(ContactSchema.GivenName); set => SetValue(ContactSchema.GivenName, value); }
         public string MiddleName { get => Get(ContactSchema.MiddleName); set => SetValue(ContactSchema.MiddleName, value); }
@@ -148,7 +137,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public EmailAddressDictionary EmailAddresses => GetCollection<EmailAddressDictionary>(ContactSchema.EmailAddresses);
         public PhoneNumberDictionary PhoneNumbers => GetCollection<PhoneNumberDictionary>(ContactSchema.PhoneNumbers);
         public PhysicalAddressDictionary PhysicalAddresses => GetCollection<PhysicalAddressDictionary>(ContactSchema.PhysicalAddresses);
-        public ImAddressDictionary ImAddresses => GetCollection<ImAddressDictionary>(ContactSchema.ImAddresses);
 
         public bool HasPicture => GetContactPictureAttachment() != null;
 
@@ -157,21 +145,12 @@ namespace Microsoft.Exchange.WebServices.Data
                 ? attachments.OfType<FileAttachment>().FirstOrDefault(x => x.IsContactPhoto)
                 : null;
 
-        public void SetContactPicture(byte[] content)
+        private void SetContactPicture(byte[] content)
         {
             RemoveContactPicture();
             var photo = FileAttachment.Create("ContactPicture.jpg", content);
             photo.ContentType = "image/jpeg";
             Attachments.AddContactPhoto(photo);
-        }
-
-        public void SetContactPicture(Stream contentStream)
-        {
-            using (var memory = new MemoryStream())
-            {
-                contentStream.CopyTo(memory);
-                SetContactPicture(memory.ToArray());
-            }
         }
 
         public void SetContactPicture(string fileName) => SetContactPicture(File.ReadAllBytes(fileName));
@@ -222,15 +201,11 @@ namespace Microsoft.Exchange.WebServices.Data
         internal override string DefaultItemClass => "IPM.DistList";
         internal override WellKnownFolderName DefaultFolder => WellKnownFolderName.Contacts;
 
-        public static new ContactGroup Bind(ExchangeService service, ItemId id, PropertySet propertySet) => Bind<ContactGroup>(service, id, propertySet);
-
         public string DisplayName
         {
             get => GetValueOrDefault<string>(ContactGroupSchema.DisplayName);
             set => SetValue(ContactGroupSchema.DisplayName, value);
         }
-
-        public string FileAs => DisplayName;
 
         public GroupMemberCollection Members => GetCollection<GroupMemberCollection>(ContactGroupSchema.Members);
     }
@@ -243,17 +218,12 @@ namespace Microsoft.Exchange.WebServices.Data
         internal override string DefaultItemClass => "IPM.Task";
         internal override WellKnownFolderName DefaultFolder => WellKnownFolderName.Tasks;
 
-        public static new Task Bind(ExchangeService service, ItemId id, PropertySet propertySet) => Bind<Task>(service, id, propertySet);
-
         public int? ActualWork { get => GetValueOrDefault<int?>(TaskSchema.ActualWork); set => SetValue(TaskSchema.ActualWork, value); }
         public int? TotalWork { get => GetValueOrDefault<int?>(TaskSchema.TotalWork); set => SetValue(TaskSchema.TotalWork, value); }
         public DateTime? CompleteDate { get => GetValueOrDefault<DateTime?>(TaskSchema.CompleteDate); set => SetValue(TaskSchema.CompleteDate, value); }
         public DateTime? StartDate { get => GetValueOrDefault<DateTime?>(TaskSchema.StartDate); set => SetValue(TaskSchema.StartDate, value); }
         public DateTime? DueDate { get => GetValueOrDefault<DateTime?>(TaskSchema.DueDate); set => SetValue(TaskSchema.DueDate, value); }
         public StringList Contacts { get => GetCollection<StringList>(TaskSchema.Contacts); set => SetValue(TaskSchema.Contacts, value); }
-        public StringList Companies { get => GetCollection<StringList>(TaskSchema.Companies); set => SetValue(TaskSchema.Companies, value); }
-        public string Mileage { get => GetValueOrDefault<string>(TaskSchema.Mileage); set => SetValue(TaskSchema.Mileage, value); }
-        public string BillingInformation { get => GetValueOrDefault<string>(TaskSchema.BillingInformation); set => SetValue(TaskSchema.BillingInformation, value); }
         public TaskDelegationState DelegationState => GetValueOrDefault<TaskDelegationState>(TaskSchema.DelegationState);
         public string Delegator => GetValueOrDefault<string>(TaskSchema.Delegator);
         public bool IsRecurring => false;

@@ -259,19 +259,6 @@ namespace Microsoft.Exchange.WebServices.Data
             }
         }
 
-        internal void DeleteFolder(string id)
-        {
-            using (Lock())
-            {
-                foreach (var child in ChildFolders(id))
-                    DeleteFolder((string)child.Attribute("id"));
-                foreach (var item in FolderItems(id))
-                    DeleteItem(item);
-                File.Delete(FolderPath(id));
-                NextChangeNumber();
-            }
-        }
-
         #endregion
 
         #region user configurations

@@ -34,7 +34,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public ItemId ItemId { get; }
-        public ItemId OldItemId => null;
     }
 
     public sealed class NotificationEventArgs : EventArgs
@@ -139,14 +138,8 @@ namespace Microsoft.Exchange.WebServices.Data
             Lifetime = lifetime;
         }
 
-        public StreamingSubscriptionConnection(ExchangeService service, IEnumerable<StreamingSubscription> subscriptions, int lifetime)
-            : this(service, lifetime)
-        {
-            this.subscriptions.AddRange(subscriptions);
-        }
-
-        public ExchangeService Service { get; }
-        public int Lifetime { get; }
+        private ExchangeService Service { get; }
+        private int Lifetime { get; }
         public bool IsOpen => open;
 
         public IEnumerable<StreamingSubscription> CurrentSubscriptions
@@ -169,14 +162,6 @@ namespace Microsoft.Exchange.WebServices.Data
             lock (subscriptions)
             {
                 subscriptions.Add(subscription);
-            }
-        }
-
-        public void RemoveSubscription(StreamingSubscription subscription)
-        {
-            lock (subscriptions)
-            {
-                subscriptions.Remove(subscription);
             }
         }
 

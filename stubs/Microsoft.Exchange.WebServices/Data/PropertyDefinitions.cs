@@ -24,8 +24,8 @@ namespace Microsoft.Exchange.WebServices.Data
             Type = type;
         }
 
-        public string Name { get; }
-        public Type Type { get; }
+        private string Name { get; }
+        private Type Type { get; }
 
         internal override string Key => Name;
     }
@@ -71,19 +71,19 @@ namespace Microsoft.Exchange.WebServices.Data
             MapiType = mapiType;
         }
 
-        public ExtendedPropertyDefinition(Guid propertySetId, string name, MapiPropertyType mapiType)
+        private ExtendedPropertyDefinition(Guid propertySetId, string name, MapiPropertyType mapiType)
         {
             PropertySetId = propertySetId;
             Name = name;
             MapiType = mapiType;
         }
 
-        public int? Tag { get; }
-        public int? Id { get; }
-        public string Name { get; }
-        public Guid? PropertySetId { get; }
-        public DefaultExtendedPropertySet? PropertySet { get; }
-        public MapiPropertyType MapiType { get; }
+        private int? Tag { get; }
+        private int? Id { get; }
+        private string Name { get; }
+        private Guid? PropertySetId { get; }
+        private DefaultExtendedPropertySet? PropertySet { get; }
+        private MapiPropertyType MapiType { get; }
 
         internal override string Key
         {
@@ -128,13 +128,10 @@ namespace Microsoft.Exchange.WebServices.Data
         public PropertySet(params PropertyDefinitionBase[] additionalProperties)
             : this(BasePropertySet.IdOnly, (IEnumerable<PropertyDefinitionBase>)additionalProperties) { }
 
-        public PropertySet(IEnumerable<PropertyDefinitionBase> additionalProperties)
-            : this(BasePropertySet.IdOnly, additionalProperties) { }
-
         public PropertySet(BasePropertySet basePropertySet, params PropertyDefinitionBase[] additionalProperties)
             : this(basePropertySet, (IEnumerable<PropertyDefinitionBase>)additionalProperties) { }
 
-        public PropertySet(BasePropertySet basePropertySet, IEnumerable<PropertyDefinitionBase> additionalProperties)
+        private PropertySet(BasePropertySet basePropertySet, IEnumerable<PropertyDefinitionBase> additionalProperties)
         {
             BasePropertySet = basePropertySet;
             if (additionalProperties != null)
@@ -142,11 +139,10 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public static PropertySet IdOnly => new PropertySet(BasePropertySet.IdOnly);
-        public static PropertySet FirstClassProperties => new PropertySet(BasePropertySet.FirstClassProperties);
+        internal static PropertySet FirstClassProperties => new PropertySet(BasePropertySet.FirstClassProperties);
 
-        public BasePropertySet BasePropertySet { get; set; }
+        private BasePropertySet BasePropertySet { get; set; }
         public BodyType? RequestedBodyType { get; set; }
-        public int Count => properties.Count;
 
         public void Add(PropertyDefinitionBase property)
         {
@@ -159,9 +155,6 @@ namespace Microsoft.Exchange.WebServices.Data
             foreach (var property in propertyDefinitions)
                 Add(property);
         }
-
-        public bool Contains(PropertyDefinitionBase property) => properties.Any(x => x.Key == property.Key);
-        public void Clear() => properties.Clear();
 
         public IEnumerator<PropertyDefinitionBase> GetEnumerator() => properties.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

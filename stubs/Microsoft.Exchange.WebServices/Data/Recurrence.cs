@@ -12,8 +12,7 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         private readonly List<DayOfTheWeek> items = new List<DayOfTheWeek>();
 
-        public int Count => items.Count;
-        public DayOfTheWeek this[int index] => items[index];
+        internal int Count => items.Count;
 
         public void Add(DayOfTheWeek dayOfTheWeek)
         {
@@ -21,15 +20,13 @@ namespace Microsoft.Exchange.WebServices.Data
                 items.Add(dayOfTheWeek);
         }
 
-        public void AddRange(IEnumerable<DayOfTheWeek> daysOfTheWeek)
+        internal void AddRange(IEnumerable<DayOfTheWeek> daysOfTheWeek)
         {
             foreach (var day in daysOfTheWeek)
                 Add(day);
         }
 
         public bool Contains(DayOfTheWeek dayOfTheWeek) => items.Contains(dayOfTheWeek);
-        public bool Remove(DayOfTheWeek dayOfTheWeek) => items.Remove(dayOfTheWeek);
-        public void Clear() => items.Clear();
 
         public IEnumerator<DayOfTheWeek> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -40,12 +37,7 @@ namespace Microsoft.Exchange.WebServices.Data
         private DateTime? endDate;
         private int? numberOfOccurrences;
 
-        protected Recurrence() { }
-
-        protected Recurrence(DateTime startDate)
-        {
-            StartDate = startDate;
-        }
+        private Recurrence() { }
 
         public DateTime StartDate { get; set; }
 
@@ -169,12 +161,7 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             private int interval = 1;
 
-            protected IntervalPattern() { }
-
-            protected IntervalPattern(DateTime startDate, int interval) : base(startDate)
-            {
-                Interval = interval;
-            }
+            internal IntervalPattern() { }
 
             public int Interval
             {
@@ -194,7 +181,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public sealed class DailyPattern : IntervalPattern
         {
             public DailyPattern() { }
-            public DailyPattern(DateTime startDate, int interval) : base(startDate, interval) { }
 
             internal override IEnumerable<DateTime> Candidates()
             {
@@ -207,13 +193,8 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             public WeeklyPattern() { }
 
-            public WeeklyPattern(DateTime startDate, int interval, params DayOfTheWeek[] daysOfTheWeek) : base(startDate, interval)
-            {
-                DaysOfTheWeek.AddRange(daysOfTheWeek);
-            }
-
             public DayOfTheWeekCollection DaysOfTheWeek { get; } = new DayOfTheWeekCollection();
-            public DayOfWeek FirstDayOfWeek { get; set; } = DayOfWeek.Sunday;
+            private DayOfWeek FirstDayOfWeek { get; set; } = DayOfWeek.Sunday;
 
             internal override IEnumerable<DateTime> Candidates()
             {
@@ -251,11 +232,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             public MonthlyPattern() { }
 
-            public MonthlyPattern(DateTime startDate, int interval, int dayOfMonth) : base(startDate, interval)
-            {
-                DayOfMonth = dayOfMonth;
-            }
-
             public int DayOfMonth { get; set; }
 
             internal override IEnumerable<DateTime> Candidates()
@@ -280,13 +256,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public sealed class RelativeMonthlyPattern : IntervalPattern
         {
             public RelativeMonthlyPattern() { }
-
-            public RelativeMonthlyPattern(DateTime startDate, int interval, DayOfTheWeek dayOfTheWeek, DayOfTheWeekIndex dayOfTheWeekIndex)
-                : base(startDate, interval)
-            {
-                DayOfTheWeek = dayOfTheWeek;
-                DayOfTheWeekIndex = dayOfTheWeekIndex;
-            }
 
             public DayOfTheWeek DayOfTheWeek { get; set; }
             public DayOfTheWeekIndex DayOfTheWeekIndex { get; set; }
@@ -316,12 +285,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             public YearlyPattern() { }
 
-            public YearlyPattern(DateTime startDate, Month month, int dayOfMonth) : base(startDate)
-            {
-                Month = month;
-                DayOfMonth = dayOfMonth;
-            }
-
             public Month Month { get; set; }
             public int DayOfMonth { get; set; }
 
@@ -347,14 +310,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public sealed class RelativeYearlyPattern : Recurrence
         {
             public RelativeYearlyPattern() { }
-
-            public RelativeYearlyPattern(DateTime startDate, Month month, DayOfTheWeek dayOfTheWeek, DayOfTheWeekIndex dayOfTheWeekIndex)
-                : base(startDate)
-            {
-                Month = month;
-                DayOfTheWeek = dayOfTheWeek;
-                DayOfTheWeekIndex = dayOfTheWeekIndex;
-            }
 
             public Month Month { get; set; }
             public DayOfTheWeek DayOfTheWeek { get; set; }

@@ -12,15 +12,12 @@ namespace Microsoft.Exchange.WebServices.Data
     public class ItemSchema : ServiceObjectSchema
     {
         public static readonly PropertyDefinition Id = P<ItemId>("Id");
-        public static readonly PropertyDefinition ParentFolderId = P<FolderId>("ParentFolderId");
         public static readonly PropertyDefinition Attachments = P<AttachmentCollection>("Attachments");
         public static readonly PropertyDefinition HasAttachments = P<bool>("HasAttachments");
         public static readonly PropertyDefinition Body = P<MessageBody>("Body");
         public static readonly PropertyDefinition Categories = P<StringList>("Categories");
         public static readonly PropertyDefinition DateTimeCreated = P<DateTime>("DateTimeCreated");
         public static readonly PropertyDefinition DateTimeSent = P<DateTime>("DateTimeSent");
-        public static readonly PropertyDefinition DateTimeReceived = P<DateTime>("DateTimeReceived");
-        public static readonly PropertyDefinition LastModifiedTime = P<DateTime>("LastModifiedTime");
         public static readonly PropertyDefinition DisplayCc = P<string>("DisplayCc");
         public static readonly PropertyDefinition DisplayTo = P<string>("DisplayTo");
         public static readonly PropertyDefinition Importance = P<Importance>("Importance");
@@ -48,16 +45,11 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition References = P<string>("References");
     }
 
-    public class PostItemSchema : EmailMessageSchema
-    {
-    }
-
     public class AppointmentSchema : ItemSchema
     {
         public static readonly PropertyDefinition AppointmentType = P<AppointmentType>("AppointmentType");
         public static readonly PropertyDefinition DeletedOccurrences = P<DeletedOccurrenceInfoCollection>("DeletedOccurrences");
         public static readonly PropertyDefinition ModifiedOccurrences = P<OccurrenceInfoCollection>("ModifiedOccurrences");
-        public static readonly PropertyDefinition FirstOccurrence = P<OccurrenceInfo>("FirstOccurrence");
         public static readonly PropertyDefinition LastOccurrence = P<OccurrenceInfo>("LastOccurrence");
         public static readonly PropertyDefinition Duration = P<TimeSpan>("Duration");
         public static readonly PropertyDefinition Start = P<DateTime>("Start");
@@ -82,7 +74,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class ContactSchema : ItemSchema
     {
-        public static readonly PropertyDefinition DisplayName = P<string>("DisplayName");
+        internal static readonly PropertyDefinition DisplayName = P<string>("DisplayName");
         public static readonly PropertyDefinition FileAs = P<string>("FileAs");
         public static readonly PropertyDefinition FileAsMapping = P<FileAsMapping>("FileAsMapping");
         public static readonly PropertyDefinition GivenName = P<string>("GivenName");
@@ -90,8 +82,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition Surname = P<string>("Surname");
         public static readonly PropertyDefinition Initials = P<string>("Initials");
         public static readonly PropertyDefinition NickName = P<string>("NickName");
-        public static readonly PropertyDefinition Title = P<string>("Title");
-        public static readonly PropertyDefinition Suffix = P<string>("Suffix");
+        internal static readonly PropertyDefinition Title = P<string>("Title");
+        internal static readonly PropertyDefinition Suffix = P<string>("Suffix");
         public static readonly PropertyDefinition CompleteName = P<CompleteName>("CompleteName");
         public static readonly PropertyDefinition CompanyName = P<string>("CompanyName");
         public static readonly PropertyDefinition Department = P<string>("Department");
@@ -105,10 +97,9 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition WeddingAnniversary = P<DateTime?>("WeddingAnniversary");
         public static readonly PropertyDefinition HasPicture = P<bool>("HasPicture");
         public static readonly PropertyDefinition PostalAddressIndex = P<PhysicalAddressIndex>("PostalAddressIndex");
-        public static readonly PropertyDefinition EmailAddresses = P<EmailAddressDictionary>("EmailAddresses");
-        public static readonly PropertyDefinition PhoneNumbers = P<PhoneNumberDictionary>("PhoneNumbers");
-        public static readonly PropertyDefinition PhysicalAddresses = P<PhysicalAddressDictionary>("PhysicalAddresses");
-        public static readonly PropertyDefinition ImAddresses = P<ImAddressDictionary>("ImAddresses");
+        internal static readonly PropertyDefinition EmailAddresses = P<EmailAddressDictionary>("EmailAddresses");
+        internal static readonly PropertyDefinition PhoneNumbers = P<PhoneNumberDictionary>("PhoneNumbers");
+        internal static readonly PropertyDefinition PhysicalAddresses = P<PhysicalAddressDictionary>("PhysicalAddresses");
 
         // Indexed properties: the stand-in loads the whole dictionary they belong to.
         public static readonly PropertyDefinition EmailAddress1 = P<EmailAddressDictionary>("EmailAddresses");
@@ -172,19 +163,14 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition Owner = P<string>("Owner");
         public static readonly PropertyDefinition PercentComplete = P<double>("PercentComplete");
         public static readonly PropertyDefinition Status = P<TaskStatus>("Status");
-        public static readonly PropertyDefinition Mileage = P<string>("Mileage");
-        public static readonly PropertyDefinition BillingInformation = P<string>("BillingInformation");
-        public static readonly PropertyDefinition Companies = P<StringList>("Companies");
     }
 
     public class FolderSchema : ServiceObjectSchema
     {
-        public static readonly PropertyDefinition Id = P<FolderId>("Id");
         public static readonly PropertyDefinition ParentFolderId = P<FolderId>("ParentFolderId");
         public static readonly PropertyDefinition DisplayName = P<string>("DisplayName");
         public static readonly PropertyDefinition FolderClass = P<string>("FolderClass");
         public static readonly PropertyDefinition ChildFolderCount = P<int>("ChildFolderCount");
         public static readonly PropertyDefinition TotalCount = P<int>("TotalCount");
-        public static readonly PropertyDefinition UnreadCount = P<int>("UnreadCount");
     }
 }

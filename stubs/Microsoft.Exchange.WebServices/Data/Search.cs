@@ -10,7 +10,7 @@ namespace Microsoft.Exchange.WebServices.Data
 {
     public abstract class PagedView
     {
-        protected PagedView(int pageSize, int offset)
+        internal PagedView(int pageSize, int offset)
         {
             if (pageSize < 1)
                 throw new ArgumentOutOfRangeException(nameof(pageSize));
@@ -18,8 +18,8 @@ namespace Microsoft.Exchange.WebServices.Data
             Offset = offset;
         }
 
-        public int PageSize { get; set; }
-        public int Offset { get; set; }
+        internal int PageSize { get; set; }
+        internal int Offset { get; set; }
         public PropertySet PropertySet { get; set; }
     }
 
@@ -27,8 +27,6 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public ItemView(int pageSize) : base(pageSize, 0) { }
         public ItemView(int pageSize, int offset) : base(pageSize, offset) { }
-
-        public ItemTraversal Traversal { get; set; }
     }
 
     public sealed class FolderView : PagedView
@@ -47,14 +45,9 @@ namespace Microsoft.Exchange.WebServices.Data
             EndDate = endDate;
         }
 
-        public CalendarView(DateTime startDate, DateTime endDate, int maxItemsReturned) : this(startDate, endDate)
-        {
-            MaxItemsReturned = maxItemsReturned;
-        }
-
-        public DateTime StartDate { get; set; }
-        public DateTime EndDate { get; set; }
-        public int? MaxItemsReturned { get; set; }
+        internal DateTime StartDate { get; set; }
+        internal DateTime EndDate { get; set; }
+        internal int? MaxItemsReturned { get; set; }
         public PropertySet PropertySet { get; set; }
     }
 
@@ -64,24 +57,24 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public abstract class PropertyBasedFilter : SearchFilter
         {
-            protected PropertyBasedFilter(PropertyDefinitionBase propertyDefinition)
+            internal PropertyBasedFilter(PropertyDefinitionBase propertyDefinition)
             {
                 PropertyDefinition = propertyDefinition;
             }
 
-            public PropertyDefinitionBase PropertyDefinition { get; set; }
+            private PropertyDefinitionBase PropertyDefinition { get; set; }
 
             internal object ValueOf(ServiceObject target) => target.GetEffectiveValue(PropertyDefinition.Key);
         }
 
         public abstract class RelationalFilter : PropertyBasedFilter
         {
-            protected RelationalFilter(PropertyDefinitionBase propertyDefinition, object value) : base(propertyDefinition)
+            internal RelationalFilter(PropertyDefinitionBase propertyDefinition, object value) : base(propertyDefinition)
             {
                 Value = value;
             }
 
-            public object Value { get; set; }
+            private object Value { get; set; }
 
             internal abstract bool Test(int comparison);
 
@@ -118,28 +111,10 @@ namespace Microsoft.Exchange.WebServices.Data
             internal override bool Test(int comparison) => comparison == 0;
         }
 
-        public sealed class IsNotEqualTo : RelationalFilter
-        {
-            public IsNotEqualTo(PropertyDefinitionBase propertyDefinition, object value) : base(propertyDefinition, value) { }
-            internal override bool Test(int comparison) => comparison != 0;
-        }
-
-        public sealed class IsGreaterThan : RelationalFilter
-        {
-            public IsGreaterThan(PropertyDefinitionBase propertyDefinition, object value) : base(propertyDefinition, value) { }
-            internal override bool Test(int comparison) => comparison > 0;
-        }
-
         public sealed class IsGreaterThanOrEqualTo : RelationalFilter
         {
             public IsGreaterThanOrEqualTo(PropertyDefinitionBase propertyDefinition, object value) : base(propertyDefinition, value) { }
             internal override bool Test(int comparison) => comparison >= 0;
-        }
-
-        public sealed class IsLessThan : RelationalFilter
-        {
-            public IsLessThan(PropertyDefinitionBase propertyDefinition, object value) : base(propertyDefinition, value) { }
-            internal override bool Test(int comparison) => comparison < 0;
         }
 
         public sealed class IsLessThanOrEqualTo : RelationalFilter
@@ -148,59 +123,20 @@ namespace Microsoft.Exchange.WebServices.Data
             internal override bool Test(int comparison) => comparison <= 0;
         }
 
-        public sealed class Exists : PropertyBasedFilter
-        {
-            public Exists(PropertyDefinitionBase propertyDefinition) : base(propertyDefinition) { }
-            internal override bool Matches(ServiceObject target) => ValueOf(target) != null;
-        }
-
-        public sealed class ContainsSubstring : PropertyBasedFilter
-        {
-            public ContainsSubstring(PropertyDefinitionBase propertyDefinition, string value) : base(propertyDefinition)
-            {
-                Value = value;
-            }
-
-            public string Value { get; set; }
-
-            internal override bool Matches(ServiceObject target)
-            {
-                var actual = ValueOf(target);
-                if (actual is IEnumerable<string> strings)
-                    return strings.Any(x => x?.IndexOf(Value, StringComparison.OrdinalIgnoreCase) >= 0);
-                return actual?.ToString().IndexOf(Value, StringComparison.OrdinalIgnoreCase) >= 0;
-            }
-        }
-
-        public sealed class Not : SearchFilter
-        {
-            public Not(SearchFilter searchFilter) { SearchFilter = searchFilter; }
-
-            public SearchFilter SearchFilter { get; set; }
-
-            internal override bool Matches(ServiceObject target) => !SearchFilter.Matches(target);
-        }
-
         public sealed class SearchFilterCollection : SearchFilter, IEnumerable<SearchFilter>
         {
             private readonly List<SearchFilter> filters = new List<SearchFilter>();
 
-            public SearchFilterCollection() : this(LogicalOperator.And) { }
-
             public SearchFilterCollection(LogicalOperator logicalOperator, params SearchFilter[] searchFilters)
                 : this(logicalOperator, (IEnumerable<SearchFilter>)searchFilters) { }
 
-            public SearchFilterCollection(LogicalOperator logicalOperator, IEnumerable<SearchFilter> searchFilters)
+            private SearchFilterCollection(LogicalOperator logicalOperator, IEnumerable<SearchFilter> searchFilters)
             {
                 LogicalOperator = logicalOperator;
                 filters.AddRange(searchFilters);
             }
 
-            public LogicalOperator LogicalOperator { get; set; }
-            public int Count => filters.Count;
-
-            public void Add(SearchFilter searchFilter) => filters.Add(searchFilter);
-            public void AddRange(IEnumerable<SearchFilter> searchFilters) => filters.AddRange(searchFilters);
+            private LogicalOperator LogicalOperator { get; set; }
 
             internal override bool Matches(ServiceObject target) =>
                 LogicalOperator == LogicalOperator.And ? filters.All(x => x.Matches(target)) : filters.Any(x => x.Matches(target));
@@ -220,7 +156,7 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public Collection<TItem> Items { get; }
-        public int TotalCount { get; }
+        private int TotalCount { get; }
         public bool MoreAvailable => NextPageOffset != null;
         public int? NextPageOffset { get; }
 
@@ -238,7 +174,7 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public Collection<Folder> Folders { get; }
-        public int TotalCount { get; }
+        private int TotalCount { get; }
         public bool MoreAvailable => NextPageOffset != null;
         public int? NextPageOffset { get; }
 
@@ -255,7 +191,7 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public Item Item { get; internal set; }
         public ItemId ItemId { get; internal set; }
-        public bool IsRead { get; internal set; }
+        internal bool IsRead { get; set; }
     }
 
     public sealed class ChangeCollection<TChange> : IEnumerable<TChange> where TChange : Change
@@ -270,7 +206,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public int Count => changes.Count;
-        public TChange this[int index] => changes[index];
         public string SyncState { get; }
         public bool MoreChangesAvailable { get; }
 

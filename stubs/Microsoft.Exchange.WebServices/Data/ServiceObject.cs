@@ -22,18 +22,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public abstract bool IsNew { get; }
 
-        public bool IsDirty => IsNew || ChangedKeys().Any() || Removed.Count > 0;
-
-        public object this[PropertyDefinitionBase propertyDefinition]
-        {
-            get
-            {
-                if (TryGetProperty(propertyDefinition, out object value))
-                    return value;
-                throw new ServiceObjectPropertyException("This property was requested, but it wasn't returned by the server.", propertyDefinition);
-            }
-        }
-
         public ExtendedPropertyCollection ExtendedProperties =>
             new ExtendedPropertyCollection(Bag.Where(x => x.Key.StartsWith("x|", StringComparison.Ordinal))
                 .Select(x => new ExtendedProperty(ExtendedPropertyDefinition.FromKey(x.Key), x.Value)));
