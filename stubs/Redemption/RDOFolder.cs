@@ -139,11 +139,6 @@ namespace Redemption
             }
         }
 
-        public int Count
-        {
-            get { return Children.Count(); }
-        }
-
         /// <summary>Creates a sub-folder; Type (an rdoDefaultFolders value) gives its item type, else the parent's.</summary>
         public RDOFolder Add(string Name, object Type = null)
         {
@@ -195,11 +190,6 @@ namespace Redemption
         internal RDOFolderFields(List<FolderFieldData> fields)
         {
             this.fields = fields;
-        }
-
-        public int Count
-        {
-            get { return fields.Count; }
         }
 
         public IEnumerator GetEnumerator()

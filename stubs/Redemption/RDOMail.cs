@@ -752,7 +752,6 @@ namespace Redemption
             this.data = data;
         }
 
-        public string Name { get { return data.Name; } }
         public string Address { get { return data.Address; } }
         public int Type { get { return data.Type; } }
     }
@@ -811,7 +810,6 @@ namespace Redemption
         }
 
         public string EntryID { get { return data.EntryID; } }
-        public string Name { get { return data.Name; } }
     }
 
     // ---- user properties ----------------------------------------------------------------------------------------

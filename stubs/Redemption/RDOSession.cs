@@ -258,16 +258,6 @@ namespace Redemption
             get { return Data.Kind; }
         }
 
-        public string Name
-        {
-            get { return Data.Name; }
-        }
-
-        public string EntryID
-        {
-            get { return Data.EntryId; }
-        }
-
         public RDOFolder IPMRootFolder
         {
             get { return RDOFolder.Wrap(Data, Data.Root); }
@@ -355,7 +345,7 @@ namespace Redemption
 
         public string Name { get; private set; }
         public string Address { get; private set; }
-        public string Type { get; private set; }
+        private string Type { get; set; }
     }
 
     /// <summary>A list of address entries.</summary>
@@ -387,11 +377,6 @@ namespace Redemption
         internal RDOCategories(StoreData store)
         {
             this.store = store;
-        }
-
-        public int Count
-        {
-            get { return store.LoadCategories().Count; }
         }
 
         /// <summary>A category by name or position (from 1); null if there is none.</summary>

@@ -43,9 +43,8 @@ namespace Redemption
     }
 
     /// <summary>MAPI property tags.</summary>
-    public static class MAPITags
+    internal static class MAPITags
     {
-        public const int PR_SOURCE_KEY = 0x65E00102;
-        public const int PR_CHANGE_KEY = 0x65E20102;
+        internal const int PR_CHANGE_KEY = 0x65E20102;
     }
 }
