@@ -8,12 +8,12 @@ using Microsoft.Data.Sqlite;
 
 namespace System.Data.SQLite
 {
-    public class SQLiteCommand : SqliteCommand
+    internal class SQLiteCommand : SqliteCommand
     {
         private string givenText = string.Empty;
         private int positionalCount;
 
-        public SQLiteCommand()
+        internal SQLiteCommand()
         {
         }
 
@@ -32,9 +32,7 @@ namespace System.Data.SQLite
 
         public override object ExecuteScalar() => WithPositionalNames(() => base.ExecuteScalar());
 
-        public new SqliteDataReader ExecuteReader() => ExecuteReader(CommandBehavior.Default);
-
-        public new SqliteDataReader ExecuteReader(CommandBehavior behavior) => WithPositionalNames(() => base.ExecuteReader(behavior));
+        private new SqliteDataReader ExecuteReader(CommandBehavior behavior) => WithPositionalNames(() => base.ExecuteReader(behavior));
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => ExecuteReader(behavior);
 
@@ -68,7 +66,7 @@ namespace System.Data.SQLite
         }
 
         /// <summary>Numbers each "?" that stands outside quotes, brackets and comments and has no number of its own.</summary>
-        public static string NumberPositionalParameters(string text, out int count)
+        private static string NumberPositionalParameters(string text, out int count)
         {
             count = 0;
             var result = new StringBuilder(text.Length + 8);

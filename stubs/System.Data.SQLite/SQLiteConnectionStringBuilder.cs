@@ -9,10 +9,5 @@ namespace System.Data.SQLite
         public SQLiteConnectionStringBuilder()
         {
         }
-
-        public SQLiteConnectionStringBuilder(string connectionString)
-            : base(connectionString)
-        {
-        }
     }
 }
