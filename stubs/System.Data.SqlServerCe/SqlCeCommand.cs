@@ -38,7 +38,7 @@ namespace System.Data.SqlServerCe
     /// <summary>Stand-in for SqlCeParameter: SqlDbType mapped to SQLite's storage classes.</summary>
     public class SqlCeParameter : SqliteParameter
     {
-        public SqlCeParameter()
+        internal SqlCeParameter()
         {
         }
 

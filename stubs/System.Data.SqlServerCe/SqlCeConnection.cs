@@ -9,7 +9,7 @@ namespace System.Data.SqlServerCe
     {
         private string sqlCeConnectionString = string.Empty;
 
-        public SqlCeConnection()
+        internal SqlCeConnection()
         {
         }
 
@@ -36,7 +36,7 @@ namespace System.Data.SqlServerCe
         protected override DbCommand CreateDbCommand() => CreateCommand();
 
         /// <summary>Keeps the data source (and a read-only mode) of a SQL CE connection string.</summary>
-        public static string ToSqliteConnectionString(string sqlCeConnectionString)
+        internal static string ToSqliteConnectionString(string sqlCeConnectionString)
         {
             var source = new DbConnectionStringBuilder { ConnectionString = sqlCeConnectionString ?? string.Empty };
             var target = new SqliteConnectionStringBuilder();

@@ -5,7 +5,7 @@ namespace System.Data.SqlServerCe
 {
     public class SqlCeDataAdapter : DbDataAdapter
     {
-        public SqlCeDataAdapter()
+        internal SqlCeDataAdapter()
         {
         }
 

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Data.SqlServerCe
 {
-    public static class SqlCeDialect
+    internal static class SqlCeDialect
     {
         private const string NoOperation = "SELECT 0 WHERE 0";
 
@@ -40,7 +40,7 @@ namespace System.Data.SqlServerCe
 
         private static readonly Regex getDate = new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
 
-        public static string ToSqlite(string sqlCeText)
+        internal static string ToSqlite(string sqlCeText)
         {
             if (string.IsNullOrWhiteSpace(sqlCeText))
             {

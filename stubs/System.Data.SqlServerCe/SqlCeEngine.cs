@@ -11,7 +11,7 @@ namespace System.Data.SqlServerCe
             LocalConnectionString = connectionString;
         }
 
-        public string LocalConnectionString { get; set; }
+        private string LocalConnectionString { get; set; }
 
         public void Compact(string destConnectionString)
         {
