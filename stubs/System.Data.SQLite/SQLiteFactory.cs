@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SQLite
@@ -37,7 +38,7 @@ namespace System.Data.SQLite
 
         protected override DataTable FillSchema(DataTable dataTable, SchemaType schemaType, IDbCommand command, CommandBehavior behavior)
         {
-            return WithPrimaryKey(base.FillSchema(dataTable, schemaType, command, behavior), command);
+            return WithPrimaryKey(base.FillSchema(dataTable, schemaType, command, behavior), command, true);
         }
 
         protected override int Fill(DataTable[] dataTables, int startRecord, int maxRecords, IDbCommand command, CommandBehavior behavior)
@@ -53,11 +54,12 @@ namespace System.Data.SQLite
         /// <summary>
         /// Makes the key columns the table's primary key, as System.Data.SQLite does: Microsoft.Data.Sqlite reports a
         /// key column declared without NOT NULL (such as "integer primary key") as nullable, so the adapter only
-        /// gives it a unique constraint (that constraint is what is made the key here).
+        /// gives it a unique constraint (that constraint is what is made the key here). With lengths, text columns
+        /// also get the length their declaration gives.
         /// </summary>
-        private static DataTable WithPrimaryKey(DataTable table, IDbCommand command)
+        private static DataTable WithPrimaryKey(DataTable table, IDbCommand command, bool lengths = false)
         {
-            if (table == null || table.PrimaryKey.Length > 0)
+            if (table == null || table.PrimaryKey.Length > 0 && !lengths)
             {
                 return table;
             }
@@ -73,13 +75,18 @@ namespace System.Data.SQLite
                 {
                     foreach (DataRow row in reader.GetSchemaTable().Rows)
                     {
+                        DataColumn column = table.Columns[(string)row["ColumnName"]];
                         if (row["IsKey"] is true)
                         {
-                            keys.Add(table.Columns[(string)row["ColumnName"]]);
+                            keys.Add(column);
+                        }
+                        if (lengths && column?.DataType == typeof(string))
+                        {
+                            column.MaxLength = DeclaredLength(command, row["BaseTableName"], row["BaseColumnName"]);
                         }
                     }
                 }
-                if (keys.Count > 0 && table.Constraints.OfType<UniqueConstraint>().Any(u => u.Columns.SequenceEqual(keys)))
+                if (keys.Count > 0 && table.PrimaryKey.Length == 0 && table.Constraints.OfType<UniqueConstraint>().Any(u => u.Columns.SequenceEqual(keys)))
                 {
                     table.PrimaryKey = keys.ToArray();
                 }
@@ -92,6 +99,23 @@ namespace System.Data.SQLite
                 }
             }
             return table;
+        }
+
+        /// <summary>
+        /// The length a text column's declaration gives ("varchar(50)" gives 50); unbounded (int.MaxValue) for plain
+        /// TEXT, as System.Data.SQLite reports it (Microsoft.Data.Sqlite reports no size at all).
+        /// </summary>
+        private static int DeclaredLength(IDbCommand command, object table, object column)
+        {
+            using (var lookup = ((SqliteConnection)command.Connection).CreateCommand())
+            {
+                lookup.Transaction = (SqliteTransaction)command.Transaction;
+                lookup.CommandText = "SELECT type FROM pragma_table_info($table) WHERE name = $column";
+                lookup.Parameters.AddWithValue("$table", table);
+                lookup.Parameters.AddWithValue("$column", column);
+                Match size = Regex.Match(lookup.ExecuteScalar() as string ?? string.Empty, @"\(\s*(\d+)");
+                return size.Success ? int.Parse(size.Groups[1].Value) : int.MaxValue;
+            }
         }
     }
 

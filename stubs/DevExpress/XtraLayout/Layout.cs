@@ -418,7 +418,7 @@ namespace DevExpress.XtraLayout
 
         public LayoutControlGroup SelectedTabPage
         {
-            get => selected ?? TabPages.OfType<LayoutControlGroup>().FirstOrDefault(p => p.Visible);
+            get => selected != null && selected.Visible ? selected : TabPages.OfType<LayoutControlGroup>().FirstOrDefault(p => p.Visible);
             set
             {
                 LayoutControlGroup previous = SelectedTabPage;

@@ -494,7 +494,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     return;
                 foreach( var item in EditProfile.StdFieldRelations )
                 {
-                    var found = ( (List<DbFieldProperties>)tableFieldsBindingSource.DataSource ).Find( x => x.Name == item.OutlookField.FieldName );
+                    var found = ( (IEnumerable<DbFieldProperties>)tableFieldsBindingSource.DataSource ).FirstOrDefault( x => x.Name == item.OutlookField.FieldName );
                     if( found != null && !string.IsNullOrEmpty( found.Name ) )
                         item.DbField = found;
                 }
