@@ -113,8 +113,8 @@ namespace OutlookSyncDb.Forms
         {
             // Both stored connection strings are decrypted with the same key before they go to the
             // dialog, together with the MDF path and the two flags.
-            ConfigureSyncStateConnectionDialog dialog = new ConfigureSyncStateConnectionDialog(TelteZa.Shared.Serializer.Decrypt(AppSettings.Default.CommonSyncStateConnectionStringEncrypted, "<connection-string-key>"),
-                                                                                                TelteZa.Shared.Serializer.Decrypt(AppSettings.Default.SyncStateConnectionStringEncrypted, "<connection-string-key>"),
+            ConfigureSyncStateConnectionDialog dialog = new ConfigureSyncStateConnectionDialog(TelteZa.Shared.Serializer.Decrypt(AppSettings.Default.CommonSyncStateConnectionStringEncrypted, Profile.SyncStateConnStringPw),
+                                                                                                TelteZa.Shared.Serializer.Decrypt(AppSettings.Default.SyncStateConnectionStringEncrypted, Profile.SyncStateConnStringPw),
                                                                                                 AppSettings.Default.MdfFilePath,
                                                                                                 AppSettings.Default.UseMdfForSyncState,
                                                                                                 AppSettings.Default.UseCommonSyncStateDb);
@@ -122,8 +122,8 @@ namespace OutlookSyncDb.Forms
             // with the same key used for reading. Nothing is saved to disk here.
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                AppSettings.Default.SyncStateConnectionStringEncrypted = TelteZa.Shared.Serializer.Encrypt(dialog.ConnString, "<connection-string-key>");
-                AppSettings.Default.CommonSyncStateConnectionStringEncrypted = TelteZa.Shared.Serializer.Encrypt(dialog.CommonConnString, "<connection-string-key>");
+                AppSettings.Default.SyncStateConnectionStringEncrypted = TelteZa.Shared.Serializer.Encrypt(dialog.ConnString, Profile.SyncStateConnStringPw);
+                AppSettings.Default.CommonSyncStateConnectionStringEncrypted = TelteZa.Shared.Serializer.Encrypt(dialog.CommonConnString, Profile.SyncStateConnStringPw);
                 AppSettings.Default.UseMdfForSyncState = dialog.UseMdf;
                 AppSettings.Default.MdfFilePath = dialog.DbFilePath;
             }

@@ -47,8 +47,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         public static string SharedProfileFolder => $"|CommonApplicationData|{Constants.AppName}";
 
         /// <summary>
-        /// Key of the encrypted sync-state connection strings in the application settings (the key Options
-        /// encrypts them with).
+        /// Key of the encrypted sync-state connection strings in the application settings.
         /// </summary>
         public static string SyncStateConnStringPw => "<connection-string-key>";
 
