@@ -56,12 +56,9 @@ namespace ActiproSoftware.SyntaxEditor
         internal TextRange(int startOffset, int endOffset)
         {
             StartOffset = startOffset;
-            EndOffset = endOffset;
         }
 
         public int StartOffset { get; }
-
-        private int EndOffset { get; }
     }
 
     public class SyntaxError

@@ -65,10 +65,7 @@ namespace ActiproSoftware.SyntaxEditor
     {
         internal LexicalState(string key)
         {
-            Key = key;
         }
-
-        private string Key { get; set; }
     }
 
     public class HighlightingStyle
@@ -76,18 +73,9 @@ namespace ActiproSoftware.SyntaxEditor
         public HighlightingStyle(string key, string name, Color foreColor, Color backColor)
         {
             Key = key;
-            Name = name;
-            ForeColor = foreColor;
-            BackColor = backColor;
         }
 
         internal string Key { get; set; }
-
-        private string Name { get; set; }
-
-        private Color ForeColor { get; set; }
-
-        private Color BackColor { get; set; }
 
         public DefaultableBoolean Bold { get; set; }
 
@@ -128,19 +116,15 @@ namespace ActiproSoftware.SyntaxEditor
         public IToken Peek() => position < tokens.Count ? tokens[position] : null;
     }
 
-    /// <summary>The semantic parser runs on demand here; Start and Stop only track its state.</summary>
+    /// <summary>The semantic parser runs on demand here; Start and Stop have nothing to do.</summary>
     public static class SemanticParserService
     {
-        private static bool IsRunning { get; set; }
-
         public static void Start()
         {
-            IsRunning = true;
         }
 
         public static void Stop()
         {
-            IsRunning = false;
         }
     }
 }
@@ -156,10 +140,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
         internal DynamicSyntaxLanguage(string key, bool secure)
             : base(key)
         {
-            Secure = secure;
         }
-
-        private bool Secure { get; }
 
         internal override LexicalState CreateDefaultLexicalState() => new DynamicLexicalState("DefaultState");
 
@@ -210,10 +191,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
     {
         public LexicalPattern(string pattern)
         {
-            Pattern = pattern;
         }
-
-        private string Pattern { get; set; }
     }
 
     public class LexicalPatternGroup : IEnumerable<LexicalPattern>
@@ -222,16 +200,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
 
         public LexicalPatternGroup(LexicalPatternType type, string tokenKey, HighlightingStyle style)
         {
-            Type = type;
-            TokenKey = tokenKey;
-            Style = style;
         }
-
-        private LexicalPatternType Type { get; }
-
-        private string TokenKey { get; set; }
-
-        private HighlightingStyle Style { get; set; }
 
         public string Key { get; set; }
 

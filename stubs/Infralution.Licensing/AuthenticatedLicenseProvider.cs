@@ -54,12 +54,10 @@ namespace Infralution.Licensing.Forms
     /// </summary>
     public class AuthenticatedLicenseProvider
     {
-        private readonly string licenseParameters;
         private readonly string licenseFile;
 
         public AuthenticatedLicenseProvider(string parameters, string licenseFile)
         {
-            this.licenseParameters = parameters;
             this.licenseFile = licenseFile;
         }
 

@@ -99,15 +99,12 @@ namespace Microsoft.SharePoint.Client
         internal Field(string staticName, string title, string typeAsString)
         {
             StaticName = staticName;
-            InternalName = staticName;
             Title = string.IsNullOrEmpty(title) ? staticName : title;
             TypeAsString = string.IsNullOrEmpty(typeAsString) ? "Text" : typeAsString;
             FieldTypeKind = Enum.TryParse(TypeAsString, true, out FieldType kind) ? kind : FieldType.Invalid;
         }
 
         public string StaticName { get; }
-
-        private string InternalName { get; }
 
         public string Title { get; }
 

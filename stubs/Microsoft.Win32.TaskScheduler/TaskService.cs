@@ -109,12 +109,9 @@ namespace Microsoft.Win32.TaskScheduler
     {
         internal Task(TaskService service, string name, TaskDefinition definition)
         {
-            TaskService = service;
             Name = name;
             Definition = definition;
         }
-
-        private TaskService TaskService { get; }
 
         internal string Name { get; }
 

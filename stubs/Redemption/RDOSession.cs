@@ -340,12 +340,10 @@ namespace Redemption
         {
             Name = name;
             Address = address;
-            Type = type;
         }
 
         public string Name { get; private set; }
         public string Address { get; private set; }
-        private string Type { get; set; }
     }
 
     /// <summary>A list of address entries.</summary>

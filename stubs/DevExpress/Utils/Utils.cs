@@ -79,8 +79,7 @@ namespace DevExpress.Utils
 
     public class KeyShortcut
     {
-        public KeyShortcut(Keys key) { Key = key; }
-        private Keys Key { get; }
+        public KeyShortcut(Keys key) { }
     }
 
     public class SuperToolTip { }
@@ -202,11 +201,10 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-        private string SkinName { get; set; } = "Default";
         public bool UseDefaultLookAndFeel { get; set; } = true;
 
         /// <summary>Skins are not drawn by the stand-in; the name is kept.</summary>
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
+        public void SetSkinStyle(string skinName) { }
     }
 
     public static class DXSkinColors

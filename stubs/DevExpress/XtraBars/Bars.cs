@@ -22,9 +22,7 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        internal ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
-        private BarItem Item { get; }
-        private BarItemLink Link { get; }
+        internal ItemClickEventArgs(BarItem item, BarItemLink link) { }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);

@@ -940,7 +940,6 @@ namespace DevExpress.XtraEditors
     public class XtraOpenFileDialog : Component
     {
         public string FileName { get; set; } = string.Empty;
-        private string[] FileNames { get; set; } = new string[0];
         public string Filter { get; set; } = string.Empty;
         private int FilterIndex { get; set; } = 1;
         public string Title { get; set; } = string.Empty;
@@ -960,7 +959,6 @@ namespace DevExpress.XtraEditors
                 if (result == DialogResult.OK)
                 {
                     FileName = dialog.FileName;
-                    FileNames = dialog.FileNames;
                     FilterIndex = dialog.FilterIndex;
                 }
                 return result;

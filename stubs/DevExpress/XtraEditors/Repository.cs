@@ -98,8 +98,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
     {
-        private Type FlagsType { get; set; }
-        public void SetFlags(Type enumType) { FlagsType = enumType; }
+        public void SetFlags(Type enumType) { }
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem
@@ -280,11 +279,6 @@ namespace DevExpress.XtraEditors.Controls
             Width = width;
             Enabled = enabled;
             Visible = visible;
-            IsLeft = isLeft;
-            ImageOptions = imageOptions ?? new EditorButtonImageOptions();
-            Shortcut = shortcut;
-            ToolTip = toolTip;
-            Tag = tag;
         }
 
         public ButtonPredefines Kind { get; set; }
@@ -292,11 +286,6 @@ namespace DevExpress.XtraEditors.Controls
         internal int Width { get; set; } = -1;
         internal bool Enabled { get; set; } = true;
         internal bool Visible { get; set; } = true;
-        private bool IsLeft { get; set; }
-        private EditorButtonImageOptions ImageOptions { get; set; } = new EditorButtonImageOptions();
-        private KeyShortcut Shortcut { get; set; }
-        private string ToolTip { get; set; }
-        private object Tag { get; set; }
         public int Index => Collection?.IndexOf(this) ?? -1;
         internal EditorButtonCollection Collection { get; set; }
 
@@ -467,16 +456,7 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible,
             HorzAlignment alignment, Data.ColumnSortOrder sortOrder, DefaultBoolean allowSort)
         {
-            FieldName = fieldName;
-            Caption = caption;
-            Width = width;
-            Visible = visible;
         }
-
-        private string FieldName { get; set; }
-        private string Caption { get; set; }
-        private int Width { get; set; }
-        private bool Visible { get; set; } = true;
     }
 
     public class LookUpColumnInfoCollection : DXCollection<LookUpColumnInfo>

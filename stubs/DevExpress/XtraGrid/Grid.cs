@@ -249,9 +249,7 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfo
     {
-        public GridColumnSortInfo(GridColumn column, Data.ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
-        private GridColumn Column { get; }
-        private Data.ColumnSortOrder SortOrder { get; }
+        public GridColumnSortInfo(GridColumn column, Data.ColumnSortOrder sortOrder) { }
     }
 
     public class GridColumnSortInfoCollection : List<GridColumnSortInfo>
@@ -290,9 +288,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        internal FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        private int PrevFocusedRowHandle { get; }
-        private int FocusedRowHandle { get; }
+        internal FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { }
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);

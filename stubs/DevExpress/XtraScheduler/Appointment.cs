@@ -18,12 +18,9 @@ namespace DevExpress.XtraScheduler
 
         internal Appointment(AppointmentType type, DateTime start, DateTime end)
         {
-            Type = type;
             this.start = start;
             End = end;
         }
-
-        private AppointmentType Type { get; }
 
         public DateTime Start
         {

@@ -67,10 +67,9 @@ namespace DevExpress.XtraTreeList
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        internal PopupMenuShowingEventArgs(TreeListMenu menu, Point point, TreeListHitInfo hitInfo) { Menu = menu; Point = point; HitInfo = hitInfo; }
+        internal PopupMenuShowingEventArgs(TreeListMenu menu, Point point, TreeListHitInfo hitInfo) { Menu = menu; Point = point; }
         public TreeListMenu Menu { get; }
         public Point Point { get; }
-        private TreeListHitInfo HitInfo { get; }
         internal bool Allow { get; set; } = true;
     }
 
@@ -78,9 +77,7 @@ namespace DevExpress.XtraTreeList
 
     internal class FocusedNodeChangedEventArgs : EventArgs
     {
-        internal FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        private TreeListNode OldNode { get; }
-        private TreeListNode Node { get; }
+        internal FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { }
     }
 
     internal delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -89,7 +86,7 @@ namespace DevExpress.XtraTreeList
     {
         private object dataSource;
         private CurrencyManager manager;
-        private bool loaded, building, hiddenColumnsRestored;
+        private bool loaded, building;
         private readonly TreeListNodes nodes;
         private readonly HashSet<string> expandedKeys = new HashSet<string>();
         private object stateImageList;
@@ -408,14 +405,12 @@ namespace DevExpress.XtraTreeList.Nodes
         internal TreeListNode(TreeList owner, TreeListNode parent, object row)
         {
             TreeList = owner;
-            ParentNode = parent;
             Row = row;
             TreeNode = new TreeNode { Tag = this };
             Nodes = new TreeListNodes(owner, this);
         }
 
         private TreeList TreeList { get; }
-        private TreeListNode ParentNode { get; }
         public TreeListNodes Nodes { get; }
         internal object Row { get; }
         internal TreeNode TreeNode { get; }
@@ -433,10 +428,8 @@ namespace DevExpress.XtraTreeList.Nodes
     public class TreeListNodes : IEnumerable<TreeListNode>
     {
         private readonly List<TreeListNode> list = new List<TreeListNode>();
-        internal TreeListNodes(TreeList owner, TreeListNode parent) { TreeList = owner; ParentNode = parent; }
+        internal TreeListNodes(TreeList owner, TreeListNode parent) { }
 
-        private TreeList TreeList { get; }
-        private TreeListNode ParentNode { get; }
         internal int Count => list.Count;
         public TreeListNode FirstNode => list.FirstOrDefault();
 

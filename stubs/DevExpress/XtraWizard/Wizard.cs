@@ -80,18 +80,14 @@ namespace DevExpress.XtraWizard
 
     internal class WizardPageChangedEventArgs : EventArgs
     {
-        internal WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { PrevPage = prevPage; Page = page; Direction = direction; }
-        private BaseWizardPage PrevPage { get; }
-        private BaseWizardPage Page { get; }
-        private Direction Direction { get; }
+        internal WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) { }
     }
 
     internal delegate void WizardPageChangedEventHandler(object sender, WizardPageChangedEventArgs e);
 
     public class WizardButtonClickEventArgs : EventArgs
     {
-        internal WizardButtonClickEventArgs(BaseWizardPage page) { Page = page; }
-        private BaseWizardPage Page { get; }
+        internal WizardButtonClickEventArgs(BaseWizardPage page) { }
         internal bool Handled { get; set; }
     }
 

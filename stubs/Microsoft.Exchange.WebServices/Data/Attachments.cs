@@ -47,8 +47,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public sealed class FileAttachment : Attachment
     {
-        private string fileName;
-
         internal FileAttachment() { }
 
         public byte[] Content { get; internal set; }
@@ -66,7 +64,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             Load();
             File.WriteAllBytes(fileName, Content);
-            this.fileName = fileName;
         }
 
         internal override void Write(XElement element)

@@ -347,8 +347,6 @@ namespace Microsoft.Exchange.WebServices.Data
             GivenName = contact.GivenName;
             MiddleName = contact.MiddleName;
             Surname = contact.Surname;
-            Initials = contact.Initials;
-            NickName = contact.NickName;
             Title = contact.GetValueOrDefault<string>(ContactSchema.Title);
             Suffix = contact.GetValueOrDefault<string>(ContactSchema.Suffix);
             FullName = string.Join(" ", new[] { Title, GivenName, MiddleName, Surname, Suffix }.Where(x => !string.IsNullOrEmpty(x)));
@@ -359,9 +357,7 @@ namespace Microsoft.Exchange.WebServices.Data
         private string MiddleName { get; }
         private string Surname { get; }
         private string Suffix { get; }
-        private string Initials { get; }
         public string FullName { get; }
-        private string NickName { get; }
     }
 
     public sealed class GroupMember
@@ -404,16 +400,10 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         internal OccurrenceInfo(ItemId itemId, DateTime start, DateTime end, DateTime originalStart)
         {
-            ItemId = itemId;
-            Start = start;
             End = end;
-            OriginalStart = originalStart;
         }
 
-        private ItemId ItemId { get; }
-        private DateTime Start { get; }
         public DateTime End { get; }
-        private DateTime OriginalStart { get; }
     }
 
     public sealed class OccurrenceInfoCollection : ComplexPropertyCollection<OccurrenceInfo>
@@ -441,11 +431,9 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         internal ExtendedProperty(ExtendedPropertyDefinition propertyDefinition, object value)
         {
-            PropertyDefinition = propertyDefinition;
             Value = value;
         }
 
-        private ExtendedPropertyDefinition PropertyDefinition { get; }
         public object Value { get; set; }
     }
 

@@ -12,10 +12,7 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public ServiceObjectPropertyException(string message, PropertyDefinitionBase propertyDefinition) : base(message)
         {
-            PropertyDefinition = propertyDefinition;
         }
-
-        private PropertyDefinitionBase PropertyDefinition { get; }
     }
 
     public class ServiceRemoteException : Exception

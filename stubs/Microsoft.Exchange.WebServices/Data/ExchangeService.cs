@@ -35,11 +35,9 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public ExchangeService(ExchangeVersion requestedServerVersion, TimeZoneInfo timeZone)
         {
-            RequestedServerVersion = requestedServerVersion;
             TimeZone = timeZone ?? TimeZoneInfo.Local;
         }
 
-        private ExchangeVersion RequestedServerVersion { get; }
         internal TimeZoneInfo TimeZone { get; }
         public Uri Url { get; set; }
         public ExchangeCredentials Credentials { get; set; }

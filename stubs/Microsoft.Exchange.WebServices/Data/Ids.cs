@@ -90,11 +90,9 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public ImpersonatedUserId(ConnectingIdType idType, string id)
         {
-            IdType = idType;
             Id = id;
         }
 
-        private ConnectingIdType IdType { get; set; }
         internal string Id { get; set; }
     }
 

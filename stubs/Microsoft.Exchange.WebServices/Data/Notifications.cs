@@ -134,11 +134,9 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             if (lifetime < 1 || lifetime > 30)
                 throw new ArgumentOutOfRangeException(nameof(lifetime));
-            Service = service;
             Lifetime = lifetime;
         }
 
-        private ExchangeService Service { get; }
         private int Lifetime { get; }
         public bool IsOpen => open;
 

@@ -21,11 +21,9 @@ namespace Microsoft.Exchange.WebServices.Data
         internal PropertyDefinition(string name, Type type)
         {
             Name = name;
-            Type = type;
         }
 
         private string Name { get; }
-        private Type Type { get; }
 
         internal override string Key => Name;
     }
@@ -55,13 +53,11 @@ namespace Microsoft.Exchange.WebServices.Data
         public ExtendedPropertyDefinition(DefaultExtendedPropertySet propertySet, int id, MapiPropertyType mapiType)
             : this(SetGuids[propertySet], id, mapiType)
         {
-            PropertySet = propertySet;
         }
 
         public ExtendedPropertyDefinition(DefaultExtendedPropertySet propertySet, string name, MapiPropertyType mapiType)
             : this(SetGuids[propertySet], name, mapiType)
         {
-            PropertySet = propertySet;
         }
 
         public ExtendedPropertyDefinition(Guid propertySetId, int id, MapiPropertyType mapiType)
@@ -82,7 +78,6 @@ namespace Microsoft.Exchange.WebServices.Data
         private int? Id { get; }
         private string Name { get; }
         private Guid? PropertySetId { get; }
-        private DefaultExtendedPropertySet? PropertySet { get; }
         private MapiPropertyType MapiType { get; }
 
         internal override string Key
@@ -122,7 +117,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public PropertySet(BasePropertySet basePropertySet)
         {
-            BasePropertySet = basePropertySet;
         }
 
         public PropertySet(params PropertyDefinitionBase[] additionalProperties)
@@ -133,7 +127,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         private PropertySet(BasePropertySet basePropertySet, IEnumerable<PropertyDefinitionBase> additionalProperties)
         {
-            BasePropertySet = basePropertySet;
             if (additionalProperties != null)
                 AddRange(additionalProperties);
         }
@@ -141,7 +134,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public static PropertySet IdOnly => new PropertySet(BasePropertySet.IdOnly);
         internal static PropertySet FirstClassProperties => new PropertySet(BasePropertySet.FirstClassProperties);
 
-        private BasePropertySet BasePropertySet { get; set; }
         public BodyType? RequestedBodyType { get; set; }
 
         public void Add(PropertyDefinitionBase property)

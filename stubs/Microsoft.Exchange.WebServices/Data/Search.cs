@@ -151,12 +151,10 @@ namespace Microsoft.Exchange.WebServices.Data
         internal FindItemsResults(IEnumerable<TItem> items, int totalCount, int? nextPageOffset)
         {
             Items = new Collection<TItem>(items.ToList());
-            TotalCount = totalCount;
             NextPageOffset = nextPageOffset;
         }
 
         public Collection<TItem> Items { get; }
-        private int TotalCount { get; }
         public bool MoreAvailable => NextPageOffset != null;
         public int? NextPageOffset { get; }
 
@@ -169,12 +167,10 @@ namespace Microsoft.Exchange.WebServices.Data
         internal FindFoldersResults(IEnumerable<Folder> folders, int totalCount, int? nextPageOffset)
         {
             Folders = new Collection<Folder>(folders.ToList());
-            TotalCount = totalCount;
             NextPageOffset = nextPageOffset;
         }
 
         public Collection<Folder> Folders { get; }
-        private int TotalCount { get; }
         public bool MoreAvailable => NextPageOffset != null;
         public int? NextPageOffset { get; }
 
