@@ -11,7 +11,7 @@ public class CategoriesSyncList : List<Category>
     {
         string searchName;
         if (string.IsNullOrEmpty(currentName)) searchName = category.Name?.Trim();
-        else searchName = currentName;
+        else searchName = currentName.Trim();
 
         var cat = this.FirstOrDefault(x => string.Compare(x.Name?.Trim(), searchName, true) == 0);
         if (cat != null)
