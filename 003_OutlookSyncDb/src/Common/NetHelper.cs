@@ -83,6 +83,8 @@ public static class NetHelper
     {
         if (sslPolicyErrors == SslPolicyErrors.None) return true;
 
+        if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0) return false;
+
         if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != 0)
         {
             if (chain != null && chain.ChainStatus != null)
