@@ -76,12 +76,14 @@ public static class FileHelpers
 
             using (Image sourceImage = new Bitmap(newWidth, newHeight))
             {
-                var g = Graphics.FromImage(sourceImage);
-                g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.SmoothingMode = SmoothingMode.HighQuality;
-                g.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                g.CompositingQuality = CompositingQuality.HighQuality;
-                g.DrawImage(image, 0, 0, newWidth, newHeight);
+                using (var g = Graphics.FromImage(sourceImage))
+                {
+                    g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                    g.SmoothingMode = SmoothingMode.HighQuality;
+                    g.PixelOffsetMode = PixelOffsetMode.HighQuality;
+                    g.CompositingQuality = CompositingQuality.HighQuality;
+                    g.DrawImage(image, 0, 0, newWidth, newHeight);
+                }
 
                 var info = ImageCodecInfo.GetImageEncoders();
                 var encoderParameters = new EncoderParameters(1);
