@@ -18,13 +18,7 @@ namespace OutlookSyncDb.Data
 
         public override string ToString()
         {
-            var txt = string.Format("{0}", TransformerList.FirstOrDefault()?.TransformerProperties);
-            for (int i = 1; i <= TransformerList.Count -1; i++)
-            {
-                if (TransformerList[i].Active)
-                    txt += string.Format("; {0}", TransformerList[i]);
-            }
-            return txt;
+            return string.Join("; ", TransformerList.Where(x => x.Active));
         }
 
         public override int GetHashCodeForAnalyser()
