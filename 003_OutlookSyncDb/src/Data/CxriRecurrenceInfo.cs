@@ -157,6 +157,7 @@ namespace OutlookSyncDb.Data
                     }
                     if (recurrence is Recurrence.MonthlyPattern monthlyPattern)
                     {
+                        result.DayType = 0;
                         result.Recurrence = 2;
                         result.Periodicity = monthlyPattern.Interval;
                         result.DayNumber = monthlyPattern.DayOfMonth;
@@ -171,6 +172,7 @@ namespace OutlookSyncDb.Data
                     }
                     if (recurrence is Recurrence.YearlyPattern yearlyPattern)
                     {
+                        result.DayType = 0;
                         result.Recurrence = 3;
                         result.DayNumber = yearlyPattern.DayOfMonth;
                         result.Periodicity = (int)yearlyPattern.Month;
@@ -190,6 +192,8 @@ namespace OutlookSyncDb.Data
                     else
                         if (recurrence.NumberOfOccurrences != null)
                         result.Count = recurrence.NumberOfOccurrences.Value;
+                    else
+                        result.Count = 0;
                     result.Start = recurrence.StartDate;
                 }
             }
@@ -226,7 +230,8 @@ namespace OutlookSyncDb.Data
                         {
                             if ((recurrence == null) || !(recurrence is Recurrence.WeeklyPattern))
                                 recurrence = new Recurrence.WeeklyPattern();
-                            ((Recurrence.WeeklyPattern)recurrence).Interval = 1;
+                            ((Recurrence.WeeklyPattern)recurrence).Interval = cxriRecurrence.Periodicity ?? 1;
+                            ((Recurrence.WeeklyPattern)recurrence).DaysOfTheWeek.Clear();
                             ((Recurrence.WeeklyPattern)recurrence).DaysOfTheWeek.Add(DayOfTheWeek.Weekday);
                         }
                         else
@@ -241,6 +246,7 @@ namespace OutlookSyncDb.Data
                         if ((recurrence == null) || !(recurrence is Recurrence.WeeklyPattern))
                             recurrence = new Recurrence.WeeklyPattern();
                         ((Recurrence.WeeklyPattern)recurrence).Interval = cxriRecurrence.Periodicity.Value;
+                        ((Recurrence.WeeklyPattern)recurrence).DaysOfTheWeek.Clear();
                         if ((cxriRecurrence.OccurDaysInt & 0x20) == (0x20))
                             ((Recurrence.WeeklyPattern)recurrence).DaysOfTheWeek.Add(DayOfTheWeek.Friday);
                         if ((cxriRecurrence.OccurDaysInt & 0x02) == (0x02))

@@ -28,6 +28,8 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public bool Contains(DayOfTheWeek dayOfTheWeek) => items.Contains(dayOfTheWeek);
 
+        public void Clear() => items.Clear();
+
         public IEnumerator<DayOfTheWeek> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
