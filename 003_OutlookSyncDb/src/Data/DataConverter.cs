@@ -74,7 +74,7 @@ namespace OutlookSyncDb.Data
                     if (isNewPicture)
                     {
                         // the picture has to be saved accessible
-                        FormatStringParameter parameter = relation.Transformer.Parameter as FormatStringParameter;
+                        FormatStringParameter parameter = relation.Transformer?.Parameter as FormatStringParameter;
                         if (parameter != null)
                         {
                             // create the file name and path
@@ -196,11 +196,17 @@ namespace OutlookSyncDb.Data
 
             // convert
             string dbFieldType = dbDataRow.Table.Columns[relation.DbField.Name].DataType.FullName;
-            if (dbFieldType == "System.DateTime" || dbFieldType == "MySql.Data.Types.MySqlDateTime")
+            if (dbFieldType == "System.DateTime" || dbFieldType == "MySql.Data.Types.MySqlDateTime" || dbFieldType == "MySqlConnector.MySqlDateTime")
             {
                 if (convertedValue != null && Convert.ToDateTime(convertedValue).Year < 4500)
                 {
-                    dbValue = Convert.ToDateTime(convertedValue);
+                    switch (dbFieldType)
+                    {
+                        default:
+                        case "System.DateTime": dbValue = Convert.ToDateTime(convertedValue); break;
+                        case "MySqlConnector.MySqlDateTime": dbValue = new MySqlConnector.MySqlDateTime(Convert.ToDateTime(convertedValue)); break;
+                        case "MySql.Data.Types.MySqlDateTime": dbValue = new MySql.Data.Types.MySqlDateTime(Convert.ToDateTime(convertedValue)); break;
+                    }
                 }
             }
             else if (dbFieldType == "System.TimeSpan" && convertedValue != null)
