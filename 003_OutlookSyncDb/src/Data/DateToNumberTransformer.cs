@@ -112,6 +112,14 @@ namespace OutlookSyncDb.Data
                                                 + dt.Year.ToString().PadLeft(4, '0').Substring(2, 2)
                                                 + dt.Month.ToString().PadLeft(2, '0')
                                                 + dt.Day.ToString().PadLeft(2, '0'));
+                case DateToNumberMethod.yyyyMMdd:
+                    return System.Convert.ToInt32(dt.Year.ToString().PadLeft(4, '0')
+                                                + dt.Month.ToString().PadLeft(2, '0')
+                                                + dt.Day.ToString().PadLeft(2, '0'));
+
+                case DateToNumberMethod.hmmss:
+                    return System.Convert.ToInt32(dt.Hour.ToString() + dt.Minute.ToString().PadLeft(2, '0') + dt.Second.ToString().PadLeft(2, '0'));
+
                 case DateToNumberMethod.unix_timestamp_local:
                     return UnixTimeHelper.DateTimeToUnixTimeStamp(System.Convert.ToDateTime(value).ToUniversalTime());
 
