@@ -395,7 +395,7 @@ namespace Redemption
         public int Occurrences { get { return Get(nameof(Occurrences)); } set { Set(nameof(Occurrences), value); } }
         public int Duration { get { return Get(nameof(Duration)); } set { Set(nameof(Duration), value); } }
         public DateTime PatternStartDate { get { return owner.GetDate(RDOAppointmentItem.RecurrencePrefix + nameof(PatternStartDate)); } set { Set(nameof(PatternStartDate), value); } }
-        public DateTime EndTime { get { return owner.GetDate(RDOAppointmentItem.RecurrencePrefix + nameof(EndTime)); } set { Set(nameof(EndTime), value); } }
+        public DateTime PatternEndDate { get { return owner.GetDate(RDOAppointmentItem.RecurrencePrefix + nameof(PatternEndDate)); } set { Set(nameof(PatternEndDate), value); } }
 
         public bool NoEndDate
         {
@@ -432,7 +432,7 @@ namespace Redemption
             int count = 0;
             for (DateTime day = first; day.Year < 4500; day = day.AddDays(1))
             {
-                if (PatternEndKind == rdoRecurrenceEndKind.rekEndByDate && day > EndTime.Date
+                if (PatternEndKind == rdoRecurrenceEndKind.rekEndByDate && day > PatternEndDate.Date
                     || PatternEndKind == rdoRecurrenceEndKind.rekEndAfterOccurrences && count >= Occurrences)
                 {
                     yield break;

@@ -258,7 +258,7 @@ namespace OutlookSyncDb.Data
                     else
                     {
                         recInfo.Range = RecurrenceRange.EndByDate;
-                        recInfo.End = recPattern.EndTime;
+                        recInfo.End = recPattern.PatternEndDate;
                     }
 
                     if (recPattern.RecurrenceType == rdoRecurrenceType.olRecursDaily)
@@ -661,6 +661,7 @@ namespace OutlookSyncDb.Data
                         }
 
                         ((Microsoft.Exchange.WebServices.Data.Recurrence.WeeklyPattern)recPattern).Interval = recInfo.Periodicity;
+                        ((Microsoft.Exchange.WebServices.Data.Recurrence.WeeklyPattern)recPattern).DaysOfTheWeek.Clear();
 
                         if ((recInfo.WeekDays & WeekDays.Friday) == WeekDays.Friday)
                         {
@@ -899,7 +900,7 @@ namespace OutlookSyncDb.Data
                     {
                         case RecurrenceRange.EndByDate:
                             recPattern.PatternEndKind = rdoRecurrenceEndKind.rekEndByDate;
-                            recPattern.EndTime = recInfo.End;
+                            recPattern.PatternEndDate = recInfo.End;
                             break;
                         case RecurrenceRange.NoEndDate:
                             recPattern.PatternEndKind = rdoRecurrenceEndKind.rekNoEndDate;
