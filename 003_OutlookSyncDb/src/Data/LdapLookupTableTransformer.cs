@@ -104,6 +104,8 @@ namespace OutlookSyncDb.Data
                 return null;
 
             List<string> lookupValues = GetLookupValues(value);
+            if (lookupValues == null)
+                return null;
             string multiKeySeparator = parameter.MultiKeySeparator;
             if (parameter.UnescapeSeparatorText)
                 multiKeySeparator = System.Text.RegularExpressions.Regex.Unescape(multiKeySeparator);
