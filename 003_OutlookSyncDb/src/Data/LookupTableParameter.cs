@@ -67,7 +67,7 @@ namespace OutlookSyncDb.Data
 
         public override int GetHashCodeForAnalyser() 
         {
-            if (UseMultiKeyLookup)
+            if (UseMultiKeyLookup && !UseMultiKey)
                 return String.Format("K:{0},X:{1},R:{2},MS:{3},U:{4},I:{5},G:{6},MKL:{7},MKLK:{8}",
                     KeyFieldName, MultiKeyXPath, ReturnFieldName, MultiKeyLookupSeparator, UnescapeSeparatorText, GetItemsRequestProperties,
                     GroupFieldName, MultiKeyLookupSeparator, MultiKeyLookupCount).GetHashCode();
