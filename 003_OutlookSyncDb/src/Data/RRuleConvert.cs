@@ -346,6 +346,7 @@ namespace OutlookSyncDb.Data {
                         recurrence = new Recurrence.WeeklyPattern();
                     Recurrence.WeeklyPattern weeklyPattern = (Recurrence.WeeklyPattern)recurrence;
                     weeklyPattern.Interval = recurrenceInfo.Periodicity;
+                    weeklyPattern.DaysOfTheWeek.Clear();
                     if ((recurrenceInfo.WeekDays & WeekDays.Friday) == WeekDays.Friday)
                         weeklyPattern.DaysOfTheWeek.Add(DayOfTheWeek.Friday);
                     if ((recurrenceInfo.WeekDays & WeekDays.Monday) == WeekDays.Monday)
