@@ -44,6 +44,11 @@ namespace OutlookSyncDb.Data
                 ret += ", multi line";
             }
 
+            if (Singleline)
+            {
+                ret += ", single line";
+            }
+
             return ret;
         }
 
