@@ -31,21 +31,10 @@ namespace OutlookSyncDb.Data
             string result;
             using (RichEditConverter converter = new RichEditConverter())
             {
-                if (parameter.Direction == TransformUniDirection.ToDb)
-                {
-                    if (parameter.ToHtml)
-                        converter.TryConvertText(Convert.ToString(value), out result, DataFormat.Html, DataFormat.PlainText);
-                    else
-                        converter.TryConvertText(Convert.ToString(value), out result, DataFormat.Rtf, DataFormat.PlainText);
-                }
+                if (parameter.ToHtml)
+                    converter.TryConvertText(Convert.ToString(value), out result, DataFormat.PlainText, DataFormat.Html);
                 else
-                {
-                    if (parameter.ToHtml)
-                        converter.TryConvertText(Convert.ToString(value), out result, DataFormat.PlainText, DataFormat.Html);
-                    else
-                        converter.TryConvertText(Convert.ToString(value), out result, DataFormat.PlainText, DataFormat.Rtf);
-
-                }
+                    converter.TryConvertText(Convert.ToString(value), out result, DataFormat.PlainText, DataFormat.Rtf);
             }
             return result;
         }
