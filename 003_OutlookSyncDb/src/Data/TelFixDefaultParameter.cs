@@ -26,7 +26,8 @@ namespace OutlookSyncDb.Data
 
         public override string ToString()
         {
-            return string.Format("Direction={0}, parse only without warnings={1}", Direction, ParseOnlyWithoutWarnings);
+            return string.Format("Direction={0}, parse only without warnings={1}", Direction, ParseOnlyWithoutWarnings)
+                + (OnlyDigitsInReverseDirection ? ", only digits in reverse direction=True" : string.Empty);
         }
         
         public override int GetHashCodeForAnalyser()
