@@ -277,7 +277,9 @@ namespace OutlookSyncDb.Data
                 ParseWithoutInternationalPrefixToo,
                 ReturnDialingControlChars,
                 SubscriberExtensionDelimiter,
-                ParseOnlyWithoutWarnings);
+                ParseOnlyWithoutWarnings)
+                + (E164Format ? ", E164=True" : string.Empty)
+                + (OnlyDigitsInReverseDirection ? ", ODIRD=True" : string.Empty);
         }
 
         public override int GetHashCodeForAnalyser()
