@@ -398,7 +398,7 @@ namespace OutlookSyncDb.Data
                         var result = string.Empty;
                         foreach (var item in lst)
                         {
-                            result += item.Key + Environment.NewLine;
+                            result += (result.Length > 0 ? Environment.NewLine : string.Empty) + item.Key + Environment.NewLine;
                             result += string.Join(separator, item.Select(x => x.Value));
                         }
                         return result;
