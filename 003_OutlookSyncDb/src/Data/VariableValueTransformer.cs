@@ -53,9 +53,15 @@ namespace OutlookSyncDb.Data
             switch (parameter.Kind)
             {
                 case VariableValueType.Username:
-                    return WindowsIdentity.GetCurrent().Name.Substring(WindowsIdentity.GetCurrent().Name.IndexOf("\\")+1);
+                    using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+                    {
+                        return identity.Name.Substring(identity.Name.IndexOf("\\")+1);
+                    }
                 case VariableValueType.DomainAndUsername:
-                    return WindowsIdentity.GetCurrent().Name;
+                    using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+                    {
+                        return identity.Name;
+                    }
                 case VariableValueType.CurrentTime:
                     return DateTime.Now;
                 case VariableValueType.CurrentTimeUnixTime:
