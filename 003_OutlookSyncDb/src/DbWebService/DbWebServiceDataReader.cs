@@ -218,7 +218,7 @@ namespace OutlookSyncDb.DbWebService
                 if (Cancelled)
                     return;
 
-                if (!allFirst)
+                if (!allFirst || String.IsNullOrEmpty(nextPageToken))
                 {
                     if (webServiceRequestProperties.OffsetMethod == OffsetMethod.NextPageToken || 
                         webServiceRequestProperties.OffsetMethod == OffsetMethod.NextPageLink)
