@@ -54,7 +54,7 @@ namespace OutlookSyncDb.Ews
     {
       if (profile.OutlookConnection.EwsIsPublicFolder)
       {
-        return GetService(profile.OutlookConnection, EwsServiceType.Hierarchical).FindFolders(folder.ParentFolderId, searchFilter, folderView);
+        return GetService(profile.OutlookConnection, EwsServiceType.Hierarchical).FindFolders(folder.Id, searchFilter, folderView);
       }
 
       return folder.FindFolders(searchFilter, folderView);
