@@ -226,6 +226,8 @@ namespace OutlookSyncDb.Ews
                             case "MailingAddressCity":
                             case "MailingAddressPostOfficeBox":
                             case "MailingAddressPostalCode":
+                                return this.getValue(fieldProperties);
+
                             case "AssistantTelephoneNumber":
                                 return this.getPhoneNumber(PhoneNumberKey.AssistantPhone);
 
@@ -850,7 +852,10 @@ namespace OutlookSyncDb.Ews
                                 {
                                     using (RichEditConverter converter = new RichEditConverter())
                                     {
-                                        converter.TryConvertText(itemHtml.Body.Text, out _, DataFormat.Html, DataFormat.Rtf);
+                                        if (converter.TryConvertText(itemHtml.Body.Text, out var rtfText, DataFormat.Html, DataFormat.Rtf))
+                                        {
+                                            return rtfText;
+                                        }
                                     }
                                 }
                                 break;
