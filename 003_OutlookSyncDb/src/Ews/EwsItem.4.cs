@@ -201,7 +201,7 @@ namespace OutlookSyncDb.Ews
 					return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Common, 0x8514, mapiDataType);
 
 				case "InternetCodepage":
-					return new ExtendedPropertyDefinition(0x3FFD, mapiDataType);
+					return new ExtendedPropertyDefinition(0x3FDE, mapiDataType);
 
 				case "LastModificationTime":
 					return new ExtendedPropertyDefinition(0x3008, mapiDataType);
@@ -222,7 +222,7 @@ namespace OutlookSyncDb.Ews
 					return new ExtendedPropertyDefinition(0x0029, mapiDataType);
 
 				case "ReceivedByEntryID":
-					return new ExtendedPropertyDefinition(0x0046, MapiPropertyType.Binary);
+					return new ExtendedPropertyDefinition(0x003F, MapiPropertyType.Binary);
 
 				case "ReceivedByName":
 					return new ExtendedPropertyDefinition(0x0040, mapiDataType);
@@ -389,7 +389,7 @@ namespace OutlookSyncDb.Ews
 					return GlobalAppointmentIdPropertyDefinition;
 
 				case "MeetingStatus":
-					return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Meeting, 33303, mapiDataType);
+					return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Appointment, 33303, mapiDataType);
 
 				case "ReplyTime":
 					return new ExtendedPropertyDefinition(0x0030, mapiDataType);
