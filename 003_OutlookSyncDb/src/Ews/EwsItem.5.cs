@@ -79,7 +79,7 @@ namespace OutlookSyncDb.Ews
                 case SyncType.BinaryBlob:
                 case SyncType.Base64Coded:
                     cumulatedAttacmentLength =
-                        dataTable.AsEnumerable().Sum(x => x.Field<byte[]>(settings.DataField).Length);
+                        dataTable.AsEnumerable().Sum(x => (x[settings.DataField] as byte[])?.Length ?? 0);
                     break;
                 case SyncType.FileSystem:
                     foreach (DataRow row in dataTable.Rows)
@@ -94,6 +94,7 @@ namespace OutlookSyncDb.Ews
                     break;
             }
             
+            cumulatedAttacmentLength = 0;
             foreach (DataRow row in dataTable.Rows)
             {
                 hasAttachments = true;
@@ -114,7 +115,8 @@ namespace OutlookSyncDb.Ews
                         {
                             var fileString =
                                 $"{row[settings.ItemKeyField]}:{row[settings.NumberField]}";
-                            WebClient c = new WebClient();
+                            using (WebClient c = new WebClient())
+                            {
                             System.Collections.Specialized.NameValueCollection param =
                                 new System.Collections.Specialized.NameValueCollection();
                             param.Add(settings.WebStoreSettings.IdParameter, fileString);
@@ -140,6 +142,7 @@ namespace OutlookSyncDb.Ews
                                 Id = fileString
                             };
                             webStoreAttachmentList.Add(webStoreAttachmentInfo);
+                            }
                         }
                         catch (Exception e)
                         {
@@ -166,7 +169,7 @@ namespace OutlookSyncDb.Ews
 
                             break;
                         case SyncType.Base64Coded:
-                            cumulatedAttacmentLength += ((byte[]) row[settings.DataField]).Length;
+                            cumulatedAttacmentLength += Convert.FromBase64String(row[settings.DataField].ToString()).Length;
                             if (profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb <= 0 ||
                                 cumulatedAttacmentLength <= profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb *
                                 1024)
