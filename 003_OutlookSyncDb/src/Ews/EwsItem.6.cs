@@ -345,6 +345,10 @@ namespace OutlookSyncDb.Ews
                         IsOnlineMeeting = true,
                         OnlineMeetingProvider = OnlineMeetingProviderType.TeamsForBusiness
                     };
+                    if (attendees != null)
+                    {
+                        patchEvent.Attendees = attendees;
+                    }
 
                     return await graphClient.Me.Events[result.Value.First().TargetId].PatchAsync(patchEvent);
                 }
