@@ -30,7 +30,14 @@ namespace OutlookSyncDb.Ews
                             fileAttachment.Load();
                             MemoryStream ms = new MemoryStream(fileAttachment.Content);
                             SignedCms signedCms = new SignedCms();
-                            signedCms.Decode(ms.ToArray());
+                            try
+                            {
+                                signedCms.Decode(ms.ToArray());
+                            }
+                            catch (System.Security.Cryptography.CryptographicException)
+                            {
+                                return false;
+                            }
                             MimeEntity mimeEntity = MimeEntity.Load(new MemoryStream(signedCms.ContentInfo.Content));
                             foreach (MimePart mimePart in GetMimePartsRecursive(mimeEntity))
                             {
@@ -63,7 +70,9 @@ namespace OutlookSyncDb.Ews
 
             String txt = Convert.ToString(value);
             if (txt == null) return null;
-            String validTxt = new string(txt.Where(ch => System.Xml.XmlConvert.IsXmlChar(ch)).ToArray());
+            String validTxt = new string(txt.Where((ch, i) => System.Xml.XmlConvert.IsXmlChar(ch)
+                || (char.IsHighSurrogate(ch) && i + 1 < txt.Length && System.Xml.XmlConvert.IsXmlSurrogatePair(txt[i + 1], ch))
+                || (char.IsLowSurrogate(ch) && i > 0 && System.Xml.XmlConvert.IsXmlSurrogatePair(ch, txt[i - 1]))).ToArray());
             return validTxt;
         }
 
