@@ -77,6 +77,7 @@ namespace OutlookSyncDb.Ews {
 									using (MemoryStream s = new MemoryStream()) {
 										byte[] bytes = (byte[])value;
 										s.Write(bytes, 0, bytes.Length);
+										s.Position = 0;
 										pictureTempPath = Path.GetTempFileName();
 										using (var orgBitmap = new System.Drawing.Bitmap(s)) {
 											FileHelpers.CreateThumbnailBitmap(orgBitmap, pictureTempPath);
@@ -111,6 +112,8 @@ namespace OutlookSyncDb.Ews {
 							if (!string.IsNullOrEmpty(childrenStr)) {
 								string[] childrenArray = childrenStr.Split(';');
 								((ExD.Contact)(object)item).Children = new ExD.StringList(childrenArray);
+							} else {
+								((ExD.Contact)(object)item).Children = null;
 							}
 							break;
 						case "CompanyName":
