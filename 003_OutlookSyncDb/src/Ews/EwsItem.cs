@@ -12,6 +12,7 @@ namespace OutlookSyncDb.Ews
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Security.Cryptography;
     using System.Security.Cryptography.Pkcs;
     using System.Threading;
     using System.Xml;
@@ -311,17 +312,27 @@ namespace OutlookSyncDb.Ews
                             smimeFileAttachment.Load();
                             var memoryStream = new MemoryStream(smimeFileAttachment.Content);
                             var signedCms = new SignedCms();
-                            signedCms.Decode(memoryStream.ToArray());
-
-                            foreach (var mimePart in GetMimePartsRecursive(MimeEntity.Load(new MemoryStream(signedCms.ContentInfo.Content))))
+                            try
                             {
-                                if (!mimePart.IsAttachment && (mimePart == null || string.IsNullOrEmpty(mimePart.FileName)))
-                                    continue;
-
-                                attachmentList.Add(mimePart);
+                                signedCms.Decode(memoryStream.ToArray());
+                            }
+                            catch (CryptographicException)
+                            {
+                                signedCms = null;
                             }
 
-                            return attachmentList.Select(x => new MimePartAttachment(x, smimeFileAttachment.LastModifiedTime));
+                            if (signedCms != null)
+                            {
+                                foreach (var mimePart in GetMimePartsRecursive(MimeEntity.Load(new MemoryStream(signedCms.ContentInfo.Content))))
+                                {
+                                    if (!mimePart.IsAttachment && (mimePart == null || string.IsNullOrEmpty(mimePart.FileName)))
+                                        continue;
+
+                                    attachmentList.Add(mimePart);
+                                }
+
+                                return attachmentList.Select(x => new MimePartAttachment(x, smimeFileAttachment.LastModifiedTime));
+                            }
                         }
                     }
                 }
