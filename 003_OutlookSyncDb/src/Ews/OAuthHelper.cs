@@ -94,12 +94,20 @@ namespace OutlookSyncDb.Ews
         {
             var ccAppConfig = AppSettings.Default.ConfidentialClientAppConfigs.GetConfig(id);
 
-            var credential = new OAuthCredentials(GetConfidentialClientApp(ccAppConfig)
-                .AcquireTokenForClient(
-                    new[] { "https://outlook.office365.com/.default" })
-                .ExecuteAsync().Result.AccessToken);
+            X509Certificate2 certificate = null;
+            try
+            {
+                var credential = new OAuthCredentials(GetConfidentialClientApp(ccAppConfig, out certificate)
+                    .AcquireTokenForClient(
+                        new[] { "https://outlook.office365.com/.default" })
+                    .ExecuteAsync().Result.AccessToken);
 
-            return credential;
+                return credential;
+            }
+            finally
+            {
+                certificate?.Dispose();
+            }
         }
 
         /// <summary>
@@ -172,12 +180,20 @@ namespace OutlookSyncDb.Ews
                     // A confidential client app is built anew for every token request, from the
                     // config that the resolved id names.
                     var ccAppConfig = AppSettings.Default.ConfidentialClientAppConfigs.GetConfig(sessionProperties.GraphOAuthCcAppIdResolved);
-                    var accessToken = GetConfidentialClientApp(ccAppConfig)
-                        .AcquireTokenForClient(
-                            new[] { "https://graph.microsoft.com/.default" })
-                        .ExecuteAsync().Result.AccessToken;
+                    X509Certificate2 certificate = null;
+                    try
+                    {
+                        var accessToken = GetConfidentialClientApp(ccAppConfig, out certificate)
+                            .AcquireTokenForClient(
+                                new[] { "https://graph.microsoft.com/.default" })
+                            .ExecuteAsync().Result.AccessToken;
 
-                    return System.Threading.Tasks.Task.FromResult(accessToken);
+                        return System.Threading.Tasks.Task.FromResult(accessToken);
+                    }
+                    finally
+                    {
+                        certificate?.Dispose();
+                    }
                 }                
             }
         }
@@ -198,9 +214,10 @@ namespace OutlookSyncDb.Ews
             return buff;
         }
 
-        private static IConfidentialClientApplication GetConfidentialClientApp(ConfidentialClientAppConfig ccAppConfig)
+        private static IConfidentialClientApplication GetConfidentialClientApp(ConfidentialClientAppConfig ccAppConfig, out X509Certificate2 certificate)
         {
             IConfidentialClientApplication ccApp = null;
+            certificate = null;
 
             // With no certificate path, the shared field is the client secret; otherwise the same
             // field is the password for the certificate file.
@@ -213,7 +230,7 @@ namespace OutlookSyncDb.Ews
             }
             else
             {
-                X509Certificate2 certificate = new X509Certificate2(ReadFile(ccAppConfig.CertificatePath), ccAppConfig.ClientSecretOrCertificatePassword);
+                certificate = new X509Certificate2(ReadFile(ccAppConfig.CertificatePath), ccAppConfig.ClientSecretOrCertificatePassword);
 
                 ccApp = ConfidentialClientApplicationBuilder.Create(ccAppConfig.ClientId)
                     .WithCertificate(certificate)
