@@ -182,6 +182,11 @@ namespace OutlookSyncDb.Ews
         private void okButton_Click(object sender, EventArgs e)
         {
             this.isPublicFolder = publicFolderCheckEdit.Checked;
+            if (this.folderTreeView.SelectedNode == null)
+            {
+                return;
+            }
+
             (FolderId, string) correspondingFolder = this.correspondingFolders[Convert.ToInt32(this.folderTreeView.SelectedNode.Name)];
             if (this.isPublicFolder)
             {
@@ -203,6 +208,11 @@ namespace OutlookSyncDb.Ews
 
         private void createNewFolderButton_Click(object sender, EventArgs e)
         {
+            if (this.folderTreeView.SelectedNode == null)
+            {
+                return;
+            }
+
             FolderPropertiesDialog dlg = new FolderPropertiesDialog();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -236,14 +246,26 @@ namespace OutlookSyncDb.Ews
                 }
 
                 newFolder.DisplayName = dlg.FolderName;
-                newFolder.Save(this.correspondingFolders[Convert.ToInt32(this.folderTreeView.SelectedNode.Name)].Item1);
-                newFolder.Load(new PropertySet(new PropertyDefinitionBase[]{
-                    new Microsoft.Exchange.WebServices.Data.ExtendedPropertyDefinition(0x6698,
-                    MapiPropertyType.Binary) }));
+                try
+                {
+                    newFolder.Save(this.correspondingFolders[Convert.ToInt32(this.folderTreeView.SelectedNode.Name)].Item1);
+                    string pfMailboxGuid = null;
+                    if (this.isPublicFolder)
+                    {
+                        newFolder.Load(new PropertySet(new PropertyDefinitionBase[]{
+                            new Microsoft.Exchange.WebServices.Data.ExtendedPropertyDefinition(0x6698,
+                            MapiPropertyType.Binary) }));
+                        pfMailboxGuid = Encoding.ASCII.GetString((byte[])newFolder.ExtendedProperties[0].Value, 0, 36);
+                    }
 
-                this.folderTreeView.SelectedNode.Nodes.Add(Convert.ToString(correspondingFolders.Count), dlg.FolderName);
-                this.correspondingFolders.Add((newFolder.Id, Encoding.ASCII.GetString((byte[])newFolder.ExtendedProperties[0].Value, 0, 36)));
-                this.folderTreeView.SelectedNode.Expand();
+                    this.folderTreeView.SelectedNode.Nodes.Add(Convert.ToString(correspondingFolders.Count), dlg.FolderName);
+                    this.correspondingFolders.Add((newFolder.Id, pfMailboxGuid));
+                    this.folderTreeView.SelectedNode.Expand();
+                }
+                catch (Exception exception)
+                {
+                    XtraMessageBox.Show(exception.Message, Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
