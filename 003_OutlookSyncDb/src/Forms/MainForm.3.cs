@@ -84,6 +84,8 @@ namespace OutlookSyncDb.Forms
 					if (importProfileFileDialog.FileName?.EndsWith(@".zip", StringComparison.OrdinalIgnoreCase) == true)
 					{
                         string filename = Path.GetTempFileName();
+                        try
+                        {
                         using (var archive = System.IO.Compression.ZipFile.OpenRead(importProfileFileDialog.FileName))
                         {
                             foreach (var entry in archive.Entries)
@@ -97,6 +99,11 @@ namespace OutlookSyncDb.Forms
 								}																
 							}
 						}
+                        }
+                        finally
+                        {
+                            File.Delete(filename);
+                        }
 					}
 					else
 					{
@@ -186,6 +193,7 @@ namespace OutlookSyncDb.Forms
 								exportProfile.ProfileName = Path.GetFileNameWithoutExtension(exportProfileFileDialog.FileName);
 								exportProfile.SaveToFile(exportProfileFileDialog.FileName);
 							}
+							File.Delete(tempfile);
 							break;
 						}
 					case DialogResult.No:
@@ -448,6 +456,9 @@ namespace OutlookSyncDb.Forms
         {
 			if (inWork == InWork.Inactive) return;
 
+			try
+			{
+
 			resultGridControl.DataSource = batchWorkResult.WorkResultList
 				.Select(x => x.DisplayProperties)
 				.OrderBy(x => x.Profilename)
@@ -463,6 +474,11 @@ namespace OutlookSyncDb.Forms
 				{
 					item.RefreshSyncState();
 				}
+			}
+			}
+			catch (Exception ex)
+			{
+				XtraMessageBox.Show(ex.Message, Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			
 			setWorkDependentButtonsState(false);
