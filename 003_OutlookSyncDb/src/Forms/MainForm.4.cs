@@ -226,6 +226,7 @@ namespace OutlookSyncDb.Forms
                 {
                     UpdateConfigForm updateConfigForm = new UpdateConfigForm(selectedProfile.ProfileFilePath);
                     updateConfigForm.ShowDialog();
+                    updateConfigForm.Dispose();
                 }
                 else
                 {
@@ -394,12 +395,14 @@ namespace OutlookSyncDb.Forms
                     {
                         AnalyseResultDialog analyseResultDialog = new AnalyseResultDialog(displayWorkResultProperties.Analyzer);
                         analyseResultDialog.ShowDialog();
+                        analyseResultDialog.Dispose();
                     }
                 }
                 else
                 {
                     LogForActionForm currentLogActionForm = new LogForActionForm(displayWorkResultProperties.Analyzer.AnalyseProfile, Process.GetCurrentProcess().Id);
                     currentLogActionForm.ShowDialog();
+                    currentLogActionForm.Dispose();
                 }
             }
 
