@@ -178,7 +178,7 @@ namespace OutlookSyncDb.Forms
       // Fill status bar version info
       //
       Version asmVersion = Assembly.GetExecutingAssembly().GetName().Version;
-      versionInfoBarStaticItem.Caption = $"Version: {asmVersion.Major}.{asmVersion.Minor}.{asmVersion.Revision}";
+      versionInfoBarStaticItem.Caption = $"Version: {asmVersion.Major}.{asmVersion.Minor}.{asmVersion.Build}.{asmVersion.Revision}";
 
       svgImageCollectionSmall.ImageSize = new System.Drawing.Size(16, 16);
       svgImageCollectionLarge.ImageSize = new System.Drawing.Size(32, 32);
