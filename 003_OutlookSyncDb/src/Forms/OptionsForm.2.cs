@@ -127,6 +127,7 @@ namespace OutlookSyncDb.Forms
                 AppSettings.Default.UseMdfForSyncState = dialog.UseMdf;
                 AppSettings.Default.MdfFilePath = dialog.DbFilePath;
             }
+            dialog.Dispose();
         }
 
         private void moveSyncStateDbsButton_Click(object sender, EventArgs e)
