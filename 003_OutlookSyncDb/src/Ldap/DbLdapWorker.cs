@@ -123,7 +123,7 @@ namespace OutlookSyncDb.Ldap
                 if (dataConverter.TryGetValueForDb(dbDr, outlookItem, fr, true, out object value))
                 {
                     dbDr[fr.DbField.Name] = value;
-                    if (value != null && value != DBNull.Value && !string.IsNullOrWhiteSpace(value as string))
+                    if (value != null && value != DBNull.Value && !(value is string sv && string.IsNullOrWhiteSpace(sv)))
                     {
                         var values = GetValues(fr.DbField.Name, value);
                         atts.Add(new DirectoryAttribute(fr.DbField.Name, values));
@@ -136,7 +136,7 @@ namespace OutlookSyncDb.Ldap
                 if (dataConverter.TryGetValueForDb(dbDr, outlookValue, ufr, true, out object value))
                 {
                     dbDr[ufr.DbField.Name] = value;
-                    if (value != null && value != DBNull.Value && !string.IsNullOrWhiteSpace(value as string))
+                    if (value != null && value != DBNull.Value && !(value is string usv && string.IsNullOrWhiteSpace(usv)))
                     {
                         var values = GetValues(ufr.DbField.Name, value);
                         var att = new DirectoryAttribute(ufr.DbField.Name, values);
@@ -146,7 +146,7 @@ namespace OutlookSyncDb.Ldap
             }
 
             // Add Request  
-            string dn = $"{profile.DbLdap.NewItemRdnKeyword}={dbDr[profile.DbLdap.NewItemRdnField]},{profile.DbLdap.NewItemBaseDn}";
+            string dn = $"{profile.DbLdap.NewItemRdnKeyword}={EscapeDnValue(Convert.ToString(dbDr[profile.DbLdap.NewItemRdnField]))},{profile.DbLdap.NewItemBaseDn}";
             ldapConnection.Add(dn, atts.ToArray(), profile.DbLdap.NewItemObjectClass);
 
             // get new item to get dn  
@@ -160,6 +160,21 @@ namespace OutlookSyncDb.Ldap
             {
                 throw new Exception("The new LDAP element could not be read!");
             }
+        }
+
+        private static string EscapeDnValue(string value)
+        {
+            var sb = new System.Text.StringBuilder();
+            for (int i = 0; i < value.Length; i++)
+            {
+                char c = value[i];
+                if (",+\"\\<>;=".IndexOf(c) >= 0 || (i == 0 && (c == ' ' || c == '#')) || (i == value.Length - 1 && c == ' '))
+                {
+                    sb.Append('\\');
+                }
+                sb.Append(c);
+            }
+            return sb.ToString();
         }
 
         private object[] GetValues(string fieldName, object dbValue)
