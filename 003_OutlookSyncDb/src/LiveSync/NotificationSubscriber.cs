@@ -111,6 +111,10 @@ namespace OutlookSyncDb.LiveSync
                                 catch (ServiceRequestException requestEx)
                                 {
                                     RefreshOAuthAndReconnectIfNeeded(connection, requestEx);
+                                    if (!connection.IsOpen)
+                                    {
+                                        throw;
+                                    }
                                 }
 
                                 //------------------------------------
@@ -222,7 +226,12 @@ namespace OutlookSyncDb.LiveSync
             {
                 if (args.Exception == null)
                 {
-                    if (!removePairIfHasNoSubscripton(connection))
+                    bool tracked;
+                    lock (this.allSubscriptionConnectionPairList)
+                    {
+                        tracked = this.allSubscriptionConnectionPairList.Any(x => x.Connection == connection);
+                    }
+                    if (tracked && !removePairIfHasNoSubscripton(connection))
                     {
                         lock (connection)
                         {
@@ -235,6 +244,10 @@ namespace OutlookSyncDb.LiveSync
                                 catch (ServiceRequestException requestEx)
                                 {
                                     RefreshOAuthAndReconnectIfNeeded(connection, requestEx);
+                                    if (!connection.IsOpen)
+                                    {
+                                        throw;
+                                    }
                                 }
                             }
                         }
@@ -374,7 +387,12 @@ namespace OutlookSyncDb.LiveSync
 
         public void DisconnectAll()
         {
-            Parallel.ForEach(this.allSubscriptionConnectionPairList,
+            List<SubscriptionConnectionPair> pairs;
+            lock (this.allSubscriptionConnectionPairList)
+            {
+                pairs = this.allSubscriptionConnectionPairList.ToList();
+            }
+            Parallel.ForEach(pairs,
                 subscriptionConnectionPair =>
                 {
                     unsubscribeAndClose(subscriptionConnectionPair);
