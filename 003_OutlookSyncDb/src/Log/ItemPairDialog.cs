@@ -229,8 +229,18 @@ namespace OutlookSyncDb.Log
                     {
                         try
                         {
+                            string pk = item.DbPrimaryKey;
+                            if (item.ItemType == DisplayItemType.ToResetRecurrenceForOutlook)
+                            {
+                                using (SyncStateDataContext dc = new SyncStateDataContext(profile.GetSyncStateConnectionProperties()))
+                                {
+                                    var dbItem = dc.SyncItems.Where(x => x.RecurrenceMasterId == item.ToResetRecurrenceForOutlookMasterId && x.ProfileId == profile.Uid).FirstOrDefault();
+                                    if (dbItem != null && dbItem.DbItemPrimaryKey != null) { pk = dbItem.DbItemPrimaryKey; }
+                                }
+                            }
+
                             DataView dbDataView = new DataView(analyser.SourceDataTable);
-                            dbDataView.RowFilter = string.Format("[{0}] = '{1}'", profile.PkProperties.PrimaryKeyField.Name, item.DbPrimaryKey.Replace("'", "''"));
+                            dbDataView.RowFilter = string.Format("[{0}] = '{1}'", profile.PkProperties.PrimaryKeyField.Name, pk.Replace("'", "''"));
                             if(dbDataView.Count > 0)
                             {
                                 dbRow[outlookFieldName] = dbDataView[0][item1.DbField.Name];
