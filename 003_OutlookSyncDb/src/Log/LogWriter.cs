@@ -184,9 +184,11 @@ namespace OutlookSyncDb.Log
                 try
                 {
                     var responseStream = webEx.Response.GetResponseStream();
-                    byte[] buffer = new byte[(int)responseStream.Length];
-                    responseStream.Read(buffer, 0, (int)(responseStream.Length));
-                    string response = UTF8Encoding.UTF8.GetString(buffer);
+                    string response;
+                    using (var reader = new System.IO.StreamReader(responseStream, UTF8Encoding.UTF8))
+                    {
+                        response = reader.ReadToEnd();
+                    }
 
                     errorMessage += $"Response: {response}\r\n";
                 }
@@ -367,7 +369,7 @@ namespace OutlookSyncDb.Log
                             smtp.Credentials = new System.Net.NetworkCredential(AppSettings.Default.SmtpUser, AppSettings.Default.SmtpPassword);
                         }
 
-                        foreach (string receipient in AppSettings.Default.SmtpToMailAddress.Split(';', ','))
+                        foreach (string receipient in AppSettings.Default.SmtpToMailAddress.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             msg.To.Add(new MailAddress(receipient));
                         }
