@@ -110,8 +110,14 @@ namespace OutlookSyncDb.Oem.Altatec
 
                                 command.CommandText = sqlCode;   
                                 connection.Open();
-                                command.ExecuteNonQuery();
-                                connection.Close();
+                                try
+                                {
+                                    command.ExecuteNonQuery();
+                                }
+                                finally
+                                {
+                                    connection.Close();
+                                }
                             }
                             else
                             {
@@ -317,11 +323,21 @@ namespace OutlookSyncDb.Oem.Altatec
                                          #region Oultook Folder 
 
                                          profile.RdoFolder.DefaultFolder = item.OutlookDefaultFolderType;
-                                         profile.EwsFolder.FolderMethod = FolderResolveMethodEws.SubFolder;
-                                         profile.RdoFolder.FolderMethod = FolderResolveMethod.SubFolder;
+                                         profile.EwsFolder.WellKnowFolderName = item.OutlookDefaultFolderType;
+
+                                         if(item.DisplayName == "altatec E-Mail privat")
+                                         {
+                                             profile.EwsFolder.FolderMethod = FolderResolveMethodEws.SubFolder;
+                                             profile.RdoFolder.FolderMethod = FolderResolveMethod.SubFolder;
                                         
-                                         profile.EwsFolder.SubFolderName = "altatec privat";
-                                         profile.RdoFolder.SubFolderName = "altatec privat";
+                                             profile.EwsFolder.SubFolderName = "altatec privat";
+                                             profile.RdoFolder.SubFolderName = "altatec privat";
+                                         }
+                                         else
+                                         {
+                                             profile.EwsFolder.FolderMethod = FolderResolveMethodEws.DefaultFolder;
+                                             profile.RdoFolder.FolderMethod = FolderResolveMethod.DefaultFolder;
+                                         }
                                      
                                          #endregion
                              
