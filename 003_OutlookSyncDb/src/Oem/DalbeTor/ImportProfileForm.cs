@@ -60,8 +60,8 @@ namespace OutlookSyncDb.Oem.DalbeTor
         {
             if (Marshal.SizeOf(typeof(IntPtr)) == 8)
             {
-                sqlServerTextEdit.Text = Convert.ToString(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Wow6432Node\DalbeTor Information Systems GmbH\Officew.ini\Database", "Server", null));
-                databaseTextEdit.Text = Convert.ToString(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Wow6432Node\DalbeTor Information Systems GmbH\Officew.ini\Database", "Name", null));
+                sqlServerTextEdit.Text = Convert.ToString(Registry.GetValue(@"HKEY_CURRENT_USER\Software\DalbeTor Information Systems GmbH\Officew.ini\Database", "Server", null));
+                databaseTextEdit.Text = Convert.ToString(Registry.GetValue(@"HKEY_CURRENT_USER\Software\DalbeTor Information Systems GmbH\Officew.ini\Database", "Name", null));
             }
             else
             {
@@ -117,8 +117,9 @@ namespace OutlookSyncDb.Oem.DalbeTor
                     Array.Sort(sqlFiles);
                     foreach (string filePath in sqlFiles)
                     {
-                        SqlConnection dbConnection = new SqlConnection(getConnectionString());
-                        SqlCommand dbCommand = new SqlCommand();
+                        using (SqlConnection dbConnection = new SqlConnection(getConnectionString()))
+                        using (SqlCommand dbCommand = new SqlCommand())
+                        {
                         dbCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
 
                         dbCommand.Connection = dbConnection;
@@ -144,6 +145,7 @@ namespace OutlookSyncDb.Oem.DalbeTor
                                     {
                                         if (string.IsNullOrEmpty(sqlCommandText.Trim()))
                                         {
+                                            i++;
                                             continue;
                                         }
 
@@ -157,6 +159,7 @@ namespace OutlookSyncDb.Oem.DalbeTor
                                 }
 
                                 sqlCommandText += oSqlScript.Substring(i, 1);
+                                isSearchBegin = char.IsWhiteSpace(oSqlScript, i);
 
                                 if (i == oSqlScript.Length - 2) // last char needed only if no GO
                                 {
@@ -183,13 +186,14 @@ namespace OutlookSyncDb.Oem.DalbeTor
                                 i++;
                             }
 
-                            if (char.IsWhiteSpace(oSqlScript, i + 1))
+                            if (i < oSqlScript.Length - 1 && char.IsWhiteSpace(oSqlScript, i + 1))
                             {
                                 isSearchBegin = true;
                             }
                         }
 
                         dbConnection.Close();
+                        }
                     }
 
                     executedSqlScripts = true;
