@@ -652,7 +652,7 @@ namespace OutlookSyncDb.Ews {
 							break;
 						case "ToEmailAddresses":
 							if (!(item is ExD.EmailMessage)) { break; }
-							string[] toMailAddresses = getValidXmlString(value).Split(';');
+							string[] toMailAddresses = getValidXmlString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 							((ExD.EmailMessage)(object)item).ToRecipients.Clear();
 							for (int i = 0; i < toMailAddresses.Length; i++) {
 								string mail = toMailAddresses[i];
@@ -661,7 +661,7 @@ namespace OutlookSyncDb.Ews {
 							break;
 						case "CcEmailAddresses":
 							if (!(item is ExD.EmailMessage)) { break; }
-							string[] ccMailAddresses = getValidXmlString(value).Split(';');
+							string[] ccMailAddresses = getValidXmlString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 							((ExD.EmailMessage)(object)item).CcRecipients.Clear();
 							for (int i = 0; i < ccMailAddresses.Length; i++) {
 								string mail = ccMailAddresses[i];
@@ -670,7 +670,7 @@ namespace OutlookSyncDb.Ews {
 							break;
 						case "BccEmailAddresses":
 							if (!(item is ExD.EmailMessage)) { break; }
-							string[] bccMailAddresses = getValidXmlString(value).Split(';');
+							string[] bccMailAddresses = getValidXmlString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 							((ExD.EmailMessage)(object)item).BccRecipients.Clear();
 							for (int i = 0; i < bccMailAddresses.Length; i++) {
 								string mail = bccMailAddresses[i];

@@ -241,9 +241,9 @@ namespace OutlookSyncDb.Rdo {
                 if (fileUnderIdReplacement == 4 || fileUnderIdReplacement == 5) {
                     string fileAs = string.Empty;
                     if (fileUnderIdReplacement == 4) {
-                        fileAs = string.Format("{0}, {1}{2}\r\n{3}", contact.LastName, contact.FirstName, contact.MiddleName, contact.CompanyName);
+                        fileAs = string.Format("{0}, {1}{2}\r\n{3}", contact.LastName, contact.FirstName, string.IsNullOrEmpty(contact.MiddleName) ? "" : " " + contact.MiddleName, contact.CompanyName);
                     } else if (fileUnderIdReplacement == 5) {
-                        fileAs = string.Format("{3} \r\n{0}, {1}{2}", contact.LastName, contact.FirstName, contact.MiddleName, contact.CompanyName);
+                        fileAs = string.Format("{3} \r\n{0}, {1} {2}", contact.LastName, contact.FirstName, contact.MiddleName, contact.CompanyName);
                     }
                     fileAs = fileAs.Trim(' ', ',', '\r', '\n');
                     contact.FileAs = fileAs;
@@ -946,6 +946,7 @@ namespace OutlookSyncDb.Rdo {
                             using (var stream = new MemoryStream()) {
                                 byte[] pictureData = (byte[])value;
                                 stream.Write(pictureData, 0, pictureData.Length);
+                                stream.Position = 0;
                                 CreateContactPicture(new Bitmap(stream));
                             }
                         } else {
@@ -1551,7 +1552,7 @@ namespace OutlookSyncDb.Rdo {
                 case "CcEmailAddresses":
                 case "BccEmailAddresses": {
                     int recipientType = GetRecipientType(fieldName);
-                    string[] addresses = Convert.ToString(value).Split(';');
+                    string[] addresses = Convert.ToString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                     for (int index = item.Recipients.Count; index >= 1; index--) {
                         if (item.Recipients[index].Type == recipientType) {
                             item.Recipients.Remove(index);
