@@ -4,6 +4,7 @@ using Redemption;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace OutlookSyncDb.Rdo
@@ -61,7 +62,10 @@ namespace OutlookSyncDb.Rdo
                     {
                         userFields.Add(userField);
                     }
+                    if (Marshal.IsComObject(prop)) Marshal.ReleaseComObject(prop);
                 }
+                if (Marshal.IsComObject(props)) Marshal.ReleaseComObject(props);
+                if (Marshal.IsComObject(rItem)) Marshal.ReleaseComObject(rItem);
             }
 
             return userFields;
