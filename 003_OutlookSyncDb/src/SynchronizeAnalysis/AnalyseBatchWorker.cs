@@ -129,6 +129,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 return;
 
             this.analyserList = analyserList;
+            this.isCanceled = false;
 
             var start = new ThreadStart(doAnalyseBatch);
             this.analyserThread = new Thread(start);
@@ -149,6 +150,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 return;
 
             this.analyserList = analyserList;
+            this.isCanceled = false;
 
             doAnalyseBatch();
         }
@@ -215,6 +217,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     }
                     finally
                     {
+                        r.ProgressChanged -= analyser_ProgressChanged;
                         r.AnalyseProfile.LogWriter.WriteAnalyseComplete(result);
                         e.WorkResultList.Add(result);
                     }

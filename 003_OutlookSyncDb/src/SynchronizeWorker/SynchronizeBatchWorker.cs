@@ -213,6 +213,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             }
                             finally
                             {
+                                analyser.ProgressChanged -= sync_ProcessChanged;
                                 if (analyseResult.Error != null
                                     && !(analyseResult.Error is ProfileIsUsedException))
                                 {
