@@ -699,13 +699,13 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                             recurrenceMasterAppointment = Appointment.BindToRecurringMaster(service, appointmentItem.Id, recItemPropSet);
                         }
 
-                        if (!(previousOutlookItemList.Any(x => x.OutlookSourceKey == appointmentItem.Id.UniqueId)
+                        if (!(previousOutlookItemList.Any(x => x.OutlookSourceKey == recurrenceMasterAppointment.Id.UniqueId)
                                 || rawNewOutlookItems.Any(x => x.OutlookSourceKey == recurrenceMasterAppointment.Id.UniqueId)) ) 
                         {
                             var newItem = new SpecializeIcsAnalysisItem
                             {
                                 Id = 0
-                                , OutlookSourceKey = rootItem.Id.UniqueId
+                                , OutlookSourceKey = recurrenceMasterAppointment.Id.UniqueId
                                 , OutlookItemEntryId = Ews.EwsItem.GetEntryID(recurrenceMasterAppointment, useDummyEntryId)
                             };
                             newItemListManager.AddToNewItems(newItem);
