@@ -47,7 +47,7 @@ public partial class Analyzer
 
         var categoriesFilter = categories is { Length: > 0 };
         bool moreAvailable;
-        var readingRunner = (int)(to.Subtract(from).TotalDays);
+        var readingRunner = Math.Max(1, (int)Math.Ceiling(to.Subtract(from).TotalDays / dayChuckCount));
         var readingProgress = 0;
 
         if (categoriesFilter)
@@ -209,6 +209,8 @@ public partial class Analyzer
         DbConnection sqlConnection = null;
         DbDataAdapter dataAdapter = null;
         DbParameter dataAdapterParameter = null;
+        try
+        {
         switch (AnalyseProfile.DbConnectionMethod)
         {
             case DbConnectionMethod.WebService:
@@ -463,5 +465,11 @@ public partial class Analyzer
                                                     (p, c) => new {p, c})
                                               .Where(a => a.p.HashCode != a.c.HashCode && a.p.HashCode != -1)
                                               .Select(a => a.p).Cast<IAnalysisItem>().ToList();
+        }
+        finally
+        {
+            sqlConnection?.Dispose();
+            dataAdapter?.Dispose();
+        }
     }
 }
