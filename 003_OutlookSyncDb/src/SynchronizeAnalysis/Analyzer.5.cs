@@ -26,18 +26,22 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 if (!string.IsNullOrWhiteSpace(AnalyseProfile.DbConnection.InitSqlScriptResolved))
                 {
-                    DbConnection initSqlConnection = DbProviderFactories.GetFactory(AnalyseProfile.DbConnection.DbProviderResolved).CreateConnection();
-                    initSqlConnection.ConnectionString = AnalyseProfile.DbConnection.ConnectionStringDecryptedResolved;
-                    DbCommand initSqlCommand = initSqlConnection.CreateCommand();
-                    if (Provider.SupportsCommandTimeout(AnalyseProfile.DbConnection.DbProviderResolved))
+                    using (DbConnection initSqlConnection = DbProviderFactories.GetFactory(AnalyseProfile.DbConnection.DbProviderResolved).CreateConnection())
                     {
-                        initSqlCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
+                        initSqlConnection.ConnectionString = AnalyseProfile.DbConnection.ConnectionStringDecryptedResolved;
+                        using (DbCommand initSqlCommand = initSqlConnection.CreateCommand())
+                        {
+                            if (Provider.SupportsCommandTimeout(AnalyseProfile.DbConnection.DbProviderResolved))
+                            {
+                                initSqlCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
+                            }
+                            initSqlCommand.CommandText = (AnalyseProfile.DbConnection.InitSqlScriptResolved);
+                            OnProgressChanged(new StateChangedEventArgs(Resources.DoInitSql, 0, 1));
+                            initSqlConnection.Open();
+                            initSqlCommand.ExecuteNonQuery();
+                            initSqlConnection.Close();
+                        }
                     }
-                    initSqlCommand.CommandText = (AnalyseProfile.DbConnection.InitSqlScriptResolved);
-                    OnProgressChanged(new StateChangedEventArgs(Resources.DoInitSql, 0, 1));
-                    initSqlConnection.Open();
-                    initSqlCommand.ExecuteNonQuery();
-                    initSqlConnection.Close();
                 }
             }
 
