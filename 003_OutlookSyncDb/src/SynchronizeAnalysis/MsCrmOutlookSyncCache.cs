@@ -77,14 +77,15 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 // first delete CRM record
                                 if (!String.IsNullOrEmpty(Oem.OemHelpers.Settings.MsCrmSyncSqlCommandForDeletedOutlookItems))
                                 {
-                                    var sourceCommand =
+                                    using (var sourceCommand =
                                         new SqlCommand(Oem.OemHelpers.Settings.MsCrmSyncSqlCommandForDeletedOutlookItems, sourceDbConnection)
                                         {
                                             Parameters = { { "@PK", SqlDbType.UniqueIdentifier } }
-                                        };
-
-                                    sourceCommand.Parameters[0].Value = syncCacheRow["CrmId"];
-                                    sourceCommand.ExecuteNonQuery();
+                                        })
+                                    {
+                                        sourceCommand.Parameters[0].Value = syncCacheRow["CrmId"];
+                                        sourceCommand.ExecuteNonQuery();
+                                    }
                                 }
 
                                 // then delete in IdMappingTable
@@ -114,7 +115,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 int dbHashCode;
                                 int olHashCode;
 
-                                if (subCommand.ExecuteScalar() == DBNull.Value)
+                                if ((subCommand.ExecuteScalar() ?? DBNull.Value) == DBNull.Value)
                                 {
                                     dbHashCode = 0;
                                     olHashCode = -1;
