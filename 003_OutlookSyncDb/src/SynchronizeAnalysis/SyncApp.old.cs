@@ -37,7 +37,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
             public void AddToNewItems(IAnalysisItem item) {
 
                 if (this.changeItems.FirstOrDefault(x => x.OutlookSourceKey == item.OutlookSourceKey) != null) {
-                    this.changeItems.Remove(item);
+                    this.changeItems.RemoveAll(x => x.OutlookSourceKey == item.OutlookSourceKey);
                 }
 
                 if (!this.newItems.Any(x => x.OutlookSourceKey == item.OutlookSourceKey) &&
@@ -64,11 +64,11 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
             }
             public void AddToDeletedItems(IAnalysisItem item) {
                 if (this.changeItems.FirstOrDefault(x => x.OutlookSourceKey == item.OutlookSourceKey) != null) {
-                    this.changeItems.Remove(item);
+                    this.changeItems.RemoveAll(x => x.OutlookSourceKey == item.OutlookSourceKey);
                 }
 
                 if (this.newItems.FirstOrDefault(x => x.OutlookSourceKey == item.OutlookSourceKey) != null) {
-                    this.newItems.Remove(item);
+                    this.newItems.RemoveAll(x => x.OutlookSourceKey == item.OutlookSourceKey);
                 }
 
                 if (!this.deletedItems.Any(x => x.OutlookSourceKey == item.OutlookSourceKey)) {
