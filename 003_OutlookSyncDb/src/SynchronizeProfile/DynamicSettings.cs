@@ -602,6 +602,8 @@ namespace OutlookSyncDb.SynchronizeProfile
             {
                 foreach (string profilePath in Directory.GetFiles(Profile.ProfileFolder, string.Format("*{0}", ".SyncProfile")))
                 {
+                    try
+                    {
                     Profile profile = Profile.LoadProfileFromPath(profilePath, false, false);
 
                     bool deleteDatabase = false;
@@ -680,6 +682,11 @@ namespace OutlookSyncDb.SynchronizeProfile
                         profile.DynamicProfileSettings.DatabaseProvider = "System.Data.SQLite";
 
                         profile.SaveToFile(false, false);
+                    }
+                    }
+                    catch (Exception exception)
+                    {
+                        LogWriter.Write(Resources.ErrorConvertManagedStateDatabase, exception, EventIdType.ErrorMigrateMgrDynDb);
                     }
                 }
             }
