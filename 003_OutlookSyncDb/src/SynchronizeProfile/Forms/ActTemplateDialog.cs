@@ -132,6 +132,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 contactComboBoxEdit.Properties.Items.Clear();
                 taskTypeComboBoxEdit.Properties.Items.Clear();
                 filterTypesCheckedListBoxControl.Items.Clear();
+                historyFilterCheckedListBoxControl.Items.Clear();
                 contactGroupFilterGroupComboBoxEdit.Properties.Items.Clear();
                 try
                 {
