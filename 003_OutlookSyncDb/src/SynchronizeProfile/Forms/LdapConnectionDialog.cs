@@ -179,8 +179,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
                 Cursor.Current = oldCursor;
 
-                var previewDialog = new PreviewDataGridDialog(dataTable);
-                previewDialog.ShowDialog();
+                using (var previewDialog = new PreviewDataGridDialog(dataTable))
+                {
+                    previewDialog.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
@@ -217,9 +219,11 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
         private void groupNameTransformerPropertiesButtonEdit_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            var dialog = new PickTransformerDialog(this.ldapConnectionProperties.ContactGroupProperties.GroupNameTransformerProperties, this.profile);
-            dialog.ShowDialog();
-            this.ldapConnectionProperties.ContactGroupProperties.GroupNameTransformerProperties = dialog.SelectedTransfomerProperties;
+            using (var dialog = new PickTransformerDialog(this.ldapConnectionProperties.ContactGroupProperties.GroupNameTransformerProperties, this.profile))
+            {
+                dialog.ShowDialog();
+                this.ldapConnectionProperties.ContactGroupProperties.GroupNameTransformerProperties = dialog.SelectedTransfomerProperties;
+            }
 
             // PropertyGrid aktualisieren.
             dbLdapConnectionPropertyGridControl.RefreshAllProperties();
