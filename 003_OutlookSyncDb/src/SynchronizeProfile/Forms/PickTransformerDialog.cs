@@ -109,6 +109,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                         //hack: only retrieve fields when object != null
                         transformerPropertyGridControl.SelectedObject = new object();
                         transformerPropertyGridControl.Rows.Clear();
+                        setVisibility();
                     }
                 }
                 finally
@@ -168,7 +169,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
         private void pickTransformerButtonEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            PickTransformerDialog _transformerForm = new PickTransformerDialog(((CascadeTransformerParameterItem)transformerGridView.GetFocusedRow()).TransformerProperties, profile);
+            using PickTransformerDialog _transformerForm = new PickTransformerDialog(((CascadeTransformerParameterItem)transformerGridView.GetFocusedRow()).TransformerProperties, profile);
             _transformerForm.ShowDialog();
 
             ((CascadeTransformerParameterItem)transformerGridView.GetFocusedRow()).TransformerProperties = _transformerForm.SelectedTransfomerProperties;
@@ -185,7 +186,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             var getItemsRequestProperties = ((WebServiceLookupTableParameter)SelectedTransfomerProperties.Parameter).GetItemsRequestProperties;
             getItemsRequestProperties.Profile = profile;
-            var _getItemsWebServiceUserForm = new GetItemsPropertiesDialog(getItemsRequestProperties, WebRequestType.LookupRequest, ((WebServiceLookupTableParameter)SelectedTransfomerProperties.Parameter));
+            using var _getItemsWebServiceUserForm = new GetItemsPropertiesDialog(getItemsRequestProperties, WebRequestType.LookupRequest, ((WebServiceLookupTableParameter)SelectedTransfomerProperties.Parameter));
             _getItemsWebServiceUserForm.ShowDialog();
 
         }
