@@ -586,7 +586,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
             // 
             this.webServiceUpdatePropertyGridControl.AutoGenerateRows = false;
             resources.ApplyResources(this.webServiceUpdatePropertyGridControl, "webServiceUpdatePropertyGridControl");
-            this.webServiceUpdatePropertyGridControl.Cursor = System.Windows.Forms.Cursors.SizeNS;
+            this.webServiceUpdatePropertyGridControl.Cursor = System.Windows.Forms.Cursors.Default;
             this.webServiceUpdatePropertyGridControl.Name = "webServiceUpdatePropertyGridControl";
             this.webServiceUpdatePropertyGridControl.OptionsBehavior.PropertySort = DevExpress.XtraVerticalGrid.PropertySort.NoSort;
             this.webServiceUpdatePropertyGridControl.OptionsView.AllowReadOnlyRowAppearance = DevExpress.Utils.DefaultBoolean.True;
