@@ -110,15 +110,17 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 if( !string.IsNullOrEmpty( EditProfile.Table.FilterTextResolved ) )
                 {
                     var factory = DbProviderFactories.GetFactory( EditProfile.DbConnection.DbProviderResolved );
-                    var conn = factory.CreateConnection();
-                    conn.ConnectionString = EditProfile.DbConnection.ConnectionStringDecryptedResolved;
-                    var cmd = conn.CreateCommand();
-                    if( Provider.SupportsCommandTimeout( EditProfile.DbConnection.DbProviderResolved ) )
-                        cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
-                    cmd.CommandText = $"Select Count(*) From {SqlCmdTextBuilder.GetTableName( this.EditProfile )} Where {EditProfile.Table.FilterTextResolved}";
-                    conn.Open();
-                    XtraMessageBox.Show( string.Format( Resources.FilterCountHint, cmd.ExecuteScalar() ), Resources.MsgBoxHint, MessageBoxButtons.OK, MessageBoxIcon.Information );
-                    conn.Close();
+                    using( var conn = factory.CreateConnection() )
+                    {
+                        conn.ConnectionString = EditProfile.DbConnection.ConnectionStringDecryptedResolved;
+                        var cmd = conn.CreateCommand();
+                        if( Provider.SupportsCommandTimeout( EditProfile.DbConnection.DbProviderResolved ) )
+                            cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
+                        cmd.CommandText = $"Select Count(*) From {SqlCmdTextBuilder.GetTableName( this.EditProfile )} Where {EditProfile.Table.FilterTextResolved}";
+                        conn.Open();
+                        XtraMessageBox.Show( string.Format( Resources.FilterCountHint, cmd.ExecuteScalar() ), Resources.MsgBoxHint, MessageBoxButtons.OK, MessageBoxIcon.Information );
+                        conn.Close();
+                    }
                 }
                 else
                 {
@@ -264,7 +266,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     this.EditProfile.PkProperties.PrimaryKeyField = pkFields[0];
                     if( dataTable.PrimaryKey[0].AutoIncrement )
                     {
-                        var tmpFields = ( (List<DbFieldProperties>)tableFieldsBindingSource.DataSource ).Where( f => dataTable.Columns[f.Name].MaxLength >= 8 && !dataTable.Columns[f.Name].ReadOnly && dataTable.Columns[f.Name].DataType.FullName == "System.String" ).ToList();
+                        var tmpFields = ( (List<DbFieldProperties>)tableFieldsBindingSource.DataSource ).Where( f => !string.IsNullOrEmpty( f.Name ) && dataTable.Columns.Contains( f.Name ) && dataTable.Columns[f.Name].MaxLength >= 8 && !dataTable.Columns[f.Name].ReadOnly && dataTable.Columns[f.Name].DataType.FullName == "System.String" ).ToList();
                         if( tmpFields.Count > 0 )
                         {
                             this.EditProfile.PkProperties.TempKeyField = tmpFields[0];
