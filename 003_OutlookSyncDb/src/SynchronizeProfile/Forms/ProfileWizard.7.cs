@@ -134,8 +134,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
         connString = EditProfile.DynamicProfileSettings.MgtDynDataConnectionString;
         type = DynamicControlTableType.ManagedSqlite;
       }
-      DynDataDbContext context = new DynDataDbContext(connString);
-      context.Database.EnsureCreated();
+      using (DynDataDbContext context = new DynDataDbContext(connString)) {
+        context.Database.EnsureCreated();
+      }
       EditProfile.DynamicProfileSettings.Type = DynamicProfileType.Parent;
       EditProfile.DynamicProfileSettings.ControlTableType = type;
       EditProfile.DynamicProfileSettings.ConnectionString = connString;
@@ -294,8 +295,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
 
         // Show ExampleMessageBox with Exampleinputs.
 
-        var dialog = new RequestExampleDialog(queryStringText, headersString, bodyString);
-        dialog.ShowDialog();
+        using (var dialog = new RequestExampleDialog(queryStringText, headersString, bodyString)) {
+          dialog.ShowDialog();
+        }
       }
       catch (Exception ex) {
         XtraMessageBox.Show(ex.Message, Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -520,7 +522,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
         response = service.GetUserSettings(emailAddress, settings);
 
         if (response.ErrorCode == AutodiscoverErrorCode.RedirectAddress) {
-          forcedRedirect = new Uri(response.RedirectTarget);
+          emailAddress = response.RedirectTarget;
+          forcedRedirect = null;
         }
         else if (response.ErrorCode == AutodiscoverErrorCode.RedirectUrl) {
           forcedRedirect = new Uri(response.RedirectTarget);
