@@ -40,6 +40,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
                 var reader = new DbSharePointReader(EditProfile.DbSharePoint);
 
+                dbSharePointListTitleComboBox.Items.Clear();
                 dbSharePointListTitleComboBox.Items.AddRange(reader.GetListTitles());
 
                 XtraMessageBox.Show(Properties.Resources.ListsRead, Properties.Resources.MsgBoxComplete, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -75,8 +76,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 this.Cursor = cursor;
             }
 
-            PreviewDataGridDialog dlg = new PreviewDataGridDialog(table);
-            dlg.ShowDialog();
+            using (PreviewDataGridDialog dlg = new PreviewDataGridDialog(table))
+            {
+                dlg.ShowDialog();
+            }
         }
         private void LoadSharePointFieldsButton_Click(object sender, EventArgs e)
         {
@@ -183,7 +186,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                             }
                             else
                             {
-                                toDelete.AddRange(idsFromGroup.Where(x => x != idsFromGroup.Max()));
+                                var newestId = idsFromGroup.OrderBy(x => x.Length).ThenBy(x => x, StringComparer.Ordinal).Last();
+                                toDelete.AddRange(idsFromGroup.Where(x => x != newestId));
                             }
                         }
 
