@@ -96,9 +96,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
           }
           this.selectLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
           // Deaktivieren wenn entsprechende Standard-Prozedur aktiviert
-          insertLayoutControlGroup.Enabled = profile.SyncProperties.HasDynSuppressProperties || !profile.SyncProperties.SuppressInsertToDbResolved;
+          insertLayoutControlGroup.Enabled = !profile.SyncProperties.MicrosoftCrmAdditionalUpdateSynchronization && (profile.SyncProperties.HasDynSuppressProperties || !profile.SyncProperties.SuppressInsertToDbResolved);
           updateLayoutControlGroup.Enabled = profile.SyncProperties.HasDynSuppressProperties || !profile.SyncProperties.SuppressUpdateToDbResolved;
-          deleteLayoutControlGroup.Enabled = profile.SyncProperties.HasDynSuppressProperties || !profile.SyncProperties.SuppressDeleteToDbResolved;
+          deleteLayoutControlGroup.Enabled = !profile.SyncProperties.MicrosoftCrmAdditionalUpdateSynchronization && (profile.SyncProperties.HasDynSuppressProperties || !profile.SyncProperties.SuppressDeleteToDbResolved);
           // Namen aller Datenfelder ermitteln. Dabei PK-Feld als letztes hinzufügen
           this.allInsertParameters = profile.StdFieldRelations
             .Where(x => x.HasDbField() && (x.ToDbBehaviour == TransmissionBehaviour.Always || x.ToDbBehaviour == TransmissionBehaviour.OnlyNew))
@@ -470,7 +470,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
     /// <returns></returns>
     string getTableFromSelectCmd()
     {
-      string pattern4 = string.Format("(?<=FROM\\s+)(\\w+|{0}.+{1})", Regex.Escape(profile.DbConnection.ActualQuotePrefix),  Regex.Escape(profile.DbConnection.ActualQuoteSuffix));
+      string pattern4 = string.Format("(?<=FROM\\s+)(\\w+|{0}.+?{1}(?:\\.{0}.+?{1})*)", Regex.Escape(profile.DbConnection.ActualQuotePrefix),  Regex.Escape(profile.DbConnection.ActualQuoteSuffix));
       Match m = Regex.Match(profile.Table.UserdefinedSelectCommand, pattern4, RegexOptions.Multiline | RegexOptions.IgnoreCase);
       if (m.Success)
         return m.Value;
@@ -618,9 +618,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
     {
       try
       {
-        // Prüfen, ob FindReplaceForm bereits existiert. Andernfalls neu erstellen         
-        if (findReplaceForm == null)
-          findReplaceForm = new FindReplaceForm(this.getFocusedEditor(), findReplaceOptions);
+        // Vorhandenes FindReplaceForm schließen und für den aktiven Editor neu erstellen
+        if (findReplaceForm != null)
+          findReplaceForm.Close();
+        findReplaceForm = new FindReplaceForm(this.getFocusedEditor(), findReplaceOptions);
         findReplaceForm.Owner = this;
         if (findReplaceForm.Visible)
           findReplaceForm.Activate();
