@@ -127,7 +127,8 @@ namespace OutlookSyncDb.SynchronizeProfile
 
 
             var toNewlyCreateProfiles2 = childProfileKeysInControlTable.Where(y => !currentChildProfiles.Any(x => x.DynamicProfileSettings.KeyValue == y.Key
-            && y.DataSourceKey == x.DynamicProfileSettings.MultiDataSourceItemKey)).ToArray();
+            && y.DataSourceKey == x.DynamicProfileSettings.MultiDataSourceItemKey
+            && (x.DynamicProfileSettings.OutlookFolderId ?? string.Empty) == (y.OutlookFolderId ?? string.Empty))).ToArray();
 
             var toActivateProfiles = currentChildProfiles.Where(x => childProfileKeysInControlTable.Any(y => y.Key == x.DynamicProfileSettings.KeyValue 
                 && y.DataSourceKey == x.DynamicProfileSettings.MultiDataSourceItemKey && x.DynamicProfileSettings.OutlookFolderId == y.OutlookFolderId)
@@ -324,7 +325,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         {
             var filterMatch = Regex.Match(lastFilterText, $"(?<={filterName}: ).*");
 
-            return filterMatch.Success && DateTime.TryParse(filterMatch.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime parsedDate) && compareDate.Date != parsedDate.Date;
+            return filterMatch.Success && DateTime.TryParseExact(filterMatch.Value.Trim(), "yy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime parsedDate) && compareDate.Date != parsedDate.Date;
         }
 
         private bool isFilterSettingChanged(string filterName, string lastFilterText, object compareValue, object initalCompareValue)
