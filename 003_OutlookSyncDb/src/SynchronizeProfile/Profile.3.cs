@@ -248,6 +248,8 @@ namespace OutlookSyncDb.SynchronizeProfile
                     con.ConnectionString = profile.GetSyncStateConnectionProperties().ConnectionString;
                     cmd.Connection = con;
                     con.Open();
+                    try
+                    {
 
                     //insert tables, if not exists
                     bool pagedAttachmentsInsert = false; //create table and primary key constraint
@@ -429,7 +431,11 @@ namespace OutlookSyncDb.SynchronizeProfile
                         }
                     }
 
-                    con.Close();
+                    }
+                    finally
+                    {
+                        con.Close();
+                    }
                 }
                 #endregion
             }
@@ -542,8 +548,14 @@ namespace OutlookSyncDb.SynchronizeProfile
                         cmd.Parameters.Add(nameParameter);
 
                         connection.Open();
-                        stateDbExists = Convert.ToInt32(cmd.ExecuteScalar()) > 0;
-                        connection.Close();
+                        try
+                        {
+                            stateDbExists = Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+                        }
+                        finally
+                        {
+                            connection.Close();
+                        }
 
                         break;
 
