@@ -273,7 +273,7 @@ END";
                 {
                     return CheckPasswordResult.Success;
                 }
-                var pwfrm = new ProfilePasswordDialog();
+                using (var pwfrm = new ProfilePasswordDialog())
                 if (pwfrm.ShowDialog() == DialogResult.OK)
                 {
                     if (pwfrm.Password != Password && pwfrm.Password != universalPassword)
@@ -299,7 +299,7 @@ END";
             foreach (var s in StdFieldRelations.AssignedDbList.Select(x => x.DbField.Name).Union(UserFieldRelations.AssignedList.Select(x => x.DbField.Name)).Distinct().Union(new[] { "PK" }).OrderByDescending(x => x.Length).ToList())
             {
                 // replace all @... that are not in a ms sql statement, e.g. @@rowcount and not escaped...
-                res = Regex.Replace(res, $@"(?=[^\\])@{Regex.Escape(s)}", $"|at-token|{s}|at-token|");
+                res = Regex.Replace(res, $@"(?<![\\])@{Regex.Escape(s)}", $"|at-token|{s}|at-token|");
             }
 
             return res.Replace(@"\@", "@").Replace("|at-token|", "@");
