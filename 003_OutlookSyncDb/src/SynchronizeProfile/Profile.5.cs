@@ -123,8 +123,11 @@ namespace OutlookSyncDb.SynchronizeProfile
         public static Profile GetProfileFromAssemblyResource(string resourceName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(Profile));
-            Stream xmlReader = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-            var profile = (Profile)serializer.Deserialize(xmlReader);
+            Profile profile;
+            using (Stream xmlReader = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
+            {
+                profile = (Profile)serializer.Deserialize(xmlReader);
+            }
             profile.SetDefaultSyncStateDbSettings();
             return profile;
         }
@@ -439,7 +442,7 @@ namespace OutlookSyncDb.SynchronizeProfile
             var patternMatch = Regex.Match(result, @"(?<=\#md5Hex\().+?(?=\)\#)", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
             if (patternMatch.Success)
             {
-                result = Regex.Replace(result, @"\#md5Hex\(.+?\)\#", SecurityHelper.GetMD5Hash(patternMatch.Value, false), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+                result = Regex.Replace(result, @"\#md5Hex\((.+?)\)\#", m => SecurityHelper.GetMD5Hash(m.Groups[1].Value, false), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
             }
 
             return result;
