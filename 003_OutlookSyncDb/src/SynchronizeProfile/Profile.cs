@@ -86,7 +86,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                 {
                     using (var db = new SyncStateDataContext(linkedContactProfile.GetSyncStateConnectionProperties()))
                     {
-                        var item = db.SyncItems.Where(x => x.ProfileId == Profile.Uid && x.DbItemPrimaryKey == getAssignedValue(linkId, linkedContactProfile, SearchKind.FromLinkIdToPk));
+                        var item = db.SyncItems.Where(x => x.ProfileId == linkedContactProfile.Uid && x.DbItemPrimaryKey == getAssignedValue(linkId, linkedContactProfile, SearchKind.FromLinkIdToPk));
                         if (item.Count() >= 1) return item.Select(x => new ContactLinkAnalysisItem 
                         {
                             LinkedContactProfile = linkedContactProfile,
