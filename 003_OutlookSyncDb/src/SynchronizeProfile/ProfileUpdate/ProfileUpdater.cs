@@ -23,12 +23,13 @@ namespace OutlookSyncDb.SynchronizeProfile.ProfileUpdate
             using (ZipArchive archive = ZipFile.OpenRead(configFilePath))
             {
                 // Laden der Config.xml
-                Stream configStream = archive.Entries.FirstOrDefault(x => x.Name == "Config.xml").Open();
-                var config = Serializer.Load<ProfileUpdaterConfig>(configStream);
+                ProfileUpdaterConfig config;
+                using (Stream configStream = archive.Entries.FirstOrDefault(x => x.Name == "Config.xml").Open())
+                    config = Serializer.Load<ProfileUpdaterConfig>(configStream);
 
                 // neues Profil laden
-                Stream profileStream = archive.Entries.FirstOrDefault(x => x.Name == config.ProfileFileName).Open();
-                newProfileDoc.Load(profileStream);
+                using (Stream profileStream = archive.Entries.FirstOrDefault(x => x.Name == config.ProfileFileName).Open())
+                    newProfileDoc.Load(profileStream);
                 var version = newProfileDoc.SelectSingleNode("Profile/Version").InnerText;
                 if (version != string.Format("{0}", 98))
                 {
