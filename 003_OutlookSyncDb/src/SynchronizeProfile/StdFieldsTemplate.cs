@@ -41,10 +41,12 @@ namespace OutlookSyncDb.SynchronizeProfile
             // OutlookSyncDb.Templates.CrmStdFieldsTemplate.xml. Manifest resource names are
             // case-sensitive, and an unknown prefix makes GetManifestResourceStream return null,
             // which the following Deserialize call rejects with an exception.
-            Stream xmlFileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(String.Format("OutlookSyncDb.Templates.{0}StdFieldsTemplate.xml", templatePrefix));
-            // A list whose element is absent from the XML stays null, since neither a constructor
-            // nor an initializer creates the lists.
-            return (StdFieldsTemplate)xmlSerializer.Deserialize(xmlFileStream);
+            using (Stream xmlFileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(String.Format("OutlookSyncDb.Templates.{0}StdFieldsTemplate.xml", templatePrefix)))
+            {
+                // A list whose element is absent from the XML stays null, since neither a constructor
+                // nor an initializer creates the lists.
+                return (StdFieldsTemplate)xmlSerializer.Deserialize(xmlFileStream);
+            }
         }
 
         /// <summary>
