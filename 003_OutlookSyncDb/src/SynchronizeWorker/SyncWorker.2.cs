@@ -444,7 +444,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 			if (ausnahmeId == null)
 			{
 				var cmdGetAusnahme = this.getDbCommand();
-				cmdGetAusnahme.CommandText = $"INSERT INTO ts_ausnahme (regelID, timestamp, maID) VALUES ((SELECT id FROM ts_regel WHERE linkID = {masterId}), (SELECT timestamp FROM ts_kalkulation WHERE ausfuehrungID = {index - 1} AND regelID = (SELECT id FROM ts_regel WHERE linkID = {masterId})), (SELECT mitarbeiterID from Leistungen WHERE id = {masterId})); SELECT LAST_INSERT_ID();";
+				cmdGetAusnahme.CommandText = $"INSERT INTO ts_ausnahme (regelID, timestamp, maID) VALUES ((SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId}), (SELECT timestamp FROM ts_kalkulation WHERE ausfuehrungID = {index - 1} AND regelID = (SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId})), (SELECT mitarbeiterID from Leistungen WHERE id = {masterId})); SELECT LAST_INSERT_ID();";
 				ausnahmeId = cmdGetAusnahme.ExecuteScalar();
 			}
 
@@ -484,7 +484,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 		private object getAusnahmeId(int masterId, int index)
 		{
 			var cmdAusnahmeId = getDbCommand();
-			cmdAusnahmeId.CommandText = $"SELECT id FROM ts_ausnahme WHERE timestamp = (SELECT timestamp FROM ts_kalkulation WHERE ausfuehrungID = {index - 1} AND regelID = (SELECT id FROM ts_regel WHERE linkID = {masterId}))";
+			cmdAusnahmeId.CommandText = $"SELECT id FROM ts_ausnahme WHERE timestamp = (SELECT timestamp FROM ts_kalkulation WHERE ausfuehrungID = {index - 1} AND regelID = (SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId}))";
 			return cmdAusnahmeId.ExecuteScalar();
 		}
 
@@ -499,7 +499,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
 				var cmdDeleteAusnahme = getDbCommand();
 				cmdDeleteAusnahme.CommandText = $"DELETE FROM ts_ausnahme WHERE id = {ausnahmeId}";
-				cmdDeleteAusnahme.ExecuteNonQuery();
+				if (ausnahmeId != null) cmdDeleteAusnahme.ExecuteNonQuery();
 
 				if (pkStringValue.Contains("-"))
 				{
@@ -508,7 +508,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
 				var cmdDeleteVerknuepfung = getDbCommand();
 				cmdDeleteVerknuepfung.CommandText = $"DELETE FROM ts_verknuepfung WHERE ausnahmeID = {ausnahmeId}";
-				cmdDeleteVerknuepfung.ExecuteNonQuery();
+				if (ausnahmeId != null) cmdDeleteVerknuepfung.ExecuteNonQuery();
 			}
 
 			return false;
