@@ -237,7 +237,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 					break;
 				default:
 					message = Properties.Resources.WarningDefault;
-					return;
+					break;
 			}
 
 			MessageType msgType = MessageType.Success;
