@@ -58,6 +58,8 @@ namespace OutlookSyncDb.SynchronizeWorker
                 }
             }
 
+            try
+            {
             for (int i = 0; i < deleteCount; i++)
             {
                 IAnalysisItem deleteItem = this.analyser.DeletionsForDbList[i];
@@ -125,6 +127,11 @@ namespace OutlookSyncDb.SynchronizeWorker
                 if (this.Cancelled)
                     break;
             }
+            }
+            finally
+            {
+                cmd?.Dispose();
+            }
         }
 
         void saveNewOccurrencesToDb()
@@ -144,6 +151,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                 if (master == null)
                 {
+                    processOccurrenceIndex++;
                     OnProgressChanged(new StateChangedEventArgs(
                             String.Format(Resources.SkipOccurrenceAddNoMaster, newModifiedOccurrences.Key),
                             processOccurrenceIndex,
@@ -212,7 +220,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             {
                                 ErrorItem errorItem = new ErrorItem
                                 {
-                                    OutlookSourceKey = master.OutlookChangeKey,
+                                    OutlookSourceKey = master.OutlookSourceKey,
                                     RecurrenceIndex = newModifiedOccurrence.RecurrenceIndex,
                                     RecurrenceMasterId = newModifiedOccurrence.MasterId
                                 };
@@ -238,7 +246,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                         {
                             ErrorItem errorItem = new ErrorItem
                             {
-                                OutlookSourceKey = master.OutlookChangeKey,
+                                OutlookSourceKey = master.OutlookSourceKey,
                                 RecurrenceIndex = newModifiedOccurrence.RecurrenceIndex,
                                 RecurrenceMasterId = newModifiedOccurrence.MasterId
                             };
@@ -248,7 +256,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                 }
                 catch (Exception e)
                 {
-                    ErrorItem errorItem = new ErrorItem { OutlookSourceKey = master.OutlookChangeKey, RecurrenceMasterId = master.RecurrenceMasterId };
+                    ErrorItem errorItem = new ErrorItem { OutlookSourceKey = master.OutlookSourceKey, RecurrenceMasterId = master.RecurrenceMasterId };
                     logErrorWarning(e, processOccurrenceIndex, processOccurrenceCount, errorItem, LogWarningType.InsertOccurrenceToDb3);
                 }
 
@@ -321,7 +329,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                                     String.Format(
                                                             Resources.SyncErrorPrimaryKeyError,
                                                             dv.Count,
-                                                            this.analyser.ChangesForDbList[processOccurrenceIndex].DbItemPrimaryKey)),
+                                                            changedModifiedOccurrence.DbItemPrimaryKey)),
                                             processOccurrenceIndex + 1,
                                             processOccurrenceCount,
                                             MessageType.Warning);
@@ -534,7 +542,18 @@ namespace OutlookSyncDb.SynchronizeWorker
             paramPK = this.dbProvider.CreateParameter();
             paramPK.ParameterName = this.cmdTextBuilder.PkParameterName;
             cmd.Parameters.Add(paramPK);
+            //Wenn in Befehlstext mehr als ein Parameter ist
+            for (int paramCount = 1; paramCount < this.cmdTextBuilder.UserdefinedDeleteSqlCommandPkCount; paramCount++)
+            {
+                DbParameter param = this.dbProvider.CreateParameter();
+                param.DbType = paramPK.DbType;
+                param.Value = paramPK.Value;
+                param.ParameterName = $"{paramPK.ParameterName}{paramCount}";
+                cmd.Parameters.Add(param);
+            }
 
+            try
+            {
             for (int i = 0; i < deleteCount; i++)
             {
                 IOccurrenceItem deleteItem = this.analyser.DeletedOccurrencesForDb[i];
@@ -546,7 +565,10 @@ namespace OutlookSyncDb.SynchronizeWorker
                 {
                     object dbItemPkValue = getPrimaryKeyValue(dbItemKey);
 
-                    paramPK.Value = dbItemPkValue;
+                    foreach (DbParameter param in cmd.Parameters)
+                    {
+                        param.Value = dbItemPkValue;
+                    }
                     bool execute = true;
                     if (profile.EwsFolder.JalnorelRecurrencesUpdate)
                     {
@@ -583,6 +605,11 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                 if (this.Cancelled)
                     break;
+            }
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
 
