@@ -245,18 +245,20 @@ namespace OutlookSyncDb.SynchronizeWorker {
               bool? outlookItemIsRead = outlookItem.IsRead;
 
               // Mal sehen, was alles in der Exception über Fehler berichtet (undokumentierte Werte, Konvertierungsfehler, def. Fehler des Exchange-Servers)
+              bool saved = true;
               try {
                 outlookItem.Save();
               }
               catch (Exception exc) {
                 Log.ErrorItem errorItem = new Log.ErrorItem { DbItemPrimaryKey = newForOutlook.DbItemPrimaryKey };
                 logErrorWarning(exc, i + 1, itemCount, errorItem, LogWarningType.SaveNewItemsToOutlook1);
+                saved = false;
               }
 
               // Jetzt speziell bei EWS-Connector: Es können bei einem Mail bestimmte Eigenschaften (z.B. IsRead) gar nicht
               // gespeichert werden, solange es nicht gesendet wurde. Wird das Mail jetzt sofort gesendet, so setzt es beim nächsten Sync möglicher-
               // weise keine Änderungen.
-              if (!(outlookItem.BaseItem is EwsItem ewsEmail) || ewsEmail.IsNotSaved == false) {
+              if (outlookItem.BaseItem is EwsItem ewsEmail ? ewsEmail.IsNotSaved == false : saved) {
                 string compareConvertedMessageClass = outlookItem.ConvertedEMailMessageClass;
 
                 int mailHashCode = analyser.GetMailHashCode(outlookItem, false);
@@ -295,7 +297,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
       try {
 
         if (!string.IsNullOrEmpty(profile.DbConnection.UniqueIdSqlCmdResolved)) {
-          DbCommand dbCommand = dbConn.CreateCommand();
+          using (DbCommand dbCommand = dbConn.CreateCommand()) {
           if (Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved)) {
             dbCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
           }
@@ -306,6 +308,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                                   .Replace("@UniqueId@", escapeSqlText(sourceKey));
 
           dbCommand.ExecuteNonQuery();
+          }
         }
       }
       catch (Exception exc) {
@@ -350,7 +353,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
             if (!theAppointment.TryGetProperty(skypeTeamsMeetingUrl, out string skypeUrl)) {
               skypeUrl = string.Empty;
             }
-            DbCommand dbCommand = dbConn.CreateCommand();
+            using (DbCommand dbCommand = dbConn.CreateCommand()) {
             if (Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved)) {
               dbCommand.CommandTimeout = AppSettings.Default.DbCommandTimeout;
             }
@@ -370,6 +373,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
                                     .Replace("@SkypeTeamsMeetingUrl@", escapeSqlText(skypeUrl ?? ""));
 
             dbCommand.ExecuteNonQuery();
+            }
           }
         }
       }
@@ -508,7 +512,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
               }
               catch (Exception exc) {
                 Log.ErrorItem errorItem = new Log.ErrorItem { OutlookSourceKey = syncItemMaster.OutlookSourceKey, RecurrenceMasterId = syncItemMaster.RecurrenceMasterId, RecurrenceIndex = newOccurrence.RecurrenceIndex };
-                logErrorWarning(exc, itemCount + 1, groupCount, errorItem, LogWarningType.SaveNewOrChangedOccurrencesToOutlook1);
+                logErrorWarning(exc, itemCount, groupCount, errorItem, LogWarningType.SaveNewOrChangedOccurrencesToOutlook1);
               }
               if (Cancelled) {
                 return;
@@ -517,7 +521,7 @@ namespace OutlookSyncDb.SynchronizeWorker {
           }
           catch (Exception exc) {
             Log.ErrorItem errorItem = new Log.ErrorItem { OutlookSourceKey = syncItemMaster.OutlookSourceKey, RecurrenceMasterId = syncItemMaster.RecurrenceMasterId };
-            logErrorWarning(exc, itemCount + 1, groupCount, errorItem, LogWarningType.SaveNewOrChangedOccurrencesToOutlook2);
+            logErrorWarning(exc, itemCount, groupCount, errorItem, LogWarningType.SaveNewOrChangedOccurrencesToOutlook2);
           }
         }
       }
