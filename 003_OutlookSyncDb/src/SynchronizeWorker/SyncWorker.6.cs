@@ -67,7 +67,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             updateSyncStateDeletedOccurrence(deletedOccurrence.Id, deletedOccurrence.DbItemPrimaryKey, deletedOccurrence.RecurrenceMasterId.Value, deletedOccurrence.RecurrenceIndex);
                             OnProgressChanged(new StateChangedEventArgs(string.Format(Properties.Resources.SyncStateChangeOutlookItems, progress, progressCount), progress, progressCount));
                         }
-                        catch (ServiceResponseException ex)
+                        catch (ServiceResponseException ex) when (ex.ErrorCode == ServiceError.ErrorCalendarOccurrenceIsDeletedFromRecurrence)
                         {
                             if (ex.ErrorCode == ServiceError.ErrorCalendarOccurrenceIsDeletedFromRecurrence)
                             {
@@ -85,7 +85,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 RecurrenceIndex = deletedOccurrence.RecurrenceIndex
                             };
 
-                            logErrorWarning(ex, progress + 1, progressCount, errorItem, LogWarningType.DeleteOccurrencesToOutlook1);
+                            logErrorWarning(ex, progress, progressCount, errorItem, LogWarningType.DeleteOccurrencesToOutlook1);
                         }
                     }
                 }
@@ -97,7 +97,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                         RecurrenceMasterId = syncItem.RecurrenceMasterId,
                     };
 
-                    logErrorWarning(ex, progress + 1, progressCount, errorItem, LogWarningType.DeleteOccurrencesToOutlook2);
+                    logErrorWarning(ex, progress, progressCount, errorItem, LogWarningType.DeleteOccurrencesToOutlook2);
                 }
                 if (Cancelled)
                 {
@@ -282,6 +282,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 modifiedGroups.Add(target);
                             }
 
+                            listToDelete.Remove(target);
                             target.Members.Add(new Microsoft.Exchange.WebServices.Data.GroupMember(itemToAdd.Name, itemToAdd.Email));
                         }
 
