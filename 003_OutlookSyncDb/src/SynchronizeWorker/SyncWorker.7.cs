@@ -25,6 +25,7 @@ namespace OutlookSyncDb.SynchronizeWorker
         private bool runContactGroupRdoSync()
         {
             bool r = false;
+            RdoConnector connector = null;
             try
             {
                 
@@ -37,7 +38,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                     
                     //RDOSession Initialisieren
                     var oConn = profile.OutlookConnection;
-                    var connector = new RdoConnector(profile);
+                    connector = new RdoConnector(profile);
                     var folder = connector.GetFolder();
 
                     OnProgressChanged(new StateChangedEventArgs(Resources.ReadContactGroupsFromDb, 1,50));
@@ -166,6 +167,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             {
                                 updateGroups.Add(outlookGroup);
                             }
+                            deleteParentGroups.Remove(outlookGroup);
                              outlookGroup.AddMemberEx(item.Name, item.Email, "SMTP");
 
 
@@ -191,9 +193,6 @@ namespace OutlookSyncDb.SynchronizeWorker
 
 
 
-                    connector.Logoff();
-
-                    RdoConnector.CleanReferences();
                 }
                 r = true;
             }
@@ -202,6 +201,15 @@ namespace OutlookSyncDb.SynchronizeWorker
                 OnProgressChanged(new StateChangedEventArgs(string.Format(Resources.ErrorContactGroupsSync, LogWriter.GetErrorDescription(gEx)),
                                                             1, 1, MessageType.Warning));
                 r = false;
+            }
+            finally
+            {
+                if (connector != null)
+                {
+                    connector.Logoff();
+
+                    RdoConnector.CleanReferences();
+                }
             }
             return r;
         }
