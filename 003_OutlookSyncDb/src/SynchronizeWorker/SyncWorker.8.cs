@@ -394,9 +394,17 @@ namespace OutlookSyncDb.SynchronizeWorker
                 cmd.CommandText = profile.DbConnection.AfterSyncScriptResolved;
 
                 OnProgressChanged(new StateChangedEventArgs(Resources.AfterSyncScriptDescription, 1, 1));
-                cn.Open();
-                cmd.ExecuteNonQuery();
-                cn.Close();
+                try
+                {
+                    cn.Open();
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Dispose();
+                    cn.Close();
+                    cn.Dispose();
+                }
             }
 
             if (Cancelled) return;

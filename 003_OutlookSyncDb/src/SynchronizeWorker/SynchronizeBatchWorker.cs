@@ -85,9 +85,16 @@ namespace OutlookSyncDb.SynchronizeWorker
                             .Replace("*ErrorMessage*", messageSaftyForSql)
                             .Replace("@ErrorMessage@", messageSaftyForSql
                             );
-                    conn.Open();
-                    cmd.ExecuteNonQuery();
-                    conn.Close();
+                    try
+                    {
+                        conn.Open();
+                        cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        cmd.Dispose();
+                        conn.Dispose();
+                    }
                 }
                 catch (Exception ex)
                 {
