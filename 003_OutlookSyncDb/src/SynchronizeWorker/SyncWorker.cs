@@ -372,6 +372,8 @@ namespace OutlookSyncDb.SynchronizeWorker
 			indexSelectCmd.Connection = connection;
 			DataTable dt = new DataTable();
 			da.Fill(dt);
+			da.Dispose();
+			indexSelectCmd.Dispose();
 			int[] existingIndexes = (from x in dt.AsEnumerable()
 									 select Convert.ToInt32(x[0])).ToArray<int>();
 			DbCommand deleteCmd = this.dbProvider.CreateCommand();
@@ -395,6 +397,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 			deleteCmd.Connection = connection;
 			deleteIndexParameter.Value = outlookItem.Attachments.Count<IAttachment>();
 			deleteCmd.ExecuteNonQuery();
+			deleteCmd.Dispose();
 			int i = 0;
 			string bAName = string.Empty;
 			string bAPath = string.Empty;
@@ -504,6 +507,8 @@ namespace OutlookSyncDb.SynchronizeWorker
 				}
 				i++;
 			}
+			insertCmd.Dispose();
+			updateCmd.Dispose();
 
             if (!string.IsNullOrWhiteSpace(profile.DbConnection.AfterInsertAttachmentsScriptResolved) && !string.IsNullOrEmpty(bAName))
             {
@@ -519,11 +524,12 @@ namespace OutlookSyncDb.SynchronizeWorker
                 }
                 cmd.CommandText = profile.DbConnection.AfterInsertAttachmentsScriptResolved
                     .Replace("@PK@", pkValue.ToString().Replace("'", "''"))
-                    .Replace("@FileNames@", bAName.Replace("'", "''"))
+                    .Replace("@FileNames@", bAName.Replace(@"\", @"\\").Replace("'", "''"))
                     .Replace("@Path@", directoryName.Replace(@"\", @"\\").Replace("'", "''"))
                     .Replace("@FilePaths@", bAPath.Replace("'", "''"));
                 cmd.Connection = connection;
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
             }
         }
 
