@@ -58,8 +58,10 @@ namespace OutlookSyncDb.Tasks
 
         public static void DisplayTaskPropertySheet(SynchronizeProfile.ProfileSelection selection)
         {
-            var cs = new CreateOrUpdateScheduledTaskForm(selection);
-            _ = cs.ShowDialog();
+            using (var cs = new CreateOrUpdateScheduledTaskForm(selection))
+            {
+                _ = cs.ShowDialog();
+            }
         }
 
         private readonly static string taskName = Constants.AppNameForTask + " - [{0}]";
