@@ -72,7 +72,12 @@ namespace TelteZa.Shared
             using (CryptoStream cs = new (cipherStream, rmCrypto.CreateDecryptor(), CryptoStreamMode.Read))
             {
                 byte[] plainTextBytes = new byte[Convert.ToInt32(cipherStream.Length - ivLength) + 1];
-                int decryptedCount = cs.Read(plainTextBytes, 0, plainTextBytes.Length);
+                int decryptedCount = 0;
+                int read;
+                while ((read = cs.Read(plainTextBytes, decryptedCount, plainTextBytes.Length - decryptedCount)) > 0)
+                {
+                    decryptedCount += read;
+                }
 
                 return Encoding.UTF8.GetString(plainTextBytes, 0, decryptedCount);
             }
