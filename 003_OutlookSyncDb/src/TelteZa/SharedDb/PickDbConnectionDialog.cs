@@ -215,6 +215,8 @@ namespace TelteZa.SharedDb
 
             this.providerComboBoxEdit.Properties.Items.Clear();
             this.providerComboBoxEdit.Properties.Items.AddRange(enabledproviders.OrderBy(x=> x.DisplayName).ToArray());
+            string savedQuotePrefix = this.QuotePrefix;
+            string savedQuoteSuffix = this.QuoteSuffix;
             this.providerComboBoxEdit.SelectedItem = providers.Find(delegate(ProviderName x) { return (x.InvariantName == this.DbProvider ); });
 
             switch (DbProvider)
@@ -258,6 +260,18 @@ namespace TelteZa.SharedDb
                     loadMariaDbConnstringToProperties();
                     break;
             }
+
+            if (savedQuotePrefix != null)
+            {
+                this.QuotePrefix = savedQuotePrefix;
+                this.quotePrefixTextEdit.Text = savedQuotePrefix;
+            }
+
+            if (savedQuoteSuffix != null)
+            {
+                this.QuoteSuffix = savedQuoteSuffix;
+                this.quoteSuffixTextEdit.Text = savedQuoteSuffix;
+            }
         }
 
         private void accessBrowseFileButton_Click(object sender, EventArgs e)
@@ -297,6 +311,11 @@ namespace TelteZa.SharedDb
                 defaultQuotes = true;
             }
 
+            if (ext == ".mdb" || ext == ".mde" || ext == ".accdb" || ext == ".accde")
+            {
+                this.oleDbConnStringBuilder.Remove("Extended Properties");
+            }
+
             if (ext == ".xls")
             {
                 this.oleDbConnStringBuilder.Add("Extended Properties", "Excel 8.0");
@@ -325,8 +344,10 @@ namespace TelteZa.SharedDb
 
         private void showAccessPropertiesDialog()
         {
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.oleDbConnStringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.oleDbConnStringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.accessFilenameTextBox.Text = this.oleDbConnStringBuilder.DataSource;
         }
 
@@ -434,8 +455,10 @@ namespace TelteZa.SharedDb
         {
             this.loadSqlSettingsToStringBuilder();
 
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.sqlConnStringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.sqlConnStringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.loadSqlSettingsToForm();
         }
 
@@ -528,8 +551,10 @@ namespace TelteZa.SharedDb
         {
             this.loadOracleMsSettingsToStringBuilder();
 
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.oracleMsConnStringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.oracleMsConnStringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.loadOracleMsSettingsToForm();
         }
 
@@ -537,8 +562,10 @@ namespace TelteZa.SharedDb
         {
             loadOracleSettingsToStringBuilder();
 
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(oracleConnStringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(oracleConnStringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             loadOracleSettingsToForm();
         }
 
@@ -550,8 +577,10 @@ namespace TelteZa.SharedDb
         private void showOdbcPropertiesDialog()
         {
             this.odbcConnStringBuilder.Dsn = this.odbcDsnComboBox.Text;
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.odbcConnStringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.odbcConnStringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.odbcDsnComboBox.Text = this.odbcConnStringBuilder.Dsn;
         }
 
@@ -605,15 +634,19 @@ namespace TelteZa.SharedDb
 
         private void showFbPropertiesDialog()
         {
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.fbConnStringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.fbConnStringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.firebirdPropertyGridControl.Refresh();
         }
 
         private void showMySqlPropertiesDialog()
         {
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.mySqlConnstringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.mySqlConnstringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.mySqlPropertyGridControl.Refresh();
         }
 
@@ -628,8 +661,10 @@ namespace TelteZa.SharedDb
         private void showMariaDblPropertiesDialog()
         {
             loadMariaDbPropertiesToConnstringBuilder();
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.mariaDbConnstringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.mariaDbConnstringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             loadMariaDbConnstringToProperties();
             mariaDbPropertyGridControl.Refresh();
         }
@@ -673,15 +708,19 @@ namespace TelteZa.SharedDb
         }
         private void showSqlCePropertiesDialog()
         {
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.sqlCeConnstringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.sqlCeConnstringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.sqlCeGridControl.Refresh();
         }
 
         private void showSqlitePropertiesDialog()
         {
-            DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(sqliteConnstringBuilder);
-            dlg.ShowDialog();
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(sqliteConnstringBuilder))
+            {
+                dlg.ShowDialog();
+            }
             this.sqliteDbButtonEdit.Text = this.sqliteConnstringBuilder.DataSource;
         }
 
