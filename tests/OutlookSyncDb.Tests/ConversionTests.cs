@@ -102,6 +102,7 @@ namespace OutlookSyncDb.Tests
             Assert.Equal(plain, rtfTransformer(TransformUniDirection.ToDb, true).FromOutlookToDbValue(html));
 
             // The other way, the database's plain text is written as RTF or HTML that reads back as the same text.
+            Assert.StartsWith(@"{\rtf", (string)rtfTransformer(TransformUniDirection.ToDb, false).FromDbToOutlookValue(plain));
             foreach (var toHtml in new[] { false, true })
             {
                 var formatted = rtfTransformer(TransformUniDirection.ToOutlook, toHtml).FromDbToOutlookValue(plain);

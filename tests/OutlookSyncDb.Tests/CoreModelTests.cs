@@ -159,6 +159,8 @@ namespace OutlookSyncDb.Tests
             var day = new DateTime(2024, 3, 5, 8, 6, 0);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.h_mm }, new DateTime(1, 1, 1, 8, 6, 0), 8.06);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.yyyMMdd }, day.Date, 2240305);
+            both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.yyyyMMdd }, day.Date, 20240305);
+            both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.hmmss }, new DateTime(1, 1, 1, 8, 6, 30), 80630);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.unix_timestamp_utc }, new DateTime(2024, 3, 5, 0, 0, 0, DateTimeKind.Utc), 1709596800L);
             both(TransformerIndex.FactorTransformer, new FactorParameter { Factor = 60, ReverseDirection = true }, 90m, 1.5m);
             both(TransformerIndex.FactorTransformer, new FactorParameter { Factor = 60 }, 1.5m, 90m);
@@ -290,6 +292,10 @@ namespace OutlookSyncDb.Tests
             Assert.NotEqual(hash, analyzer.GetDataRowHashCode(table.Rows.Add("1", "Smyth", "333", "a note", "5")));
             Assert.NotEqual(hash, analyzer.GetDataRowHashCode(table.Rows.Add("1", null, "333", "a note", "5")));
             Assert.NotEqual(hash, analyzer.GetDataRowHashCode(table.Rows.Add("1", "Smith", "333", "a note", "4")));
+
+            // a transformer setting that changes the value changes the hash; settings left off keep the stored hashes
+            Assert.NotEqual(new TelFixParameter { OwnCountryCode = "49" }.GetHashCodeForAnalyser(), new TelFixParameter { OwnCountryCode = "49", E164Format = true }.GetHashCodeForAnalyser());
+            Assert.Equal("CSAC1T44=False, D=Both, HWS=False, ITP=, MWNL=0, OAC=, OCC=49, OMCN=, PWIPT=False, RDCC=False, SED=-, POWW=False", new TelFixParameter { OwnCountryCode = "49" }.ToString());
         }
 
         [Fact]

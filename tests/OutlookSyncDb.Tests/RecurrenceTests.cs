@@ -33,6 +33,23 @@ namespace OutlookSyncDb.Tests
         }
 
         [Fact]
+        public void ASeriesWrittenOverAnotherTakesOnlyItsOwnValues()
+        {
+            var appointment = new Appointment(new ExchangeService()) { Start = new DateTime(2024, 7, 4, 9, 0, 0), End = new DateTime(2024, 7, 4, 10, 0, 0) };
+            RRuleConvert.SetRecurrencePatternFromRRule("FREQ=WEEKLY;BYDAY=MO,WE;COUNT=15", appointment);
+            RRuleConvert.SetRecurrencePatternFromRRule("FREQ=WEEKLY;BYDAY=TU;COUNT=15", appointment);
+            Assert.Equal("FREQ=WEEKLY;BYDAY=TU;COUNT=15", RRuleConvert.ConvertRecurrencePatternToRRule(appointment));
+
+            // a monthly series on a fixed day with an end date, through the fields of the Cxri calendar
+            var source = new Appointment(new ExchangeService()) { Start = new DateTime(2024, 7, 15, 9, 0, 0), End = new DateTime(2024, 7, 15, 10, 0, 0) };
+            source.Recurrence = new Recurrence.MonthlyPattern { StartDate = new DateTime(2024, 7, 15), Interval = 1, DayOfMonth = 15, EndDate = new DateTime(2024, 12, 31) };
+            Appointment target = new Appointment(new ExchangeService()) { Start = source.Start, End = source.End };
+            CxriRecurrenceInfo.SetRecurrencePattern(CxriRecurrenceInfo.GetCxriRecurrenceInfo(source), ref target);
+            var monthly = Assert.IsType<Recurrence.MonthlyPattern>(target.Recurrence);
+            Assert.Equal((15, new DateTime(2024, 12, 31)), (monthly.DayOfMonth, monthly.EndDate));
+        }
+
+        [Fact]
         public void OccurrencesOfWeeklyAndMonthlyRulesWithAnEnd()
         {
             var weekly = RRuleConvert.GetAppointments(new DateTime(2024, 1, 2, 10, 0, 0), "FREQ=WEEKLY;BYDAY=TU,TH;COUNT=4");
