@@ -210,6 +210,7 @@ namespace OutlookSyncDb.Tests
 
             ITransformer constant = get(TransformerIndex.ConstantStringTransformer, new ConstantStringParameter { Value = "from %Source%" });
             Assert.Equal(("from Outlook", "from Outlook"), (constant.FromOutlookToDbValue("x"), constant.FromDbToOutlookValue("y")));
+            Assert.Equal(SecurityHelper.GetMD5Hash("a", false) + "-" + SecurityHelper.GetMD5Hash("b", false), profile.GetResolvedValue("#md5Hex(a)#-#md5Hex(b)#", false));
 
             ITransformer lookup = get(TransformerIndex.LookupTableTransformer, new DbLookupTableParameter { TableNameOrSelectStatement = "Countries", KeyFieldName = "Name", ReturnFieldName = "Code" });
             Assert.Equal(("FR", "Germany"), (lookup.FromOutlookToDbValue("France"), lookup.FromDbToOutlookValue("DE")));

@@ -3,11 +3,14 @@ using System.Data;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using Microsoft.Exchange.WebServices.Autodiscover;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Ews;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeProfile;
+using OutlookSyncDb.SynchronizeProfile.Attachments;
+using OutlookSyncDb.SynchronizeProfile.Forms;
 using TelteZa.SharedDb;
 using Xunit;
 
@@ -41,6 +44,20 @@ namespace OutlookSyncDb.Tests
             catch (IOException)
             {
             }
+        }
+
+        [Fact]
+        public void AutodiscoverFollowsAnAddressRedirect()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "store"));
+            File.WriteAllLines(Path.Combine(folder, "store", "autodiscover.txt"), new[]
+            {
+                "old@example.org RedirectAddress new@example.org",
+                "old@example.org InternalEwsUrl https://old.example.org/EWS/Exchange.asmx",
+                "new@example.org InternalEwsUrl https://new.example.org/EWS/Exchange.asmx",
+            });
+            var response = ProfileWizard.GetUserSettings(new AutodiscoverService(), "old@example.org", 3, UserSettingName.InternalEwsUrl);
+            Assert.Equal("https://new.example.org/EWS/Exchange.asmx", response.Settings[UserSettingName.InternalEwsUrl]);
         }
 
         /// <summary> A profile on a default folder of an Exchange mailbox, set up as the wizard does. </summary>
@@ -119,7 +136,8 @@ namespace OutlookSyncDb.Tests
                     ("Email1Address", "grace@example.org"), ("MobileTelephoneNumber", "+1 555 0100"), ("BusinessTelephoneNumber", "+1 555 0101"),
                     ("BusinessAddressStreet", "1 Main St"), ("BusinessAddressCity", "Arlington"), ("BusinessAddressPostalCode", "22201"),
                     ("HomeAddressCity", "New York"), ("Birthday", new DateTime(1906, 12, 9)), ("Categories", "Navy;Compilers"),
-                    ("Body", "Wrote the first compiler."),
+                    ("Body", "Wrote the first compiler."), ("NickName", "Amazing Grace \U0001F600"), ("MailingAddressCity", "Arlington"),
+                    ("AssistantTelephoneNumber", "+1 555 0199"),
                 }),
                 (DefaultFolderType.Calendar, new (string, object)[]
                 {
@@ -146,6 +164,40 @@ namespace OutlookSyncDb.Tests
                     Assert.Equal((value.Field, value.Value), (value.Field, read));
                 }
             }
+        }
+
+        [Fact]
+        public void AttachmentsOfEachKindAreAddedUpToTheSizeLimit()
+        {
+            var profile = ewsProfile("Inbox", DefaultFolderType.Inbox);
+            profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb = 1;
+            profile.AttachmentSettings.NameField = "Name";
+            profile.AttachmentSettings.DataField = "Data";
+            profile.AttachmentSettings.ContentTypeField = "ContentType";
+            profile.AttachmentSettings.ConvertSignedMimeParts = true;
+            string[] attached(SyncType type, Type dataType, params object[][] rows)
+            {
+                profile.AttachmentSettings.SyncType = type;
+                var table = new DataTable();
+                table.Columns.Add("Name", typeof(string));
+                table.Columns.Add("Data", dataType);
+                table.Columns.Add("ContentType", typeof(string));
+                foreach (var row in rows)
+                {
+                    table.Rows.Add(row);
+                }
+                var item = new EwsConnector(profile).AddOutlookItem(null);
+                write(profile, item, ("Subject", type.ToString()));
+                item.SetAttachments(table);
+                item.Save();
+                return new EwsConnector(profile).GetOutlookItem(new SyncItem { OutlookSourceKey = item.SourceKey }).Attachments.Select(x => x.Name).OrderBy(x => x).ToArray();
+            }
+
+            Assert.Equal(new[] { "a.bin", "b.bin" }, attached(SyncType.BinaryBlob, typeof(byte[]), new object[] { "a.bin", new byte[400], null }, new object[] { "b.bin", new byte[400], null }));
+            Assert.Equal(new[] { "a.txt" }, attached(SyncType.Base64Coded, typeof(string), new object[] { "a.txt", Convert.ToBase64String(new byte[] { 1, 2, 3 }), null }));
+            // an encrypted (CMS EnvelopedData) S/MIME part is no signed message: it stays as it is
+            var enveloped = new byte[] { 0x30, 0x0F, 0x06, 0x09, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x01, 0x07, 0x03, 0xA0, 0x02, 0x30, 0x00 };
+            Assert.Equal(new[] { "smime.p7m" }, attached(SyncType.BinaryBlob, typeof(byte[]), new object[] { "smime.p7m", enveloped, "application/pkcs7-mime" }));
         }
 
         [Fact]
