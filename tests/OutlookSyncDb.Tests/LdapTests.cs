@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using OutlookSyncDb.Data;
 using OutlookSyncDb.Ldap;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile;
@@ -150,6 +151,18 @@ namespace OutlookSyncDb.Tests
                 worker.Delete("cn=Alan Turing," + LdapServer.BaseDn);
             }
 
+            // a name with a comma is escaped in the new entry's name
+            profile.StdFieldRelations.Single(x => x.OutlookField.FieldName == "FullName").Transformer = new TransformerProperties
+            {
+                Selector = TransformerFactory.TransformerSelectors.Single(x => x.Index == (int)TransformerIndex.FormatStringTransformer),
+                Parameter = new FormatStringParameter { FormatString = "Doe, {0}" },
+            };
+            using (var worker = new DbLdapWorker(profile))
+            {
+                var added = worker.NewRow();
+                worker.Add(new OutlookDummyItem(), ref added);
+            }
+
             var table = new DataTable();
             new DbLdapReader(profile.DbLdap).FillDataTable(table, false);
             var rows = table.Rows.Cast<DataRow>().ToDictionary(x => (string)x[DbLdapReader.DnFieldName]);
@@ -157,6 +170,7 @@ namespace OutlookSyncDb.Tests
             // an update replaces the values, also of attributes that may hold several
             Assert.Equal(new object[] { "Grace Hopper", "LastName", "FirstName", "grace@example.org" }, new[] { rows[grace]["cn"], rows[grace]["sn"], rows[grace]["givenName"], rows[grace]["mail"] });
             Assert.False(rows.ContainsKey("cn=Alan Turing," + LdapServer.BaseDn));
+            Assert.Contains(rows.Values, x => (string)x["cn"] == "Doe, FullName");
         }
     }
 }

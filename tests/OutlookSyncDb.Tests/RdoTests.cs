@@ -66,6 +66,9 @@ namespace OutlookSyncDb.Tests
             contact.SetPropertyValue(RdoTestStore.Field(profile, "BusinessAddressPostalCode"), "NW1 6XE");
             contact.SetPropertyValue(RdoTestStore.Field(profile, "BusinessAddressCity"), "London");
             contact.SetPropertyValue(RdoTestStore.Field(profile, "Body"), "First line\r\nSecond line");
+            contact.SetPropertyValue(RdoTestStore.Field(profile, "MiddleName"), "King");
+            contact.SetPropertyValue(RdoTestStore.Field(profile, "CompanyName"), "Analytical Engines");
+            contact.SetPropertyValue(RdoTestStore.Field(profile, "FileUnderIdReplacement"), 4);
             var userFields = new (UserFieldProperties Field, object Value)[]
             {
                 (new UserFieldProperties { Name = "Customer no", Type = UserPropertyType.olText }, "K-4711"),
@@ -90,6 +93,7 @@ namespace OutlookSyncDb.Tests
             Assert.Equal("ada@example.org", found.GetPropertyValue(RdoTestStore.Field(profile, "Email1Address")));
             Assert.Equal(birthday, found.GetPropertyValue(RdoTestStore.Field(profile, "Birthday")));
             Assert.Equal("First line\r\nSecond line", found.GetPropertyValue(RdoTestStore.Field(profile, "Body")));
+            Assert.Equal("Lovelace, Ada King\r\nAnalytical Engines", found.GetPropertyValue(RdoTestStore.Field(profile, "FileAs")));
             // The address block is made from its parts when only the parts were written.
             Assert.Equal("Baker Street 221b\r\nNW1 6XE London", found.GetPropertyValue(RdoTestStore.Field(profile, "BusinessAddress")));
             foreach (var method in methods)
@@ -99,6 +103,8 @@ namespace OutlookSyncDb.Tests
                     Assert.Equal(value, found.GetUserPropertyValue(new UserFieldProperties { Name = field.Name + " " + method, Type = field.Type }));
                 }
             }
+            // the wizard lists the user fields that the folder's items hold
+            Assert.Contains(new UserPropertyStructureAnalyser(new RdoConnector(profile).GetFolder()).GetItemsFields(), x => x.Name == "Customer no " + methods[0]);
         }
     }
 
