@@ -1,5 +1,5 @@
 /*
- * The designer part of OptionsForm: builds the controls that OptionsForm.cs and OptionsForm.2.cs
+ * The designer part of OptionsForm: builds the controls that OptionsForm.cs and OptionsForm.EventHandlers.cs
  * declare, read and bind, in a layout control with one tab per area (general, connection, e-mail,
  * logging, performance, OAuth accounts, app configurations, phone numbers, service, substitutions,
  * OEM). The editors are bound to appSettingsBindingSource, whose data source the constructor sets to
