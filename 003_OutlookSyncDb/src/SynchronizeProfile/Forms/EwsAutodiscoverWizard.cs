@@ -1,7 +1,7 @@
 /*
  * Finds the EWS service URL of a mailbox through Autodiscover and tests a logon with explicit
  * credentials. The wizard page copies EwsConnectionResult into the profile's Outlook connection
- * (ProfileWizard.2.cs, ewsConnectionWizardButton_Click). The URL and the server version can also
+ * (ProfileWizard.OutlookConnection.cs, ewsConnectionWizardButton_Click). The URL and the server version can also
  * be typed when Autodiscover is not available.
  */
 using DevExpress.XtraEditors;
