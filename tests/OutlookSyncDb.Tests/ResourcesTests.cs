@@ -20,7 +20,7 @@ namespace OutlookSyncDb.Tests
             var folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(folder.FullName, "OutlookSyncDb.sln")))
                 folder = folder.Parent;
-            return Path.Combine(folder.FullName, "003_OutlookSyncDb", "src");
+            return Path.Combine(folder.FullName, "OutlookSyncDb", "src");
         }
 
         [Theory]
