@@ -164,7 +164,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 foreach (var r in analyserList)
                 {
-                    r.AnalyseProfile.LogWriter.WriteWithRef(Resources.AnalyseStartLog, EventIdType.AnalyseStart, (ItemInfo)null);
+                    r.AnalyseProfile.LogWriter.WriteWithRef(Resources.AnalyseStartLog, EventIdType.AnalyseStart, null);
                     r.ProgressChanged += analyser_ProgressChanged;
 
                     WorkResult result = null;

@@ -463,7 +463,7 @@ public partial class Analyzer
 
         rawChangedDbItems = previousDbItemList.Join(currentDbItemList, p => p.DbItemPrimaryKey, c => c.DbItemPrimaryKey,
                                                     (p, c) => new {p, c})
-                                              .Where(a => a.p.HashCode != a.c.HashCode && a.p.HashCode != -1)
+                                              .Where(a => a.p.HashCode != a.c.HashCode && a.p.HashCode != ItemIsNotChangedHashCode)
                                               .Select(a => a.p).Cast<IAnalysisItem>().ToList();
         }
         finally

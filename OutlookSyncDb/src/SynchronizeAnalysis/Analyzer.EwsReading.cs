@@ -77,7 +77,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             if (AnalyseProfile.EwsFolder.SensitivityFilterResolved != default(SynchronizeProfile.SensitivityFilterType))
                 propSet.Add(ItemSchema.Sensitivity);
             if (AnalyseProfile.EwsFolder.DefaultItemType == Outlook.OutlookItemType.olJournalItem
-                && AnalyseProfile.EwsFolder.JournalTypeFilter != 0)
+                && AnalyseProfile.EwsFolder.JournalTypeFilter != SynchronizeProfile.JournalTypeFlag.None)
                 propSet.Add(Ews.EwsItem.JournalTypePropertyDefinition);
 
             bool filterOtherOwnerApp = false;
@@ -126,7 +126,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 if (AnalyseProfile.EwsFolder.RecurrenceToDate == null)
                 {
                     var lastSyncInfo = AnalyseProfile.GetLastSyncResult();
-                    DateTime? lastSyncDate = (lastSyncInfo == null) ? (DateTime?)null : lastSyncInfo.LastSyncDate?.Date;
+                    DateTime? lastSyncDate = (lastSyncInfo == null) ? null : lastSyncInfo.LastSyncDate?.Date;
                     if (lastSyncDate < DateTime.Now.Date)
                     {
                         currentEwsFolderChanged = true;
@@ -224,7 +224,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
                             bool isAdmittedJournalFilter = true;
                             if (AnalyseProfile.EwsFolder.DefaultItemType == Outlook.OutlookItemType.olJournalItem
-                                && AnalyseProfile.EwsFolder.JournalTypeFilter != 0)
+                                && AnalyseProfile.EwsFolder.JournalTypeFilter != SynchronizeProfile.JournalTypeFlag.None)
                             {
                                 string journalType;
                                 if (item.TryGetProperty(Ews.EwsItem.JournalTypePropertyDefinition, out journalType))
@@ -359,7 +359,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 else if ((prevOutlookItem.ChangeKey != itemChange.ItemId.ChangeKey)
                                     || (unreadIsAssigned && (prevOutlookItem.IsRead != getCurrentIsRead(item))))
                                 {
-                                    if (prevOutlookItem.HashCode != -1)
+                                    if (prevOutlookItem.HashCode != ItemIsNotChangedHashCode)
                                     {
                                         resolveOccurrencesIfNeeded(connector, appointmentItem, firstMatchedOccurenceHashCode, lastMatchedOccurenceHashCode, ref prevOutlookItem);
                                         changedIcsItemsList.Add(prevOutlookItem);
@@ -391,7 +391,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 else if ((prevItem.ChangeKey != itemChange.ItemId.ChangeKey)
                                     || (unreadIsAssigned && (prevItem.IsRead != getCurrentIsRead(item))))
                                 {
-                                    if (prevItem.HashCode != -1)
+                                    if (prevItem.HashCode != ItemIsNotChangedHashCode)
                                     {
                                         resolveOccurrencesIfNeeded(connector, appointmentItem, firstMatchedOccurenceHashCode, lastMatchedOccurenceHashCode, ref prevItem);
                                         changedIcsItemsList.Add(prevItem);
@@ -413,7 +413,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                         else if ((itemChange.ChangeType == ChangeType.ReadFlagChange) && unreadIsAssigned)
                         {
                             var prevItem = previousOutlookItemList.Find(x => x.OutlookSourceKey == itemChange.ItemId.UniqueId);
-                            if ((prevItem != null) && (prevItem.HashCode != -1))
+                            if ((prevItem != null) && (prevItem.HashCode != ItemIsNotChangedHashCode))
                             {
                                 newItemListManager.AddToChangedItems(prevItem);
                             }

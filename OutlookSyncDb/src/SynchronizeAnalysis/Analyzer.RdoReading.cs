@@ -65,7 +65,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     (previousOutlookItemList, c => c.OutlookItemEntryId, p => p.OutlookItemEntryId,
                         (c, p) => new { c, p })
                         .Where(a => a.c.HashCode != a.p.HashCode)
-                        .Where(a => a.p.HashCode != -1)
+                        .Where(a => a.p.HashCode != ItemIsNotChangedHashCode)
                         .Select(a => a.p).Cast<IAnalysisItem>().ToList();
             outlookItemsHashcodeDictionary = currentOutlookItemList.ToDictionary(x => x.OutlookItemEntryId, y => y.HashCode);
         }
@@ -155,7 +155,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 {
                                     if (previousItem.ChangeKey != item.ChangeKey)
                                     {
-                                        if (previousItem.HashCode != -1)
+                                        if (previousItem.HashCode != ItemIsNotChangedHashCode)
                                         {
                                             Int32 hashCode = getMailHashCodeFromRdoMail(item.Item);
                                             if (previousItem.HashCode != hashCode)
@@ -181,7 +181,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                          x.OutlookItemEntryId == item.EntryID);
                                 if (previousItem != null && previousItem.ChangeKey != item.ChangeKey)
                                 {
-                                    if (previousItem.HashCode != -1)
+                                    if (previousItem.HashCode != ItemIsNotChangedHashCode)
                                     {
                                         Int32 hashCode = getMailHashCodeFromRdoMail(item.Item);
                                         if (previousItem.HashCode != hashCode)

@@ -52,8 +52,8 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     selectCommand.Parameters.Add(typeParameter);
 
                     var adapter = new SqlCeDataAdapter(selectCommand);
-                    var result2 = new DataTable();
-                    adapter.Fill(result2);
+                    var idMappingTable = new DataTable();
+                    adapter.Fill(idMappingTable);
 
                     ExchangeService service = null;
                     if (isEws)
@@ -67,7 +67,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                         subCommand.Parameters.Add("@PK", SqlDbType.UniqueIdentifier);
 
                         var syncItems = context.SyncItems.ToArray();
-                        foreach (DataRow syncCacheRow in result2.Rows)
+                        foreach (DataRow syncCacheRow in idMappingTable.Rows)
                         {
                             // syncCacheRow["CrmId"] = DbItemPrimaryKey
                             // syncCacheRow["EntryId"] = OutlookItemEntryId
@@ -118,11 +118,11 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 if ((subCommand.ExecuteScalar() ?? DBNull.Value) == DBNull.Value)
                                 {
                                     dbHashCode = 0;
-                                    olHashCode = -1;
+                                    olHashCode = Analyzer.ItemIsNotChangedHashCode;
                                 }
                                 else
                                 {
-                                    dbHashCode = -1;
+                                    dbHashCode = Analyzer.ItemIsNotChangedHashCode;
                                     olHashCode = 0;
                                 }
 
