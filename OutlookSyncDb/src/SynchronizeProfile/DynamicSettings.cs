@@ -192,11 +192,11 @@ namespace OutlookSyncDb.SynchronizeProfile
                 {
                     if (Type == DynamicProfileType.Child)
                     {
-                        MultiDataSourceItem item2 = MultiDataSourceItems.FirstOrDefault(x => x.KeyValue == MultiDataSourceItemKey);
+                        MultiDataSourceItem selectedItem = MultiDataSourceItems.FirstOrDefault(x => x.KeyValue == MultiDataSourceItemKey);
 
-                        if (item2 != null)
+                        if (selectedItem != null)
                         {
-                            return item2.DatabaseProvider;
+                            return selectedItem.DatabaseProvider;
                         }
                         throw new ArgumentOutOfRangeException(nameof(MultiDataSourceItemKey), Resources.KeyUnavailableNoConnectionString);
                     }

@@ -67,7 +67,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                 {
                     if (dynProfile.DynamicProfileSettings.GenerateSubFolderProfiles && this.OutlookConnection.Logon == LogonMethod.ExchangeWebServiceLogon)
                     {
-                        List<object[]> folderTableReager = new List<object[]>();
+                        List<object[]> subFolderRows = new List<object[]>();
 
                         DataRow originalRow = dt.AsEnumerable().FirstOrDefault(x => x.Field<object>(DynamicProfileSettings.KeyField).ToString() == dynProfile.DynamicProfileSettings.KeyValue && dynProfile.DynamicProfileSettings.MultiDataSourceItemKey == dataSourceKey);
 
@@ -94,11 +94,11 @@ namespace OutlookSyncDb.SynchronizeProfile
                                 newRow[newRow.Length - 2] = subFolder.FolderId;
                                 newRow[newRow.Length - 1] = subFolder.ParentId;
 
-                                folderTableReager.Add(newRow); 
+                                subFolderRows.Add(newRow); 
                             }
                         }
 
-                        foreach (var newRow in folderTableReager)
+                        foreach (var newRow in subFolderRows)
                         {
                             dt.Rows.Add(newRow);
                         } 
@@ -126,7 +126,7 @@ namespace OutlookSyncDb.SynchronizeProfile
             }).ToArray();
 
 
-            var toNewlyCreateProfiles2 = childProfileKeysInControlTable.Where(y => !currentChildProfiles.Any(x => x.DynamicProfileSettings.KeyValue == y.Key
+            var toNewlyCreateProfiles = childProfileKeysInControlTable.Where(y => !currentChildProfiles.Any(x => x.DynamicProfileSettings.KeyValue == y.Key
             && y.DataSourceKey == x.DynamicProfileSettings.MultiDataSourceItemKey
             && (x.DynamicProfileSettings.OutlookFolderId ?? string.Empty) == (y.OutlookFolderId ?? string.Empty))).ToArray();
 
@@ -229,7 +229,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                     }
                 }
 
-                foreach (var newProfileKey in toNewlyCreateProfiles2)
+                foreach (var newProfileKey in toNewlyCreateProfiles)
                 {
                     #region
                     var newChildName = GetChildName(ProfileName, newProfileKey.Key, dataSourceKey, newProfileKey.OutlookFolderName);

@@ -542,7 +542,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         public bool HasBodyFieldsAssigned()
         {
             bool result = false;
-            for (int i = 1; i <= 20; i++)
+            for (int i = 1; i <= BodyFieldSettings.FieldCount; i++)
             {
                 if (IsFieldAssigned("BodyField" + i.ToString().PadLeft(2, '0')))
                 {

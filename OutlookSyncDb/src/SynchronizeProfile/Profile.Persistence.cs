@@ -67,7 +67,7 @@ namespace OutlookSyncDb.SynchronizeProfile {
             }
             StdFieldProperties bodyField = fields.MailFields.Find(x => x.FieldName == "BodyField");
             fields.MailFields.Remove(bodyField);
-            for (int i = 1; i <= 20; i++) {
+            for (int i = 1; i <= BodyFieldSettings.FieldCount; i++) {
                 StdFieldProperties bodyFieldCopy = new StdFieldProperties {
                     Category = bodyField.Category,
                     DataType = bodyField.DataType,
@@ -414,15 +414,15 @@ namespace OutlookSyncDb.SynchronizeProfile {
         }
 
         public int GetHashCodeForAnalyzer(string value) {
-            int num = this.OutlookField.FieldName.GetHashCode();
+            int hashCode = this.OutlookField.FieldName.GetHashCode();
             if (this.Transformer != null) {
-                num ^= this.Transformer.Selector.Index;
-                num ^= this.Transformer.Parameter.GetHashCodeForAnalyser();
+                hashCode ^= this.Transformer.Selector.Index;
+                hashCode ^= this.Transformer.Parameter.GetHashCodeForAnalyser();
             }
             if (!string.IsNullOrEmpty(value)) {
-                return (value + num.ToString()).GetHashCode();
+                return (value + hashCode.ToString()).GetHashCode();
             }
-            return num;
+            return hashCode;
         }
 
         public HashBehaviour HashBehaviour {

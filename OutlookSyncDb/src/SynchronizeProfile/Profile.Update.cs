@@ -193,7 +193,7 @@ END";
                 {
                     var hasXmlMappingFields = profile.StdFieldRelations.Where(x => x.OutlookField.IsBodyField).Count() > 0;
                     // no start/end tags present => if an XML mapping field was set, use old start/end tags, use new tags
-                    for (int i = 0; i < 20; i++)
+                    for (int i = 0; i < BodyFieldSettings.FieldCount; i++)
                     {
                         if (hasXmlMappingFields)
                         {

@@ -40,7 +40,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						warnings = OutlookSyncDb.Properties.Resources.OnlyCategoriesSyncWithLiveSyncNotAllowed;
 						return true;
 					}
-					if (this.SyncProperties.CategorySyncGroupIndex == 1000)
+					if (this.SyncProperties.CategorySyncGroupIndex == CategoriesSync.CategoriesSyncProperties.AutoModeIndex)
 					{
 						warnings = OutlookSyncDb.Properties.Resources.OnlyCategoriesSyncWithReadFromDataWarning;
 						return true;
@@ -112,7 +112,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.GenerateSubFolderProfilesNotAllowedKerioConnect);
 							result = true;
 						}
-						if (OutlookConnection.EwsServerVersion != (ExchangeVersion)0)
+						if (OutlookConnection.EwsServerVersion != ExchangeVersion.Exchange2007_SP1)
 						{
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.WrongSchemaForKerioConnect);
 							result = true;
@@ -209,31 +209,31 @@ namespace OutlookSyncDb.SynchronizeProfile
 						}
 						if (this.SyncProperties.Direction == SyncDirection.FromDbToOutlook || this.SyncProperties.Direction == SyncDirection.Both)
 						{
-							string[] array = new string[]
+							string[] phoneFields = new string[]
 							{
 								"BusinessTelephone",
 								"HomeTelephone",
 								"BusinessFax",
 								"MobileTelephone"
 							};
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < phoneFields.Length; i++)
 							{
-								string text = array[i];
-								if (this.IsFieldAssigned(string.Format("{0}Number", text)))
+								string phoneField = phoneFields[i];
+								if (this.IsFieldAssigned(string.Format("{0}Number", phoneField)))
 								{
-									if (this.IsFieldAssigned(string.Format("{0}NumberCountryCode", text)) || this.IsFieldAssigned(string.Format("{0}NumberAreaCode", text)) || this.IsFieldAssigned(string.Format("{0}NumberSubscriberAndExtensionNumber", text)))
+									if (this.IsFieldAssigned(string.Format("{0}NumberCountryCode", phoneField)) || this.IsFieldAssigned(string.Format("{0}NumberAreaCode", phoneField)) || this.IsFieldAssigned(string.Format("{0}NumberSubscriberAndExtensionNumber", phoneField)))
 									{
 										result = true;
-										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.NumberSimWarning, text));
+										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.NumberSimWarning, phoneField));
 									}
 								}
-								else if ((this.IsFieldAssigned(string.Format("{0}NumberCountryCode", text)) || this.IsFieldAssigned(string.Format("{0}NumberAreaCode", text)) || this.IsFieldAssigned(string.Format("{0}NumberSubscriberAndExtensionNumber", text))) && (!this.IsFieldAssigned(string.Format("{0}NumberCountryCode", text)) || !this.IsFieldAssigned(string.Format("{0}NumberAreaCode", text)) || !this.IsFieldAssigned(string.Format("{0}NumberSubscriberAndExtensionNumber", text))))
+								else if ((this.IsFieldAssigned(string.Format("{0}NumberCountryCode", phoneField)) || this.IsFieldAssigned(string.Format("{0}NumberAreaCode", phoneField)) || this.IsFieldAssigned(string.Format("{0}NumberSubscriberAndExtensionNumber", phoneField))) && (!this.IsFieldAssigned(string.Format("{0}NumberCountryCode", phoneField)) || !this.IsFieldAssigned(string.Format("{0}NumberAreaCode", phoneField)) || !this.IsFieldAssigned(string.Format("{0}NumberSubscriberAndExtensionNumber", phoneField))))
 								{
 									result = true;
-									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.NumberSplitWarning, text));
+									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.NumberSplitWarning, phoneField));
 								}
 							}
-							foreach (string text2 in new string[]
+							foreach (string addressField in new string[]
 							{
 								"Business",
 								"Home",
@@ -241,54 +241,54 @@ namespace OutlookSyncDb.SynchronizeProfile
 								"Mailing"
 							})
 							{
-								if (this.IsFieldAssigned(string.Format("{0}AddressStreet", text2)))
+								if (this.IsFieldAssigned(string.Format("{0}AddressStreet", addressField)))
 								{
-									if (this.IsFieldAssigned(string.Format("{0}AddressStreetWithoutHouseNumber", text2)) || this.IsFieldAssigned(string.Format("{0}AddressLine1", text2)) || this.IsFieldAssigned(string.Format("{0}AddressLine2", text2)) || this.IsFieldAssigned(string.Format("{0}AddressLine3", text2)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", text2)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", text2)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", text2)))
+									if (this.IsFieldAssigned(string.Format("{0}AddressStreetWithoutHouseNumber", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressLine1", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressLine2", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressLine3", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", addressField)))
 									{
 										result = true;
-										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressStreetWarning, text2));
+										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressStreetWarning, addressField));
 									}
 								}
-								else if (this.IsFieldAssigned(string.Format("{0}AddressLine1", text2)) || this.IsFieldAssigned(string.Format("{0}AddressLine2", text2)) || this.IsFieldAssigned(string.Format("{0}AddressLine3", text2)))
+								else if (this.IsFieldAssigned(string.Format("{0}AddressLine1", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressLine2", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressLine3", addressField)))
 								{
-									if (!this.IsFieldAssigned(string.Format("{0}AddressLine1", text2)) || !this.IsFieldAssigned(string.Format("{0}AddressLine2", text2)) || !this.IsFieldAssigned(string.Format("{0}AddressLine3", text2)))
+									if (!this.IsFieldAssigned(string.Format("{0}AddressLine1", addressField)) || !this.IsFieldAssigned(string.Format("{0}AddressLine2", addressField)) || !this.IsFieldAssigned(string.Format("{0}AddressLine3", addressField)))
 									{
 										result = true;
-										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressLinesWarning, text2));
+										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressLinesWarning, addressField));
 									}
 								}
-								else if (this.IsFieldAssigned(string.Format("{0}AddressStreetWithoutHouseNumber", text2)))
+								else if (this.IsFieldAssigned(string.Format("{0}AddressStreetWithoutHouseNumber", addressField)))
 								{
-									if (!this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", text2)))
+									if (!this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", addressField)))
 									{
-										if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", text2)) ^ this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", text2)))
+										if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", addressField)) ^ this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", addressField)))
 										{
 											result = true;
-											stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarningEx, text2));
+											stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarningEx, addressField));
 										}
-										else if (!this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", text2)) && !this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", text2)))
+										else if (!this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", addressField)) && !this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", addressField)))
 										{
 											result = true;
-											stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarning, text2));
+											stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarning, addressField));
 										}
 									}
 								}
-								else if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", text2)))
+								else if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", addressField)))
 								{
 									result = true;
-									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarning, text2));
+									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarning, addressField));
 								}
-								else if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", text2)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", text2)))
+								else if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", addressField)))
 								{
 									result = true;
-									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarningEx, text2));
+									stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarningEx, addressField));
 								}
-								if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", text2)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", text2)))
+								if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumberWithoutExtension", addressField)) || this.IsFieldAssigned(string.Format("{0}AddressHouseNumberExtension", addressField)))
 								{
-									if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", text2)))
+									if (this.IsFieldAssigned(string.Format("{0}AddressHouseNumber", addressField)))
 									{
 										result = true;
-										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarningSim, text2));
+										stringBuilder.AppendLine(string.Format(OutlookSyncDb.Properties.Resources.AddressHouseNumberWarningSim, addressField));
 									}
 								}
 							}
@@ -381,8 +381,8 @@ namespace OutlookSyncDb.SynchronizeProfile
 						{
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.IfYouUseTheDevExpressSchedulerComponentYou);
 						}
-						bool flag = false;
-						bool flag2 = false;
+						bool anyCxriFieldAssigned = false;
+						bool anyCxriFieldMissing = false;
 						foreach (string fieldName in new string[]
 						{
 							"CxriCount",
@@ -398,14 +398,14 @@ namespace OutlookSyncDb.SynchronizeProfile
 						{
 							if (this.IsFieldAssigned(fieldName))
 							{
-								flag = true;
+								anyCxriFieldAssigned = true;
 							}
 							if (!this.IsFieldAssigned(fieldName))
 							{
-								flag2 = true;
+								anyCxriFieldMissing = true;
 							}
 						}
-						if (flag && flag2)
+						if (anyCxriFieldAssigned && anyCxriFieldMissing)
 						{
 							stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.WarningNotAllCxriFields);
 							result = true;
@@ -416,7 +416,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 							result = true;
 						}
 						// ### BODY FIELD check ### //
-						var bodyfields = Enumerable.Range(1, 20).Select(n => IsFieldAssigned("BodyField" + n.ToString().PadLeft(2, '0'))).ToArray();
+						var bodyfields = Enumerable.Range(1, Common.BodyFieldSettings.FieldCount).Select(n => IsFieldAssigned("BodyField" + n.ToString().PadLeft(2, '0'))).ToArray();
 						var attachedItems = bodyfields.TakeWhile(x => x).ToArray();
 						var countOfAttachedItems = attachedItems.Count();
 						// Alle folgenden Items müssen false sein
@@ -464,7 +464,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 					{
 						stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.WarningAttachmentSyncFolderAndDataField);
 					}
-					if (OutlookConnection.OutlookConnectorType == ConnectorType.Ews && OutlookConnection.EwsServerVersion == (ExchangeVersion)0 && (AttachmentSettings.LastModifiedTimeFieldIsSet || AttachmentSettings.SizeFieldIsSet || AttachmentSettings.IsInlineFieldIsSet))
+					if (OutlookConnection.OutlookConnectorType == ConnectorType.Ews && OutlookConnection.EwsServerVersion == ExchangeVersion.Exchange2007_SP1 && (AttachmentSettings.LastModifiedTimeFieldIsSet || AttachmentSettings.SizeFieldIsSet || AttachmentSettings.IsInlineFieldIsSet))
 					{
 						stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.InvalidAttachmentFieldForExchange2007);
 						result = true;
@@ -549,7 +549,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						result = true;
 					}
 				}
-				if (OutlookConnection.OutlookConnectorType == ConnectorType.Ews && OutlookConnection.EwsServerVersion == (ExchangeVersion)0 && this.SyncProperties.CategorySyncGroupIndex >= 0)
+				if (OutlookConnection.OutlookConnectorType == ConnectorType.Ews && OutlookConnection.EwsServerVersion == ExchangeVersion.Exchange2007_SP1 && this.SyncProperties.CategorySyncGroupIndex >= 0)
 				{
 					stringBuilder.AppendLine(OutlookSyncDb.Properties.Resources.CategoriesSyncNotAllowedWithExchange2007);
 					result = true;
@@ -586,7 +586,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 						bool rtfBodyCompressedReverseSync = IsFieldAssigned("RTFBodyCompressed") ? StdFieldRelations.FirstOrDefault(x => x.OutlookField.FieldName == "RTFBodyCompressed")?.ToOutlookBehaviour == TransmissionBehaviour.Always : false;
 						bool bodyRtfPlainReverseSync = IsFieldAssigned("BodyRtfPlain") ? StdFieldRelations.FirstOrDefault(x => x.OutlookField.FieldName == "BodyRtfPlain")?.ToOutlookBehaviour == TransmissionBehaviour.Always : false;
 						bool bodyFieldReverseSync = false;
-						for (int i = 1; i <= 20; i++)
+						for (int i = 1; i <= Common.BodyFieldSettings.FieldCount; i++)
                         {
 							var fieldName = "BodyField" + i.ToString().PadLeft(2, '0');
 							if(IsFieldAssigned(fieldName))

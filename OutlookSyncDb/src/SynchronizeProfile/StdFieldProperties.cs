@@ -64,7 +64,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         {
             // ItemType 6 shares the resource list at index 0; every other value indexes the list
             // directly, so a value outside the list's range throws.
-            int itemTypeIndex = ((ItemType == 6) ? 0 : ItemType);
+            int itemTypeIndex = ((ItemType == (int)OutlookItemType.olPostItem) ? 0 : ItemType);
            
             // Substring(8) removes the eight-character DbPreset prefix, so DbPresetStatus fills
             // Status into the DbPreset format text.
@@ -86,7 +86,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         /// </summary>
         public string GetLocFieldName()
         {
-            int itemTypeIndex = ((ItemType == 6) ? 0 : ItemType);
+            int itemTypeIndex = ((ItemType == (int)OutlookItemType.olPostItem) ? 0 : ItemType);
             string locFieldName;
 
             // A null FieldName gets the label None instead of a resource lookup.

@@ -118,7 +118,7 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
 				Cursor.Current = Cursors.WaitCursor;
 				XElement initResult = (getItemsRequest!.IsForDynData ? DbWebServiceReaderHelper.GetInitResult(profile.DbWebService.DynInitRequest) : DbWebServiceReaderHelper.GetInitResult(profile.DbWebService.InitRequest));
 				using WebClient webClient = new WebClient();
-				int? value = getItemsRequest.OffsetMethod switch
+				int? offset = getItemsRequest.OffsetMethod switch
 				{
 					OffsetMethod.None => null, 
 					OffsetMethod.Count => 0, 
@@ -126,21 +126,21 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
 					OffsetMethod.Page => 1, 
 					_ => null, 
 				};
-				webClient.QueryString = getItemsRequest.GetQueryString(initResult, value);
-				webClient.Headers = getItemsRequest.GetHeaders(initResult, value);
+				webClient.QueryString = getItemsRequest.GetQueryString(initResult, offset);
+				webClient.Headers = getItemsRequest.GetHeaders(initResult, offset);
 				commonProperties.AddAuthorizationIfNeeded(webClient);
 				byte[] result;
 				if (getItemsRequest.UseGetMethod)
 				{
-					result = webClient.DownloadData(getItemsRequest.GetUrl(initResult, value));
+					result = webClient.DownloadData(getItemsRequest.GetUrl(initResult, offset));
 				}
 				else if (!getItemsRequest.UseBodyValues)
 				{
-					result = webClient.UploadData(getItemsRequest.GetUrl(initResult, value), getItemsRequest.HttpMethod, getItemsRequest.GetBody(initResult, value).GetClearUTF8Data());
+					result = webClient.UploadData(getItemsRequest.GetUrl(initResult, offset), getItemsRequest.HttpMethod, getItemsRequest.GetBody(initResult, offset).GetClearUTF8Data());
 				}
 				else
 				{
-					result = webClient.UploadValues(getItemsRequest.GetUrl(initResult, value), getItemsRequest.HttpMethod, getItemsRequest.GetBodyValues(initResult, value));
+					result = webClient.UploadValues(getItemsRequest.GetUrl(initResult, offset), getItemsRequest.HttpMethod, getItemsRequest.GetBodyValues(initResult, offset));
 				}
 				return result;
 			}
@@ -198,32 +198,31 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
 				closeEditor();
 				DbWebServiceSchemaHelper dbWebServiceSchemaHelper = new DbWebServiceSchemaHelper(profile);
 				XElement rootElement = ((requestType == WebRequestType.GetItemsRequest || requestType != WebRequestType.DynDataGetItemsRequest) ? DbWebServiceReaderHelper.GetInitResult(profile.DbWebService.InitRequest) : DbWebServiceReaderHelper.GetInitResult(profile.DbWebService.DynInitRequest));
-				int? num2 = null;
+				int? offset = null;
 				switch (getItemsRequest!.OffsetMethod)
 				{
 				case OffsetMethod.Count:
 				case OffsetMethod.PageIndex:
-					num2 = 0;
+					offset = 0;
 					break;
 				case OffsetMethod.Page:
-					num2 = 1;
+					offset = 1;
 					break;
 				}
-				string url = getItemsRequest.GetUrl(rootElement, num2);
-				var queryString = getItemsRequest.GetQueryString(rootElement, num2);
-				string queryString2 = DbWebServiceProperties.GetQueryStringText(url, queryString);
-				string text = DbWebServiceProperties.GetHeaderText(getItemsRequest.GetHeaders(rootElement, num2));
-				string text2 = string.Empty;
+				string url = getItemsRequest.GetUrl(rootElement, offset);
+				var queryString = getItemsRequest.GetQueryString(rootElement, offset);
+				string queryStringText = DbWebServiceProperties.GetQueryStringText(url, queryString);
+				string headersText = DbWebServiceProperties.GetHeaderText(getItemsRequest.GetHeaders(rootElement, offset));
+				string bodyText = string.Empty;
 				if (!getItemsRequest.UseBodyValues)
 				{
-					string format = getItemsRequest.GetBody(rootElement, num2);
-					text2 = format;
+					bodyText = getItemsRequest.GetBody(rootElement, offset);
 				}
 				else
 				{
-					text2 = getItemsRequest.GetBodyValues(rootElement, num2).GetBodyText();
+					bodyText = getItemsRequest.GetBodyValues(rootElement, offset).GetBodyText();
 				}
-				RequestExampleDialog requestExampleDialog = new RequestExampleDialog(queryString2, text, text2);
+				RequestExampleDialog requestExampleDialog = new RequestExampleDialog(queryStringText, headersText, bodyText);
 				requestExampleDialog.ShowDialog();
 			}
 			catch (Exception ex)

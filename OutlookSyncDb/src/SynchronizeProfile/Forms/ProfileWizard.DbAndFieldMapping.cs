@@ -302,9 +302,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
         private void refreshBodyFields()
         {
-            var sampleReplacements = new string[20];
+            var sampleReplacements = new string[BodyFieldSettings.FieldCount];
 
-            for( var i = 0; i < 20; i++ )
+            for( var i = 0; i < BodyFieldSettings.FieldCount; i++ )
                 sampleReplacements[i] = string.Format( Resources.BodyValueX, i + 1 );
             if( this.EditProfile.BodyFieldSettings.UseHtmlBody )
                 numberedTextFieldsRichEditControl.HtmlText = this.EditProfile.BodyFieldSettings.GetBodyText( sampleReplacements );

@@ -63,7 +63,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             }
 
             categorySyncGroupImageComboBox.Items.Add(Resources.None, -1, 0);
-            categorySyncGroupImageComboBox.Items.Add(Resources.CategoriesAutoMode, 1000, 0);
+            categorySyncGroupImageComboBox.Items.Add(Resources.CategoriesAutoMode, CategoriesSync.CategoriesSyncProperties.AutoModeIndex, 0);
 
             timePartBaseImageComboBoxEdit.Properties.Items.AddEnum<TimePartBase>();
 

@@ -470,8 +470,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
     /// <returns></returns>
     string getTableFromSelectCmd()
     {
-      string pattern4 = string.Format("(?<=FROM\\s+)(\\w+|{0}.+?{1}(?:\\.{0}.+?{1})*)", Regex.Escape(profile.DbConnection.ActualQuotePrefix),  Regex.Escape(profile.DbConnection.ActualQuoteSuffix));
-      Match m = Regex.Match(profile.Table.UserdefinedSelectCommand, pattern4, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+      string tableNamePattern = string.Format("(?<=FROM\\s+)(\\w+|{0}.+?{1}(?:\\.{0}.+?{1})*)", Regex.Escape(profile.DbConnection.ActualQuotePrefix),  Regex.Escape(profile.DbConnection.ActualQuoteSuffix));
+      Match m = Regex.Match(profile.Table.UserdefinedSelectCommand, tableNamePattern, RegexOptions.Multiline | RegexOptions.IgnoreCase);
       if (m.Success)
         return m.Value;
       else

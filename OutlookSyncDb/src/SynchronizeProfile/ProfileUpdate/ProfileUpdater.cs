@@ -31,7 +31,7 @@ namespace OutlookSyncDb.SynchronizeProfile.ProfileUpdate
                 using (Stream profileStream = archive.Entries.FirstOrDefault(x => x.Name == config.ProfileFileName).Open())
                     newProfileDoc.Load(profileStream);
                 var version = newProfileDoc.SelectSingleNode("Profile/Version").InnerText;
-                if (version != string.Format("{0}", 98))
+                if (version != string.Format("{0}", Profile.CurrentVersion))
                 {
                     throw new Exception(Resources.ProfileVersionWrong);
                 }
