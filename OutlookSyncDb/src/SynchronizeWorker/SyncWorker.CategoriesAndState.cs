@@ -41,7 +41,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                     CategoriesSyncList syncCategoriesList;
 
-                    if (profile.SyncProperties.CategorySyncGroupIndex == 1000)
+                    if (profile.SyncProperties.CategorySyncGroupIndex == CategoriesSyncProperties.AutoModeIndex)
                     {
                         syncCategoriesList = new CategoriesSyncList();
 

@@ -306,7 +306,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 						var recType = Convert.ToInt32(outlookItem.GetPropertyValue(profile.StdFieldRelations.First(x => x.OutlookField.FieldName == "RecurrenceType").OutlookField));
 						if (recType > 1)
 						{
-							var masterId = Convert.ToInt32(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "RMasterId", ItemType = 1, DataType = OutlookFieldType.Integer }));
+							var masterId = Convert.ToInt32(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "RMasterId", ItemType = (int)OutlookItemType.olAppointmentItem, DataType = OutlookFieldType.Integer }));
 							dbDr[profile.PkProperties.PrimaryKeyField.Name] = insertRecurrenceForJalnorel(outlookItem, masterId, recType, index.Value);
 						}
 						else if (recType == 1)
@@ -443,9 +443,9 @@ namespace OutlookSyncDb.SynchronizeWorker
 
 			if (ausnahmeId == null)
 			{
-				var cmdGetAusnahme = this.getDbCommand();
-				cmdGetAusnahme.CommandText = $"INSERT INTO ts_ausnahme (regelID, timestamp, maID) VALUES ((SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId}), (SELECT timestamp FROM ts_kalkulation WHERE ausfuehrungID = {index - 1} AND regelID = (SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId})), (SELECT mitarbeiterID from Leistungen WHERE id = {masterId})); SELECT LAST_INSERT_ID();";
-				ausnahmeId = cmdGetAusnahme.ExecuteScalar();
+				var cmdInsertAusnahme = this.getDbCommand();
+				cmdInsertAusnahme.CommandText = $"INSERT INTO ts_ausnahme (regelID, timestamp, maID) VALUES ((SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId}), (SELECT timestamp FROM ts_kalkulation WHERE ausfuehrungID = {index - 1} AND regelID = (SELECT id FROM ts_regel WHERE linkTypID = 7 AND linkID = {masterId})), (SELECT mitarbeiterID from Leistungen WHERE id = {masterId})); SELECT LAST_INSERT_ID();";
+				ausnahmeId = cmdInsertAusnahme.ExecuteScalar();
 			}
 
 			var newBegin = Convert.ToDateTime(outlookItem.GetPropertyValue(profile.StdFieldRelations.First(x => x.OutlookField.FieldName == "Start").OutlookField));
@@ -563,7 +563,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 				ruleId = cmdInsertRule.ExecuteScalar();
 			}
 
-			var timespans = (long[])outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ROccurrencesTs", ItemType = 1, DataType = OutlookFieldType.Var });
+			var timespans = (long[])outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ROccurrencesTs", ItemType = (int)OutlookItemType.olAppointmentItem, DataType = OutlookFieldType.Var });
 			addKalkulationItems(ruleId, timespans);
 		}
 

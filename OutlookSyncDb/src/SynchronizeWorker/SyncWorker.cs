@@ -104,17 +104,17 @@ namespace OutlookSyncDb.SynchronizeWorker
 		private void addAttachmentCmdParameters(ref Dictionary<string, DbParameter> updateparaList, ref Dictionary<string, DbParameter> insertparaList, ref StringBuilder updateStringBuilder, ref StringBuilder fieldsStringBuilder, ref StringBuilder valuesStringBuilder, string dbFieldName)
 		{
 			insertparaList.Add(dbFieldName, this.dbProvider.CreateParameter());
-			string oldValue = string.Format("{1}{0}", insertparaList.Count, valueParaName);
-			insertparaList[dbFieldName].ParameterName = SqlCmdTextBuilder.GetParameterName(oldValue, this.profile.DbConnection.DbProviderResolved);
-			valuesStringBuilder.Append(string.Format("{0},", SqlCmdTextBuilder.GetPositionsParameterName(oldValue, this.profile.DbConnection.DbProviderResolved)));
+			string paraName = string.Format("{1}{0}", insertparaList.Count, valueParaName);
+			insertparaList[dbFieldName].ParameterName = SqlCmdTextBuilder.GetParameterName(paraName, this.profile.DbConnection.DbProviderResolved);
+			valuesStringBuilder.Append(string.Format("{0},", SqlCmdTextBuilder.GetPositionsParameterName(paraName, this.profile.DbConnection.DbProviderResolved)));
 			fieldsStringBuilder.Append(string.Format("{1}{0}{2},", dbFieldName, this.profile.DbConnection.ActualQuotePrefix, this.profile.DbConnection.ActualQuoteSuffix));
 			if (dbFieldName != this.profile.AttachmentSettings.NumberField)
 			{
 				updateparaList.Add(dbFieldName, this.dbProvider.CreateParameter());
-				updateparaList[dbFieldName].ParameterName = SqlCmdTextBuilder.GetParameterName(oldValue, this.profile.DbConnection.DbProviderResolved);
+				updateparaList[dbFieldName].ParameterName = SqlCmdTextBuilder.GetParameterName(paraName, this.profile.DbConnection.DbProviderResolved);
 				updateStringBuilder.Append(string.Format("{2}{1}{3} = {0},", new object[]
 				{
-					SqlCmdTextBuilder.GetPositionsParameterName(oldValue, this.profile.DbConnection.DbProviderResolved),
+					SqlCmdTextBuilder.GetPositionsParameterName(paraName, this.profile.DbConnection.DbProviderResolved),
 					dbFieldName,
 					this.profile.DbConnection.ActualQuotePrefix,
 					this.profile.DbConnection.ActualQuoteSuffix
@@ -158,27 +158,27 @@ namespace OutlookSyncDb.SynchronizeWorker
 					}
 				}
 			}
-			foreach (UserFieldRelation fieldRelation2 in this.profile.UserFieldRelations.AssignedList)
+			foreach (UserFieldRelation userFieldRelation in this.profile.UserFieldRelations.AssignedList)
 			{
-				if (fieldRelation2.DbField == null || !fieldRelation2.DbField.Equals(this.profile.PkProperties.PrimaryKeyField))
+				if (userFieldRelation.DbField == null || !userFieldRelation.DbField.Equals(this.profile.PkProperties.PrimaryKeyField))
 				{
-					object outlookValue = outlookItem.GetUserPropertyValue(fieldRelation2.OutlookField);
-					if (this.dataConverter.TrySetDbValue(outlookValue, fieldRelation2, isNewItemWithAutoValue, ref dbDr))
+					object outlookValue = outlookItem.GetUserPropertyValue(userFieldRelation.OutlookField);
+					if (this.dataConverter.TrySetDbValue(outlookValue, userFieldRelation, isNewItemWithAutoValue, ref dbDr))
 					{
-						if (fieldRelation2.DbField.Equals(this.profile.PkProperties.TempKeyField))
+						if (userFieldRelation.DbField.Equals(this.profile.PkProperties.TempKeyField))
 						{
 							TempKeyFieldWasSet = true;
 						}
 						updateStringBuilder.Append(string.Format("{2}{0}{3} = {1},", new object[]
 						{
-							fieldRelation2.DbField.Name,
-							this.cmdTextBuilder.GetPositionsParameterName(fieldRelation2.DbField.Name),
+							userFieldRelation.DbField.Name,
+							this.cmdTextBuilder.GetPositionsParameterName(userFieldRelation.DbField.Name),
 							this.profile.DbConnection.ActualQuotePrefix,
 							this.profile.DbConnection.ActualQuoteSuffix
 						}));
 						updateParameters.Add(this.dbProvider.CreateParameter());
-						updateParameters[updateParameters.Count - 1].ParameterName = this.cmdTextBuilder.GetParameterName(fieldRelation2.DbField.Name);
-						updateParameters[updateParameters.Count - 1].Value = dbDr[fieldRelation2.DbField.Name];
+						updateParameters[updateParameters.Count - 1].ParameterName = this.cmdTextBuilder.GetParameterName(userFieldRelation.DbField.Name);
+						updateParameters[updateParameters.Count - 1].Value = dbDr[userFieldRelation.DbField.Name];
 					}
 				}
 			}
@@ -399,8 +399,8 @@ namespace OutlookSyncDb.SynchronizeWorker
 			deleteCmd.ExecuteNonQuery();
 			deleteCmd.Dispose();
 			int i = 0;
-			string bAName = string.Empty;
-			string bAPath = string.Empty;
+			string fileNames = string.Empty;
+			string filePaths = string.Empty;
 			string directoryName = null;
 			foreach (IAttachment attachment in outlookItem.Attachments)
 			{
@@ -502,20 +502,20 @@ namespace OutlookSyncDb.SynchronizeWorker
 				}
 				if (attachmentSettings.SyncType == SyncType.FileSystem)
 				{
-					bAName += string.Format("{0}|", attachment.Name);
-					bAPath += string.Format("{0}|", System.IO.Path.Combine(directoryName, attachment.Name));
+					fileNames += string.Format("{0}|", attachment.Name);
+					filePaths += string.Format("{0}|", System.IO.Path.Combine(directoryName, attachment.Name));
 				}
 				i++;
 			}
 			insertCmd.Dispose();
 			updateCmd.Dispose();
 
-            if (!string.IsNullOrWhiteSpace(profile.DbConnection.AfterInsertAttachmentsScriptResolved) && !string.IsNullOrEmpty(bAName))
+            if (!string.IsNullOrWhiteSpace(profile.DbConnection.AfterInsertAttachmentsScriptResolved) && !string.IsNullOrEmpty(fileNames))
             {
-                if (bAName.Length > 1)
-                    bAName = bAName.Substring(0, bAName.Length - 1);
-                if (bAPath.Length > 1)
-                    bAPath = bAPath.Substring(0, bAPath.Length - 1).Replace(@"\", @"\\");
+                if (fileNames.Length > 1)
+                    fileNames = fileNames.Substring(0, fileNames.Length - 1);
+                if (filePaths.Length > 1)
+                    filePaths = filePaths.Substring(0, filePaths.Length - 1).Replace(@"\", @"\\");
 
                 DbCommand cmd = dbConn.CreateCommand();
                 if (Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved))
@@ -524,9 +524,9 @@ namespace OutlookSyncDb.SynchronizeWorker
                 }
                 cmd.CommandText = profile.DbConnection.AfterInsertAttachmentsScriptResolved
                     .Replace("@PK@", pkValue.ToString().Replace("'", "''"))
-                    .Replace("@FileNames@", bAName.Replace(@"\", @"\\").Replace("'", "''"))
+                    .Replace("@FileNames@", fileNames.Replace(@"\", @"\\").Replace("'", "''"))
                     .Replace("@Path@", directoryName.Replace(@"\", @"\\").Replace("'", "''"))
-                    .Replace("@FilePaths@", bAPath.Replace("'", "''"));
+                    .Replace("@FilePaths@", filePaths.Replace("'", "''"));
                 cmd.Connection = connection;
                 cmd.ExecuteNonQuery();
                 cmd.Dispose();
