@@ -38,7 +38,7 @@ namespace InstallerHelpers
       }
       catch (Exception)
       {
-        return (OutlookSyncDbInstaller.WindowWrapper) null;
+        return null;
       }
     }
 
@@ -105,7 +105,7 @@ namespace InstallerHelpers
       catch (Exception ex)
       {
         if (windowWrapper != null)
-          MessageBox.Show((IWin32Window) windowWrapper, ex.Message, Properties.Resource.MsgCapitionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          MessageBox.Show(windowWrapper, ex.Message, Properties.Resource.MsgCapitionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -130,7 +130,7 @@ namespace InstallerHelpers
       catch (Exception ex)
       {
         if (windowWrapper != null)
-          MessageBox.Show((IWin32Window) windowWrapper, ex.Message, Properties.Resource.MsgCapitionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          MessageBox.Show(windowWrapper, ex.Message, Properties.Resource.MsgCapitionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
