@@ -30,7 +30,7 @@ namespace OutlookSyncDb.Data
                 case DateToNumberMethod.h_mm:
                     // Round to avoid string conversion issues like 8.099999999999. f.e. for 8:06
                     decimal hmm = Math.Round(System.Convert.ToDecimal(value), 4);
-                    int h = System.Convert.ToInt32((int)hmm);
+                    int h = (int)hmm;
                     int m = System.Convert.ToInt32((hmm - h) * 100);
 
                     return new DateTime(1, 1, 1, h, m, 0);
@@ -75,17 +75,17 @@ namespace OutlookSyncDb.Data
                     return UnixTimeHelper.UnixTimeStampToDateTime(System.Convert.ToInt32(value));
 
                 case DateToNumberMethod.day_count_01_01_0001:
-                    return new DateTime(Convert.ToInt64(Convert.ToDecimal(value) * 864000000000));
+                    return new DateTime(Convert.ToInt64(Convert.ToDecimal(value) * TimeSpan.TicksPerDay));
                     
                 case DateToNumberMethod.day_count_01_01_0001_Base1:
-                    DateTime t = new DateTime(Convert.ToInt64(Convert.ToDecimal(value) * 864000000000));
+                    DateTime t = new DateTime(Convert.ToInt64(Convert.ToDecimal(value) * TimeSpan.TicksPerDay));
                     if (t >= new DateTime(1, 1, 2))
                         return t.AddDays(-1);
                     else
                         return null;
 
                 case DateToNumberMethod.h_dec:
-                    return new DateTime(Convert.ToInt64(Convert.ToDecimal(value) * 36000000000));
+                    return new DateTime(Convert.ToInt64(Convert.ToDecimal(value) * TimeSpan.TicksPerHour));
 
                 case DateToNumberMethod.ticks:
                     return new DateTime(Convert.ToInt64(value));
@@ -127,13 +127,13 @@ namespace OutlookSyncDb.Data
                     return UnixTimeHelper.DateTimeToUnixTimeStamp(System.Convert.ToDateTime(value));
                 
                 case DateToNumberMethod.day_count_01_01_0001:
-                    return System.Convert.ToDecimal(Convert.ToDecimal(Convert.ToDateTime(value).Ticks) / 864000000000);
+                    return Convert.ToDecimal(Convert.ToDateTime(value).Ticks) / TimeSpan.TicksPerDay;
 
                 case DateToNumberMethod.day_count_01_01_0001_Base1:
-                    return value!=null ? (object)(System.Convert.ToDecimal(Convert.ToDecimal(Convert.ToDateTime(value).Ticks) / 864000000000) + 1) : null;
+                    return value!=null ? (object)(Convert.ToDecimal(Convert.ToDateTime(value).Ticks) / TimeSpan.TicksPerDay + 1) : null;
 
                 case DateToNumberMethod.h_dec:
-                    return System.Convert.ToDecimal(Convert.ToDecimal(Convert.ToDateTime(value).Ticks) / 36000000000);
+                    return Convert.ToDecimal(Convert.ToDateTime(value).Ticks) / TimeSpan.TicksPerHour;
 
                 case DateToNumberMethod.ticks:
                     return System.Convert.ToDateTime(value).Ticks;

@@ -282,31 +282,31 @@ namespace OutlookSyncDb.Data
 
                         WeekDays weekDays = 0;
                         int dayMask = recPattern.DayOfWeekMask;
-                        if ((dayMask & 32) == 32)
+                        if ((dayMask & (int)rdoDaysOfWeek.olFriday) == (int)rdoDaysOfWeek.olFriday)
                         {
                             weekDays |= WeekDays.Friday;
                         }
-                        if ((dayMask & 2) == 2)
+                        if ((dayMask & (int)rdoDaysOfWeek.olMonday) == (int)rdoDaysOfWeek.olMonday)
                         {
                             weekDays |= WeekDays.Monday;
                         }
-                        if ((dayMask & 64) == 64)
+                        if ((dayMask & (int)rdoDaysOfWeek.olSaturday) == (int)rdoDaysOfWeek.olSaturday)
                         {
                             weekDays |= WeekDays.Saturday;
                         }
-                        if ((dayMask & 1) == 1)
+                        if ((dayMask & (int)rdoDaysOfWeek.olSunday) == (int)rdoDaysOfWeek.olSunday)
                         {
                             weekDays |= WeekDays.Sunday;
                         }
-                        if ((dayMask & 16) == 16)
+                        if ((dayMask & (int)rdoDaysOfWeek.olThursday) == (int)rdoDaysOfWeek.olThursday)
                         {
                             weekDays |= WeekDays.Thursday;
                         }
-                        if ((dayMask & 4) == 4)
+                        if ((dayMask & (int)rdoDaysOfWeek.olTuesday) == (int)rdoDaysOfWeek.olTuesday)
                         {
                             weekDays |= WeekDays.Tuesday;
                         }
-                        if ((dayMask & 8) == 8)
+                        if ((dayMask & (int)rdoDaysOfWeek.olWednesday) == (int)rdoDaysOfWeek.olWednesday)
                         {
                             weekDays |= WeekDays.Wednesday;
                         }

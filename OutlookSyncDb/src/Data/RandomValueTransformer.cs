@@ -63,7 +63,7 @@ namespace OutlookSyncDb.Data
                 case RandomValueType.UInt16:
                     return (UInt16)random.Next(UInt16.MinValue, UInt16.MaxValue);
                 case RandomValueType.UInt32:
-                    return (UInt32)((UInt32)random.Next(0, Int32.MaxValue) * 2u + (UInt32)random.Next(0, 2));
+                    return (UInt32)random.Next(0, Int32.MaxValue) * 2u + (UInt32)random.Next(0, 2);
                 case RandomValueType.GUID:
                     return Guid.NewGuid().ToString();
                 default:

@@ -45,8 +45,8 @@ namespace OutlookSyncDb.Data
         }
         #endregion
 
-        #region hasCharsExpectDigits
-        private static bool hasCharsExpectDigits(string value)
+        #region hasCharsExceptDigits
+        private static bool hasCharsExceptDigits(string value)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -174,7 +174,7 @@ namespace OutlookSyncDb.Data
             get { return _OwnCountryCode; }
             set
             {
-                if (hasCharsExpectDigits(value))
+                if (hasCharsExceptDigits(value))
                 {
                     throw new ArgumentException(Resources.TelFixOnlyDigitsAllowed, "OwnCountryCode");
                 }
@@ -202,7 +202,7 @@ namespace OutlookSyncDb.Data
             get { return _OwnAreaCode; }
             set
             {
-                if (hasCharsExpectDigits(value))
+                if (hasCharsExceptDigits(value))
                 {
                     throw new ArgumentException(Resources.TelFixOnlyDigitsAllowed, "OwnAreaCode");
                 }
@@ -219,7 +219,7 @@ namespace OutlookSyncDb.Data
             get { return _OwnMainCompanyNumber; }
             set
             {
-                if (hasCharsExpectDigits(value))
+                if (hasCharsExceptDigits(value))
                 {
                     throw new ArgumentException(Resources.TelFixOnlyDigitsAllowed, "OwnMainCompanyNumber");
                 }
