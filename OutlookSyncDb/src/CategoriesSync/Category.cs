@@ -14,8 +14,7 @@ public class Category
 
         for (var i = 0; i < list.Length; i++)
         {
-            var agent = list[i];
-            var distance = GetDistance(current, agent);
+            var distance = GetDistance(current, list[i]);
             if (distance < smallestdistance)
             {
                 nearest = i;

@@ -37,7 +37,7 @@ namespace OutlookSyncDb.Common
       if (CategoriesSyncProperties == null)
       {
         CategoriesSyncProperties = new CategoriesSyncProperties();
-        for (int i = 0; i < 30; i++)
+        for (int i = 0; i < CategoriesSyncProperties.CategoriesListCount; i++)
         {
           CategoriesSyncProperties.CategoryGroups.Add(new CategoryGroup
             {Index = i, Name = string.Format(Resources.GroupX, i + 1)});

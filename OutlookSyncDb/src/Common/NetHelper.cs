@@ -72,7 +72,7 @@ public static class NetHelper
         }
     }
 
-    private static bool certificateValidationCallBackNoCheck(object obj, X509Certificate certificate, X509Chain chain,
+    private static bool certificateValidationCallBackNoCheck(object sender, X509Certificate certificate, X509Chain chain,
         SslPolicyErrors errors)
     {
         return true;

@@ -21,13 +21,13 @@ public static class FileHelpers
     {
         var dateToBackupFolder = Path.Combine(toPath, DateTime.Now.ToString("yy-MM-dd HH-mm-ss"));
 
-        var toMoveFiles1 = Directory.GetFiles(fromPath, $"*.SyncProfile");
-        var toMoveFiles2 = Directory.GetFiles(fromPath, $"*.SyncState.sdf");
-        var toMoveFiles3 = Directory.GetFiles(fromPath, $"*.State.db");
-        var toMoveFiles4 = Directory.GetFiles(fromPath, $"*.Management.db");
+        var profileFiles = Directory.GetFiles(fromPath, $"*.SyncProfile");
+        var sdfStateFiles = Directory.GetFiles(fromPath, $"*.SyncState.sdf");
+        var stateDbFiles = Directory.GetFiles(fromPath, $"*.State.db");
+        var managementDbFiles = Directory.GetFiles(fromPath, $"*.Management.db");
 
 
-        var toMoveFiles = toMoveFiles1.Union(toMoveFiles2).Union(toMoveFiles3).Union(toMoveFiles4).ToArray();
+        var toMoveFiles = profileFiles.Union(sdfStateFiles).Union(stateDbFiles).Union(managementDbFiles).ToArray();
         foreach (var fileToMove in toMoveFiles)
         {
             var destFile = Path.Combine(toPath, Path.GetFileName(fileToMove));
@@ -74,9 +74,9 @@ public static class FileHelpers
                     Convert.ToDecimal(image.Height));
 
 
-            using (Image sourceImage = new Bitmap(newWidth, newHeight))
+            using (Image thumbnail = new Bitmap(newWidth, newHeight))
             {
-                using (var g = Graphics.FromImage(sourceImage))
+                using (var g = Graphics.FromImage(thumbnail))
                 {
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     g.SmoothingMode = SmoothingMode.HighQuality;
@@ -88,7 +88,7 @@ public static class FileHelpers
                 var info = ImageCodecInfo.GetImageEncoders();
                 var encoderParameters = new EncoderParameters(1);
                 encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, 100L);
-                sourceImage.Save(filePath, info[1], encoderParameters);
+                thumbnail.Save(filePath, info[1], encoderParameters);
             }
         }
         else

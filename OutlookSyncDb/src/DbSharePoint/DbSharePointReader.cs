@@ -31,8 +31,7 @@ namespace OutlookSyncDb.DbSharePoint
 
             for (var i = 0; i < password.Length; i++)
             {
-                var appendChar = password[i];
-                securePassword.AppendChar(appendChar);
+                securePassword.AppendChar(password[i]);
             }
 
             if (dbSharePointProperties.IsSharePointOnline)

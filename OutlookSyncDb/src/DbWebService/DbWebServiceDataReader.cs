@@ -170,8 +170,7 @@ namespace OutlookSyncDb.DbWebService
                             {
                                 if (!dt.Columns.OfType<DataColumn>().Any(x => x.ColumnName == dbField.Name))
                                 {
-                                    var type = typeof(string);
-                                    type = DbWebServiceReaderHelper.GetDotNetType(dbField.XmlDataType);
+                                    var type = DbWebServiceReaderHelper.GetDotNetType(dbField.XmlDataType);
 
                                     var column = dt.Columns.Add(dbField.Name, type);
                                     column.AllowDBNull = true;

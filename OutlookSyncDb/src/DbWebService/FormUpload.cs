@@ -53,7 +53,7 @@ namespace OutlookSyncDb.DbWebService
         #region Dispose
         public void Dispose()
         {
-            ((IDisposable)httpClient).Dispose();
+            httpClient.Dispose();
         }
         #endregion Dispose
     }

@@ -81,7 +81,7 @@ namespace OutlookSyncDb.Ldap
                 attributesToQuery = ldapConnectionProperties.Fields?.Where(x => x.Name != DnFieldName).Select(x => x.Name).ToList();
             }
 
-            var results = ldapConnection.Search(filterString, attributesToQuery, searchBaseDn, 500);
+            var results = ldapConnection.Search(filterString, attributesToQuery, searchBaseDn, MyLdapConnection.DefaultQueryPageSize);
 
             if (!dt.Columns.Contains(DnFieldName))
             {

@@ -90,8 +90,8 @@ namespace OutlookSyncDb.Ldap
             {
                 if (dataConverter.TryGetValueForDb(dbDr, outlookItem, fr, false, out object value))
                 {
-                    var ddd = GetValues(fr.DbField.Name, value);
-                    var idObj = ddd?.First();
+                    var values = GetValues(fr.DbField.Name, value);
+                    var idObj = values?.First();
                     var se = ldapConnection.Search("(&(cn=" + MyLdapConnection.EscapeFilterValue(idObj) + "))", new List<string> { "cn" }, profile.DbLdap.SearchBaseDn)?.FirstOrDefault();
                     string entryDn = se?.DistinguishedName;
                     if (entryDn != null)
@@ -139,8 +139,7 @@ namespace OutlookSyncDb.Ldap
                     if (value != null && value != DBNull.Value && !(value is string usv && string.IsNullOrWhiteSpace(usv)))
                     {
                         var values = GetValues(ufr.DbField.Name, value);
-                        var att = new DirectoryAttribute(ufr.DbField.Name, values);
-                        atts.Add(att);
+                        atts.Add(new DirectoryAttribute(ufr.DbField.Name, values));
                     }
                 }
             }

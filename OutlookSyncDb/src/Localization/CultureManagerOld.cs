@@ -51,18 +51,18 @@ namespace OutlookSyncDb.Localization
 				throw new System.Exception("You must first call SetMachineCulture()");
 			}
 			// Check for a Culture language match and use the Machine Culture if there is a match
-			string tempConculture;
+			string cultureToUse;
 			if (machineCultureUI.Substring(0, 2) == cultureName.Substring(0, 2))
 			{
-				tempConculture = machineCultureUI;
+				cultureToUse = machineCultureUI;
 			}
 			else
 			{
-				tempConculture = cultureName;
+				cultureToUse = cultureName;
 			}
 
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo(tempConculture);
-			currentLanguage = tempConculture.Substring(0, 2);
+			Thread.CurrentThread.CurrentUICulture = new CultureInfo(cultureToUse);
+			currentLanguage = cultureToUse.Substring(0, 2);
 		}
 	}
 }

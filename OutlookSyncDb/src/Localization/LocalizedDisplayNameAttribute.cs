@@ -5,17 +5,17 @@ namespace OutlookSyncDb.Localization
 {
     class LocalizedDisplayNameAttribute : DisplayNameAttribute
     {
-        string descriptionResource;
-        public LocalizedDisplayNameAttribute(string descriptionResource)
+        string displayNameResource;
+        public LocalizedDisplayNameAttribute(string displayNameResource)
         {
-            this.descriptionResource = descriptionResource;
+            this.displayNameResource = displayNameResource;
         }
 
         public override string DisplayName
         {
             get
             {
-                string dn = ResourceManagers.LocalizedDisplayNameResourceManager.GetString(this.descriptionResource);
+                string dn = ResourceManagers.LocalizedDisplayNameResourceManager.GetString(this.displayNameResource);
                 if (!string.IsNullOrEmpty(dn)) return dn;
 
                 return base.DisplayName;

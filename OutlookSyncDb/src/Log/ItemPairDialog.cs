@@ -200,9 +200,9 @@ namespace OutlookSyncDb.Log
                     }
                 }
 
-                foreach (var item1 in profile.UserFieldRelations.AssignedList)
+                foreach (var userRel in profile.UserFieldRelations.AssignedList)
                 {
-                    string outlookFieldName = "<" + item1.OutlookField.Name + "> - [" + item1.DbField.Name + "]";
+                    string outlookFieldName = "<" + userRel.OutlookField.Name + "> - [" + userRel.DbField.Name + "]";
                     vGriddataTable.Columns.Add(outlookFieldName);
 
                     if (item.ExchangeId != null)
@@ -211,7 +211,7 @@ namespace OutlookSyncDb.Log
                         {
                             if (outlookItem != null)
                             {
-                                exchangeRow[outlookFieldName] = outlookItem.GetUserPropertyValue(item1.OutlookField);
+                                exchangeRow[outlookFieldName] = outlookItem.GetUserPropertyValue(userRel.OutlookField);
                             }
                             else
                             {
@@ -243,7 +243,7 @@ namespace OutlookSyncDb.Log
                             dbDataView.RowFilter = string.Format("[{0}] = '{1}'", profile.PkProperties.PrimaryKeyField.Name, pk.Replace("'", "''"));
                             if(dbDataView.Count > 0)
                             {
-                                dbRow[outlookFieldName] = dbDataView[0][item1.DbField.Name];
+                                dbRow[outlookFieldName] = dbDataView[0][userRel.DbField.Name];
                             }
                             else
                             {
