@@ -497,8 +497,8 @@ namespace OutlookSyncDb.Ews
                                 }
                                 else
                                 {
-                                    var dutarion = ((Appointment)this.item).Duration;
-                                    return dutarion.TotalMinutes;
+                                    var duration = ((Appointment)this.item).Duration;
+                                    return duration.TotalMinutes;
                                 }
 
                             case "DurationHHmm":
@@ -510,8 +510,8 @@ namespace OutlookSyncDb.Ews
                                 }
                                 else
                                 {
-                                    var dutarion = ((Appointment)this.item).Duration;
-                                    return dutarion.ToString(@"hh\:mm");
+                                    var duration = ((Appointment)this.item).Duration;
+                                    return duration.ToString(@"hh\:mm");
                                 }
 
                             case "EndTimeZone":
@@ -832,16 +832,16 @@ namespace OutlookSyncDb.Ews
                                 return (this.item as EmailMessage)?.References;
 
                             case "InReplyTo":
-                                return ((Item)this.item).InReplyTo;
+                                return this.item.InReplyTo;
 
                             case "HasAttachments":
-                                return ((Item)this.item).HasAttachments;
+                                return this.item.HasAttachments;
 
                             case "MimeContent":
-                                return ((Item)this.item).MimeContent.Content;
+                                return this.item.MimeContent.Content;
 
                             case "MimeContentCharacterSet":
-                                return ((Item)this.item).MimeContent.CharacterSet;
+                                return this.item.MimeContent.CharacterSet;
 
                             #endregion AbsoluteUri
 
@@ -865,11 +865,11 @@ namespace OutlookSyncDb.Ews
                                 byte[] entryId;
                                 if (this.item.TryGetProperty(new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Common, 0x8585, MapiPropertyType.Binary), out entryId))
                                 {
-                                    int l = BitConverter.ToInt32(entryId, 44); // dlzka
-                                    byte[] dd = new byte[l];
-                                    Array.Copy(entryId, 48, dd, 0, l); // obsah
+                                    int entryIdLength = BitConverter.ToInt32(entryId, 44); // dlzka
+                                    byte[] linkedEntryId = new byte[entryIdLength];
+                                    Array.Copy(entryId, 48, linkedEntryId, 0, entryIdLength); // obsah
 
-                                    var entryIdText = ByteArrayToHexString(dd);
+                                    var entryIdText = ByteArrayToHexString(linkedEntryId);
 
                                     return this.profile.ContactLinkSettings.GetLinkIdFromEntryId(entryIdText);
                                 }
@@ -1014,16 +1014,16 @@ namespace OutlookSyncDb.Ews
                                 return this.item.ItemClass;
 
                             case "ReminderSet":
-                                return (bool)this.item.IsReminderSet;
+                                return this.item.IsReminderSet;
 
                             case "ReminderTime":
                                 if (this.profile.IsFieldAssigned("StartTimeZone"))
                                 {
-                                    return (DateTime)TimeZoneInfo.ConvertTime(this.item.ReminderDueBy, this.connector.TimeZone, ((Appointment)this.item).StartTimeZone);
+                                    return TimeZoneInfo.ConvertTime(this.item.ReminderDueBy, this.connector.TimeZone, ((Appointment)this.item).StartTimeZone);
                                 }
                                 else
                                 {
-                                    return (DateTime)this.item.ReminderDueBy;
+                                    return this.item.ReminderDueBy;
                                 }
                             case "Sensitivity":
                                 return this.item.Sensitivity;

@@ -22,7 +22,7 @@ namespace OutlookSyncDb.Ews
         /// </summary>
         private void SetEnd(DateTime end)
         {
-            var appointment = (ExD.Appointment)(object)item;
+            var appointment = (ExD.Appointment)item;
             if (toSetEndTimeZone != null)
             {
                 appointment.EndTimeZone = toSetEndTimeZone;
@@ -59,7 +59,7 @@ namespace OutlookSyncDb.Ews
 
             if (isRequiredAttendees)
             {
-                string organizer = ((ExD.Appointment)(object)item).Organizer?.Address;
+                string organizer = ((ExD.Appointment)item).Organizer?.Address;
                 if (!string.IsNullOrEmpty(organizer))
                     wanted.RemoveAll(x => string.Equals(x, organizer, StringComparison.OrdinalIgnoreCase));
             }

@@ -115,9 +115,7 @@ namespace OutlookSyncDb.Ews
                                 LinkName = x.LinkName
                             };
 
-                    string htmlAttachmentsLinks = getHtmlBodyWithAttachmentsLinks(webStoreAttachmentInfos, bodyText);
-
-                    return htmlAttachmentsLinks;
+                    return getHtmlBodyWithAttachmentsLinks(webStoreAttachmentInfos, bodyText);
                 }
             }
 

@@ -41,23 +41,23 @@ namespace OutlookSyncDb.Ews
 
         public IOutlookItem GetOccurrenceItem(int index)
         {
-            Appointment eWSItem;
+            Appointment occurrence;
             try
             {
-                eWSItem = Appointment.BindToOccurrence(connector.Service, item.Id, index);
+                occurrence = Appointment.BindToOccurrence(connector.Service, item.Id, index);
             }
             catch (ServerBusyException ex)
             {
                 Thread.Sleep(ex.BackOffMilliseconds);
-                eWSItem = Appointment.BindToOccurrence(connector.Service, item.Id, index);
+                occurrence = Appointment.BindToOccurrence(connector.Service, item.Id, index);
             }
             catch (ServiceRequestException ex)
             {
                 connector.RefreshOAuthIfNeeded(ex);
-                eWSItem = Appointment.BindToOccurrence(connector.Service, item.Id, index);
+                occurrence = Appointment.BindToOccurrence(connector.Service, item.Id, index);
             }
             
-            return new OutlookItem(eWSItem, profile, connector, this.RecurrenceMasterId, index);
+            return new OutlookItem(occurrence, profile, connector, this.RecurrenceMasterId, index);
         }
 
         public IOutlookItem GetDeletedOccurrenceItem(int index, DateTime originalStart)
@@ -180,17 +180,17 @@ namespace OutlookSyncDb.Ews
 
                             break;
                         case SyncType.FileSystem:
-                            var fBytes = settings.GetFileName(row, getSenderMailAddress());
-                            if (!File.Exists(fBytes))
+                            var filePath = settings.GetFileName(row, getSenderMailAddress());
+                            if (!File.Exists(filePath))
                                 throw new FileNotFoundException(
-                                    string.Format(Properties.Resources.AttachmentFileNotFound, fBytes));
-                            var fileInfo = new FileInfo(fBytes);
+                                    string.Format(Properties.Resources.AttachmentFileNotFound, filePath));
+                            var fileInfo = new FileInfo(filePath);
                             cumulatedAttacmentLength += fileInfo.Length;
                             if (profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb <= 0 ||
                                 cumulatedAttacmentLength <= profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb *
                                 1024)
                             {
-                                fileAttachment = item.Attachments.AddFileAttachment(fBytes);
+                                fileAttachment = item.Attachments.AddFileAttachment(filePath);
                             }
 
                             break;
@@ -277,8 +277,8 @@ namespace OutlookSyncDb.Ews
         public object GetUserPropertyValue(UserFieldProperties userfieldProperties)
         {
             object propValue;
-            var propertyDefintion = GetExtendedPropertyDefinition(userfieldProperties);
-            if (item.TryGetProperty(propertyDefintion, out propValue))
+            var propertyDefinition = GetExtendedPropertyDefinition(userfieldProperties);
+            if (item.TryGetProperty(propertyDefinition, out propValue))
             {
                 return propValue;
             }

@@ -30,7 +30,7 @@ namespace OutlookSyncDb.Ews {
 			string fieldPropName = fieldProperties.FieldName;
 			int itemType = fieldProperties.ItemType;
 			switch (itemType) {
-				case 2: // contact
+				case (int)OutlookItemType.olContactItem:
 					switch (fieldPropName) {
 						case "RefId":
 							string itemId = getValidXmlString(value);
@@ -49,13 +49,13 @@ namespace OutlookSyncDb.Ews {
 										FileHelpers.CreateThumbnailBitmap(orgBitmap, pictureTempPath);
 									}
 									if (!item.IsNew && hasPicture(item)) {
-										((ExD.Contact)(object)item).RemoveContactPicture();
+										((ExD.Contact)item).RemoveContactPicture();
 									}
-									((ExD.Contact)(object)item).SetContactPicture(pictureTempPath);
+									((ExD.Contact)item).SetContactPicture(pictureTempPath);
 									item.SetExtendedProperty(GetPropertyDefinition(fieldProperties), picturePath);
 								} else {
 									if (!item.IsNew && hasPicture(item)) {
-										((ExD.Contact)(object)item).RemoveContactPicture();
+										((ExD.Contact)item).RemoveContactPicture();
 										item.RemoveExtendedProperty(GetPropertyDefinition(fieldProperties));
 									}
 								}
@@ -64,9 +64,9 @@ namespace OutlookSyncDb.Ews {
 							}
 							break;
 						case "ContactPicturePathEntry":
-							string ppeString = getValidXmlString(value);
-							if (!string.IsNullOrEmpty(ppeString)) {
-								item.SetExtendedProperty(GetPropertyDefinition(fieldProperties), ppeString);
+							string picturePathEntry = getValidXmlString(value);
+							if (!string.IsNullOrEmpty(picturePathEntry)) {
+								item.SetExtendedProperty(GetPropertyDefinition(fieldProperties), picturePathEntry);
 							} else {
 								item.RemoveExtendedProperty(GetPropertyDefinition(fieldProperties));
 							}
@@ -83,14 +83,14 @@ namespace OutlookSyncDb.Ews {
 											FileHelpers.CreateThumbnailBitmap(orgBitmap, pictureTempPath);
 										}
 										if (!item.IsNew && hasPicture(item)) {
-											((ExD.Contact)(object)item).RemoveContactPicture();
+											((ExD.Contact)item).RemoveContactPicture();
 										}
 
-										((ExD.Contact)(object)item).SetContactPicture(pictureTempPath);
+										((ExD.Contact)item).SetContactPicture(pictureTempPath);
 									}
 								} else {
 									if (!item.IsNew && hasPicture(item)) {
-										((ExD.Contact)(object)item).RemoveContactPicture();
+										((ExD.Contact)item).RemoveContactPicture();
 									}
 								}
 							} catch (Exception ex) {
@@ -99,80 +99,80 @@ namespace OutlookSyncDb.Ews {
 							break;
 						#region other Contact
 						case "Anniversary":
-							((ExD.Contact)(object)item).WeddingAnniversary = getNullableDate(value);
+							((ExD.Contact)item).WeddingAnniversary = getNullableDate(value);
 							break;
 						case "AssistantName":
-							((ExD.Contact)(object)item).AssistantName = getValidXmlString(value);
+							((ExD.Contact)item).AssistantName = getValidXmlString(value);
 							break;
 						case "Birthday":
-							((ExD.Contact)(object)item).Birthday = getNullableDate(value);
+							((ExD.Contact)item).Birthday = getNullableDate(value);
 							break;
 						case "Children":
 							string childrenStr = value as string;
 							if (!string.IsNullOrEmpty(childrenStr)) {
 								string[] childrenArray = childrenStr.Split(';');
-								((ExD.Contact)(object)item).Children = new ExD.StringList(childrenArray);
+								((ExD.Contact)item).Children = new ExD.StringList(childrenArray);
 							} else {
-								((ExD.Contact)(object)item).Children = null;
+								((ExD.Contact)item).Children = null;
 							}
 							break;
 						case "CompanyName":
-							((ExD.Contact)(object)item).CompanyName = getValidXmlString(value);
+							((ExD.Contact)item).CompanyName = getValidXmlString(value);
 							break;
 						case "Department":
-							((ExD.Contact)(object)item).Department = getValidXmlString(value);
+							((ExD.Contact)item).Department = getValidXmlString(value);
 							break;
 						case "FileAs":
-							((ExD.Contact)(object)item).FileAs = getValidXmlString(value);
+							((ExD.Contact)item).FileAs = getValidXmlString(value);
 							break;
 						case "FileUnderId":
-							((ExD.Contact)(object)item).FileAsMapping = (ExD.FileAsMapping)Convert.ToInt32(value);
+							((ExD.Contact)item).FileAsMapping = (ExD.FileAsMapping)Convert.ToInt32(value);
 							break;
 						case "FirstName":
-							((ExD.Contact)(object)item).GivenName = getValidXmlString(value);
+							((ExD.Contact)item).GivenName = getValidXmlString(value);
 							break;
 						case "Initials":
-							((ExD.Contact)(object)item).Initials = getValidXmlString(value);
+							((ExD.Contact)item).Initials = getValidXmlString(value);
 							break;
 						case "JobTitle":
-							((ExD.Contact)(object)item).JobTitle = getValidXmlString(value);
+							((ExD.Contact)item).JobTitle = getValidXmlString(value);
 							break;
 						case "LastName":
-							((ExD.Contact)(object)item).Surname = getValidXmlString(value);
+							((ExD.Contact)item).Surname = getValidXmlString(value);
 							break;
 						case "MiddleName":
-							((ExD.Contact)(object)item).MiddleName = getValidXmlString(value);
+							((ExD.Contact)item).MiddleName = getValidXmlString(value);
 							break;
 						case "NickName":
-							((ExD.Contact)(object)item).NickName = getValidXmlString(value);
+							((ExD.Contact)item).NickName = getValidXmlString(value);
 							break;
 						case "OfficeLocation":
-							((ExD.Contact)(object)item).OfficeLocation = getValidXmlString(value);
+							((ExD.Contact)item).OfficeLocation = getValidXmlString(value);
 							break;
 						case "Profession":
-							((ExD.Contact)(object)item).Profession = getValidXmlString(value);
+							((ExD.Contact)item).Profession = getValidXmlString(value);
 							break;
 						case "SelectedMailingAddress":
 							int mailingAddressIndex = Convert.ToInt32(value);
 							switch (mailingAddressIndex) {
 								case 0:
-									((ExD.Contact)(object)item).PostalAddressIndex = (ExD.PhysicalAddressIndex?)(ExD.PhysicalAddressIndex.None);
+									((ExD.Contact)item).PostalAddressIndex = ExD.PhysicalAddressIndex.None;
 									break;
 								case 1:
-									((ExD.Contact)(object)item).PostalAddressIndex = (ExD.PhysicalAddressIndex?)(ExD.PhysicalAddressIndex.Home);
+									((ExD.Contact)item).PostalAddressIndex = ExD.PhysicalAddressIndex.Home;
 									break;
 								case 2:
-									((ExD.Contact)(object)item).PostalAddressIndex = (ExD.PhysicalAddressIndex?)(ExD.PhysicalAddressIndex.Business);
+									((ExD.Contact)item).PostalAddressIndex = ExD.PhysicalAddressIndex.Business;
 									break;
 								case 3:
-									((ExD.Contact)(object)item).PostalAddressIndex = (ExD.PhysicalAddressIndex?)(ExD.PhysicalAddressIndex.Other);
+									((ExD.Contact)item).PostalAddressIndex = ExD.PhysicalAddressIndex.Other;
 									break;
-								default: ((ExD.Contact)(object)item).PostalAddressIndex = null;
+								default: ((ExD.Contact)item).PostalAddressIndex = null;
 									break;
 							}
 							break;
 						case "Spouse":
-							((ExD.Contact)(object)item).SpouseName = getValidXmlString(value);
+							((ExD.Contact)item).SpouseName = getValidXmlString(value);
 							break;
 							#endregion
 					}
@@ -351,7 +351,7 @@ namespace OutlookSyncDb.Ews {
 					}
 					#endregion
 					break;
-				case 1: // appointment
+				case (int)OutlookItemType.olAppointmentItem:
 					switch (fieldPropName) {
 						case "CxriCount":
 							cxriRecurrenceInfo.Count = Convert.ToInt32(value);
@@ -388,33 +388,33 @@ namespace OutlookSyncDb.Ews {
 							cxriRecurrenceInfo.Flag = Convert.ToString(value);
 							break;
 						case "DurationHHmm":
-							DateTime startDate = ((ExD.Appointment)(object)item).Start;
+							DateTime startDate = ((ExD.Appointment)item).Start;
 							SetEnd((startDate.Add(TimeSpan.Parse(Convert.ToString(value)))));
 							break;
 						case "Duration":
-							DateTime startDateMin = ((ExD.Appointment)(object)item).Start;
+							DateTime startDateMin = ((ExD.Appointment)item).Start;
 							SetEnd((startDateMin.Add(TimeSpan.FromMinutes(Convert.ToDouble(value)))));
 							break;
 						case "MeetingWorkflowActive":
 							ewsMeetingWorkflowActivePerItemActive = Convert.ToBoolean(value);
 							break;
 						case "RequiredAttendeesEmail":
-							setAttendees(((ExD.Appointment)(object)item).RequiredAttendees, Convert.ToString(value).Split(';'), true);
+							setAttendees(((ExD.Appointment)item).RequiredAttendees, Convert.ToString(value).Split(';'), true);
 							break;
 						case "RequiredAttendeesXml":
-							setAttendees(((ExD.Appointment)(object)item).RequiredAttendees, getMailAddressesFromXml(value as string), true);
+							setAttendees(((ExD.Appointment)item).RequiredAttendees, getMailAddressesFromXml(value as string), true);
 							break;
 						case "OptionalAttendeesEmail":
-							setAttendees(((ExD.Appointment)(object)item).OptionalAttendees, Convert.ToString(value).Split(';'), false);
+							setAttendees(((ExD.Appointment)item).OptionalAttendees, Convert.ToString(value).Split(';'), false);
 							break;
 						case "OptionalAttendeesXml":
-							setAttendees(((ExD.Appointment)(object)item).OptionalAttendees, getMailAddressesFromXml(value as string), false);
+							setAttendees(((ExD.Appointment)item).OptionalAttendees, getMailAddressesFromXml(value as string), false);
 							break;
 						case "ResourcesEmail":
-							setAttendees(((ExD.Appointment)(object)item).Resources, Convert.ToString(value).Split(';'), false);
+							setAttendees(((ExD.Appointment)item).Resources, Convert.ToString(value).Split(';'), false);
 							break;
 						case "ResourcesXml":
-							setAttendees(((ExD.Appointment)(object)item).Resources, getMailAddressesFromXml(value as string), false);
+							setAttendees(((ExD.Appointment)item).Resources, getMailAddressesFromXml(value as string), false);
 							break;
 						case "HTMLBodyAttendees":
 							item.Body = new ExD.MessageBody(ExD.BodyType.HTML, getHtmlBodyWithoutAttendees(getValidXmlString(value)));
@@ -430,10 +430,10 @@ namespace OutlookSyncDb.Ews {
 							}
 							break;
 						case "AllDayEvent":
-							((ExD.Appointment)(object)item).IsAllDayEvent = Convert.ToBoolean(value);
+							((ExD.Appointment)item).IsAllDayEvent = Convert.ToBoolean(value);
 							break;
 						case "BusyStatus":
-							((ExD.Appointment)(object)item).LegacyFreeBusyStatus = (ExD.LegacyFreeBusyStatus)Convert.ToInt32(value);
+							((ExD.Appointment)item).LegacyFreeBusyStatus = (ExD.LegacyFreeBusyStatus)Convert.ToInt32(value);
 							break;
 						case "EndTimeZone":
 							string endTimeZoneStr = Convert.ToString(value);
@@ -453,10 +453,10 @@ namespace OutlookSyncDb.Ews {
 							isRecurring = Convert.ToBoolean(value);
 							break;
 						case "Location":
-							((ExD.Appointment)(object)item).Location = getValidXmlString(value);
+							((ExD.Appointment)item).Location = getValidXmlString(value);
 							break;
 						case "ReminderMinutesBeforeStart":
-							((ExD.Appointment)(object)item).ReminderMinutesBeforeStart = Convert.ToInt32(value);
+							((ExD.Appointment)item).ReminderMinutesBeforeStart = Convert.ToInt32(value);
 							break;
 						case "StartTimeZone":
 							string startTimeZoneStr = Convert.ToString(value);
@@ -468,7 +468,7 @@ namespace OutlookSyncDb.Ews {
 							break;
 						case "Start":
 							DateTime start = Convert.ToDateTime(value);
-							if (profile.EwsFolder.NormalizeAllDayEvent && ((ExD.Appointment)(object)item).IsAllDayEvent) {
+							if (profile.EwsFolder.NormalizeAllDayEvent && ((ExD.Appointment)item).IsAllDayEvent) {
 								// Outlook likes 00:00 exactly, otherwise it dislikes 
 								// the event for being All-Day.
 								if (profile.EwsFolder.NormalizeAllDayEventToLocal) {
@@ -480,19 +480,19 @@ namespace OutlookSyncDb.Ews {
 								start = start.Date;
 							}
 							if (toSetStartTimeZone != null) {
-								((ExD.Appointment)(object)item).StartTimeZone = toSetStartTimeZone;
-								((ExD.Appointment)(object)item).Start = start;
+								((ExD.Appointment)item).StartTimeZone = toSetStartTimeZone;
+								((ExD.Appointment)item).Start = start;
 							} else {
 								if (item.IsNew) {
-									((ExD.Appointment)(object)item).Start = start;
+									((ExD.Appointment)item).Start = start;
 								} else {
 									if (!hasExchange2010OrHigherSchema) {
-										((ExD.Appointment)(object)item).StartTimeZone = loadedItemStartTimeZone;
+										((ExD.Appointment)item).StartTimeZone = loadedItemStartTimeZone;
 									}
 									if (loadedItemStartTimeZone != connector.TimeZone) {
-										((ExD.Appointment)(object)item).Start = TimeZoneInfo.ConvertTime(start, connector.TimeZone, loadedItemStartTimeZone);
+										((ExD.Appointment)item).Start = TimeZoneInfo.ConvertTime(start, connector.TimeZone, loadedItemStartTimeZone);
 									} else
-										((ExD.Appointment)(object)item).Start = start;
+										((ExD.Appointment)item).Start = start;
 								}
 							}
 							break;
@@ -507,45 +507,45 @@ namespace OutlookSyncDb.Ews {
 							break;
 					}
 					break;
-				case 3: // task
+				case (int)OutlookItemType.olTaskItem:
 					switch (fieldPropName) {
 						case "ActualWork":
-							((ExD.Task)(object)item).ActualWork = Convert.ToInt32(value);
+							((ExD.Task)item).ActualWork = Convert.ToInt32(value);
 							break;
 						case "Complete":
-							if (Convert.ToBoolean(value) && (item.IsNew || !((ExD.Task)(object)item).IsComplete)) {
-								((ExD.Task)(object)item).PercentComplete = 100;
-							} else if (!Convert.ToBoolean(value) && (item.IsNew || ((ExD.Task)(object)item).IsComplete)) {
-								((ExD.Task)(object)item).PercentComplete = 0;
+							if (Convert.ToBoolean(value) && (item.IsNew || !((ExD.Task)item).IsComplete)) {
+								((ExD.Task)item).PercentComplete = 100;
+							} else if (!Convert.ToBoolean(value) && (item.IsNew || ((ExD.Task)item).IsComplete)) {
+								((ExD.Task)item).PercentComplete = 0;
 							}
 							break;
 						case "DateCompleted":
-							((ExD.Task)(object)item).CompleteDate = getNullableDate(value);
+							((ExD.Task)item).CompleteDate = getNullableDate(value);
 							break;
 						case "DueDate":
 							if (profile.SyncProperties.UseAlternativeTaskStartAndDueDateProps) {
 								setPropertyValueWithExtendedPropertyDefinition(value, fieldProperties);
 							}
 							else {
-								((ExD.Task)(object)item).DueDate = getNullableDate(value);
+								((ExD.Task)item).DueDate = getNullableDate(value);
 							}
 							break;
 						case "PercentComplete":
-							((ExD.Task)(object)item).PercentComplete = Convert.ToInt32(value);
+							((ExD.Task)item).PercentComplete = Convert.ToInt32(value);
 							break;
 						case "StartDate":
 							if (profile.SyncProperties.UseAlternativeTaskStartAndDueDateProps) {
 								setPropertyValueWithExtendedPropertyDefinition(value, fieldProperties);
 							}
 							else {
-								((ExD.Task)(object)item).StartDate = getNullableDate(value);
+								((ExD.Task)item).StartDate = getNullableDate(value);
 							}
 							break;
 						case "Status":
-							((ExD.Task)(object)item).Status = (ExD.TaskStatus)Convert.ToInt32(value);
+							((ExD.Task)item).Status = (ExD.TaskStatus)Convert.ToInt32(value);
 							break;
 						case "TotalWork":
-							((ExD.Task)(object)item).TotalWork = Convert.ToInt32(value);
+							((ExD.Task)item).TotalWork = Convert.ToInt32(value);
 							break;
 						case "Ordinal":
 						case "StatusOnCompletionRecipients":
@@ -553,7 +553,7 @@ namespace OutlookSyncDb.Ews {
 							break;
 					}
 					break;
-				case 5: // note
+				case (int)OutlookItemType.olNoteItem:
 					switch (fieldPropName) {
 						case "Color":
 						case "Height":
@@ -564,7 +564,7 @@ namespace OutlookSyncDb.Ews {
 							break;
 					}
 					break;
-				case 4: // journal entry
+				case (int)OutlookItemType.olJournalItem:
 					switch (fieldPropName) {
 						case "DocPosted":
 						case "DocRouted":
@@ -645,36 +645,36 @@ namespace OutlookSyncDb.Ews {
 						#region email+post
 						case "ToRecipientEmailAddress":
 							if (!(item is ExD.EmailMessage)) { break; }
-							if (((ExD.EmailMessage)(object)item).ToRecipients.Count > 0) {
-								((ExD.EmailMessage)(object)item).ToRecipients.RemoveAt(0);
+							if (((ExD.EmailMessage)item).ToRecipients.Count > 0) {
+								((ExD.EmailMessage)item).ToRecipients.RemoveAt(0);
 							}
-							((ExD.EmailMessage)(object)item).ToRecipients.Add(getValidXmlString(value));
+							((ExD.EmailMessage)item).ToRecipients.Add(getValidXmlString(value));
 							break;
 						case "ToEmailAddresses":
 							if (!(item is ExD.EmailMessage)) { break; }
 							string[] toMailAddresses = getValidXmlString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-							((ExD.EmailMessage)(object)item).ToRecipients.Clear();
+							((ExD.EmailMessage)item).ToRecipients.Clear();
 							for (int i = 0; i < toMailAddresses.Length; i++) {
 								string mail = toMailAddresses[i];
-								((ExD.EmailMessage)(object)item).ToRecipients.Add(mail);
+								((ExD.EmailMessage)item).ToRecipients.Add(mail);
 							}
 							break;
 						case "CcEmailAddresses":
 							if (!(item is ExD.EmailMessage)) { break; }
 							string[] ccMailAddresses = getValidXmlString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-							((ExD.EmailMessage)(object)item).CcRecipients.Clear();
+							((ExD.EmailMessage)item).CcRecipients.Clear();
 							for (int i = 0; i < ccMailAddresses.Length; i++) {
 								string mail = ccMailAddresses[i];
-								((ExD.EmailMessage)(object)item).CcRecipients.Add(mail);
+								((ExD.EmailMessage)item).CcRecipients.Add(mail);
 							}
 							break;
 						case "BccEmailAddresses":
 							if (!(item is ExD.EmailMessage)) { break; }
 							string[] bccMailAddresses = getValidXmlString(value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-							((ExD.EmailMessage)(object)item).BccRecipients.Clear();
+							((ExD.EmailMessage)item).BccRecipients.Clear();
 							for (int i = 0; i < bccMailAddresses.Length; i++) {
 								string mail = bccMailAddresses[i];
-								((ExD.EmailMessage)(object)item).BccRecipients.Add(mail);
+								((ExD.EmailMessage)item).BccRecipients.Add(mail);
 							}
 							break;
 						case "Body":
@@ -726,7 +726,7 @@ namespace OutlookSyncDb.Ews {
 							string msgClass = getValidXmlString(value);
 							if (!item.IsNew && String.Compare(Regex.Match(item.ItemClass, @"IPM\..+?(?<=\.)", RegexOptions.IgnoreCase).Value, Regex.Match(msgClass, @"IPM\..+?(?<=\.)", RegexOptions.IgnoreCase).Value, true) != 0) break;
 							if ((item is ExD.EmailMessage && !msgClass.StartsWith("IPM.Note")) && item is ExD.EmailMessage) break;
-							item.ItemClass = Convert.ToString(msgClass);
+							item.ItemClass = msgClass;
 							break;
 						case "ReminderSet":
 							item.IsReminderSet = Convert.ToBoolean(value);
@@ -734,11 +734,11 @@ namespace OutlookSyncDb.Ews {
 						case "ReminderTime":
 							if (value == null) break;
 							if (toSetStartTimeZone != null) {
-								((ExD.Appointment)(object)item).StartTimeZone = toSetStartTimeZone;
-								((ExD.Appointment)(object)item).ReminderDueBy = Convert.ToDateTime(value);
+								((ExD.Appointment)item).StartTimeZone = toSetStartTimeZone;
+								((ExD.Appointment)item).ReminderDueBy = Convert.ToDateTime(value);
 							} else if (item is ExD.Appointment && !item.IsNew) {
 								if (!hasExchange2010OrHigherSchema) {
-									((ExD.Appointment)(object)item).StartTimeZone = loadedItemStartTimeZone;
+									((ExD.Appointment)item).StartTimeZone = loadedItemStartTimeZone;
 								}
 								if (loadedItemStartTimeZone != connector.TimeZone) {
 									item.ReminderDueBy = TimeZoneInfo.ConvertTime(Convert.ToDateTime(value), connector.TimeZone, loadedItemStartTimeZone);
@@ -773,9 +773,9 @@ namespace OutlookSyncDb.Ews {
 						case "UnRead":
 							isReadIsSet = true;
 							if (item is ExD.EmailMessage) {
-								((ExD.EmailMessage)(object)item).IsRead = !Convert.ToBoolean(value);
+								((ExD.EmailMessage)item).IsRead = !Convert.ToBoolean(value);
 							} else if (item is ExD.PostItem) {
-								((ExD.PostItem)(object)item).IsRead = !Convert.ToBoolean(value);
+								((ExD.PostItem)item).IsRead = !Convert.ToBoolean(value);
 							}
 							break;
 						case "SenderEmailAddress":

@@ -70,10 +70,9 @@ namespace OutlookSyncDb.Ews
 
             String txt = Convert.ToString(value);
             if (txt == null) return null;
-            String validTxt = new string(txt.Where((ch, i) => System.Xml.XmlConvert.IsXmlChar(ch)
+            return new string(txt.Where((ch, i) => System.Xml.XmlConvert.IsXmlChar(ch)
                 || (char.IsHighSurrogate(ch) && i + 1 < txt.Length && System.Xml.XmlConvert.IsXmlSurrogatePair(txt[i + 1], ch))
                 || (char.IsLowSurrogate(ch) && i > 0 && System.Xml.XmlConvert.IsXmlSurrogatePair(ch, txt[i - 1]))).ToArray());
-            return validTxt;
         }
 
         bool hasPicture(Item item)

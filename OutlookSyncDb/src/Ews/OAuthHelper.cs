@@ -116,14 +116,12 @@ namespace OutlookSyncDb.Ews
         /// </summary>
         public static OAuthCredentials GetOAuthCredentials(IAccount account)
         {
-            var credential = new OAuthCredentials(EwsPublicClientApp
+            return new OAuthCredentials(EwsPublicClientApp
                 .AcquireTokenSilent(
                     EwsScopes,
                     account)
                 .WithAuthority(AadAuthorityAudience.AzureAdAndPersonalMicrosoftAccount, false)
                 .ExecuteAsync().Result.AccessToken);
-
-            return credential;
         }
 
         /// <summary>
