@@ -331,11 +331,11 @@ namespace OutlookSyncDb.Outlook
             {
                 return string.Empty;
             }
-            int num = street.IndexOfAny(numbers);
+            int index = street.IndexOfAny(numbers);
             int i = 0;
-            if (num >= 0)
+            if (index >= 0)
             {
-                foreach (char c in street.Substring(num).ToCharArray())
+                foreach (char c in street.Substring(index).ToCharArray())
                 {
                     if (!numbers.Contains(c))
                     {
@@ -343,7 +343,7 @@ namespace OutlookSyncDb.Outlook
                     }
                     i++;
                 }
-                s = street.Substring(num + i, street.Length - num - i);
+                s = street.Substring(index + i, street.Length - index - i);
             }
             return s;
         }
@@ -357,7 +357,7 @@ namespace OutlookSyncDb.Outlook
         int _NameAssignmentKind;
 
         bool name1IsSet = false;
-        bool name2ISSet = false;
+        bool name2IsSet = false;
         bool parseNameFieldsToFullnameIsSet = false;
 
         public string Name1
@@ -381,7 +381,7 @@ namespace OutlookSyncDb.Outlook
             }
             set
             {
-                this.name2ISSet = true;
+                this.name2IsSet = true;
                 this._Name2 = value;
             }
         }
@@ -403,7 +403,7 @@ namespace OutlookSyncDb.Outlook
         {
             get
             {
-                return name1IsSet && name2ISSet && parseNameFieldsToFullnameIsSet;
+                return name1IsSet && name2IsSet && parseNameFieldsToFullnameIsSet;
             }
         }
 
@@ -435,12 +435,12 @@ namespace OutlookSyncDb.Outlook
                 item.SetPropertyValue(new OutlookFieldProperties()
                 {
                     FieldName = "LastName",
-                    ItemType = 2
+                    ItemType = (int)OutlookItemType.olContactItem
                 }, this.Name1);
                 item.SetPropertyValue(new OutlookFieldProperties()
                 {
                     FieldName = "FirstName",
-                    ItemType = 2
+                    ItemType = (int)OutlookItemType.olContactItem
                 }, this.Name2);
             }
             else
@@ -448,7 +448,7 @@ namespace OutlookSyncDb.Outlook
                 item.SetPropertyValue(new OutlookFieldProperties()
                 {
                     FieldName = "CompanyName",
-                    ItemType = 2
+                    ItemType = (int)OutlookItemType.olContactItem
                 }, this.Name1);
             }
         }
@@ -533,12 +533,12 @@ namespace OutlookSyncDb.Outlook
             {
                 return string.Empty;
             }
-            int num = street.IndexOfAny(numbers);
-            if (num > 0)
+            int index = street.IndexOfAny(numbers);
+            if (index > 0)
             {
-                return street.Substring(0, num).Trim();
+                return street.Substring(0, index).Trim();
             }
-            else if (num == 0)
+            else if (index == 0)
             {
                 return string.Empty;
             }
@@ -554,12 +554,12 @@ namespace OutlookSyncDb.Outlook
             {
                 return string.Empty;
             }
-            int num = street.IndexOfAny(numbers);
-            if (num > 0)
+            int index = street.IndexOfAny(numbers);
+            if (index > 0)
             {
-                return street.Substring(num);
+                return street.Substring(index);
             }
-            else if (num == 0)
+            else if (index == 0)
             {
                 return street.Trim();
             }

@@ -224,7 +224,7 @@ namespace OutlookSyncDb.Outlook
                                                                            getBasePropertyValue("Email3Address", fieldProperties.ItemType, OutlookFieldType.String) as string,
                                                                            GetUserPropertyValue(emailCombineUserProbs) as string);
                             case "TelephoneNumberCombine":
-                                return TelephoneNumberCombineConvert.GetCombineVale(getBasePropertyValue("BusinessTelephoneNumber", fieldProperties.ItemType, OutlookFieldType.String) as string,
+                                return TelephoneNumberCombineConvert.GetCombineValue(getBasePropertyValue("BusinessTelephoneNumber", fieldProperties.ItemType, OutlookFieldType.String) as string,
                                                                                     getBasePropertyValue("AssistantTelephoneNumber", fieldProperties.ItemType, OutlookFieldType.String) as string,
                                                                                     getBasePropertyValue("MobileTelephoneNumber", fieldProperties.ItemType, OutlookFieldType.String) as string,
                                                                                     getBasePropertyValue("HomeTelephoneNumber", fieldProperties.ItemType, OutlookFieldType.String) as string,
@@ -414,9 +414,9 @@ namespace OutlookSyncDb.Outlook
                                 break;
                         }
                         return null;
-                    case 3:
-                    case 4:
-                    case 5:
+                    case (int)OutlookItemType.olTaskItem:
+                    case (int)OutlookItemType.olJournalItem:
+                    case (int)OutlookItemType.olNoteItem:
                         return null;
                     default:
                         switch (fieldProperties.FieldName)
@@ -741,9 +741,9 @@ namespace OutlookSyncDb.Outlook
                                 break;
                         }
                         break;
-                    case 3:
-                    case 4:
-                    case 5:
+                    case (int)OutlookItemType.olTaskItem:
+                    case (int)OutlookItemType.olJournalItem:
+                    case (int)OutlookItemType.olNoteItem:
                         break;
                     default:
                         #region Spezielle Outlook Erweiterungen

@@ -50,7 +50,7 @@ namespace OutlookSyncDb.Outlook
             PropertySetLog = new Guid("0006200A-0000-0000-C000-000000000046");
         }
 
-        public static void ModifiyTypeIfNeeded(string itemMessageClass, ref int type)
+        public static void ModifyTypeIfNeeded(string itemMessageClass, ref int type)
         {
             if (string.IsNullOrEmpty(itemMessageClass))
             {
@@ -99,8 +99,8 @@ namespace OutlookSyncDb.Outlook
     {
         public static string GetAddressString(RDOContactItem item, AddressKind kind)
         {
-            string str1 = "[Street]\r\n[PostalCode] [City] [State]\r\n[Country]";
-            if (string.IsNullOrEmpty(str1))
+            string addressTemplate = "[Street]\r\n[PostalCode] [City] [State]\r\n[Country]";
+            if (string.IsNullOrEmpty(addressTemplate))
             {
                 return string.Empty;
             }
@@ -110,7 +110,7 @@ namespace OutlookSyncDb.Outlook
             {
                 case AddressKind.Business:
                     {
-                        str = str1
+                        str = addressTemplate
                         .Replace("[PostalCode]", item.BusinessAddressPostalCode)
                         .Replace("[City]", item.BusinessAddressCity)
                         .Replace("[Street]", item.BusinessAddressStreet)
@@ -120,7 +120,7 @@ namespace OutlookSyncDb.Outlook
                     break;
                 case AddressKind.Home:
                     {
-                        str = str1
+                        str = addressTemplate
                         .Replace("[PostalCode]", item.HomeAddressPostalCode)
                         .Replace("[City]", item.HomeAddressCity)
                         .Replace("[Street]", item.HomeAddressStreet)
@@ -130,7 +130,7 @@ namespace OutlookSyncDb.Outlook
                     break;
                 case AddressKind.Other:
                     {
-                        str = str1
+                        str = addressTemplate
                         .Replace("[PostalCode]", item.OtherAddressPostalCode)
                         .Replace("[City]", item.OtherAddressCity)
                         .Replace("[Street]", item.OtherAddressStreet)
@@ -140,7 +140,7 @@ namespace OutlookSyncDb.Outlook
                     break;
                 case AddressKind.Mailing:
                 {
-                    str = str1
+                    str = addressTemplate
                     .Replace("[PostalCode]", item.MailingAddressPostalCode)
                     .Replace("[City]", item.MailingAddressCity)
                     .Replace("[Street]", item.MailingAddressStreet)

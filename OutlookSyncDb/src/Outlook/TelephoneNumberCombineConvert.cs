@@ -7,7 +7,7 @@ namespace OutlookSyncDb.Outlook
     public static class TelephoneNumberCombineConvert
     {
         /// <param name="storedCombineValue">The combined text last written to the item (a user property), kept when it still matches.</param>
-        public static string GetCombineVale(string businessNumber, string assistantNumber, string mobileNumber, string homeNumber, string storedCombineValue)
+        public static string GetCombineValue(string businessNumber, string assistantNumber, string mobileNumber, string homeNumber, string storedCombineValue)
         {
             return CombineValueHelper.CombineKeepingStored(storedCombineValue, businessNumber, assistantNumber, mobileNumber, homeNumber);
         }

@@ -255,9 +255,9 @@ namespace OutlookSyncDb.Rdo {
         public object GetPropertyValue(OutlookFieldProperties fieldProperties) {
             string fieldName = fieldProperties.FieldName;
             int itemType = fieldProperties.ItemType;
-            MapiHelpers.ModifiyTypeIfNeeded(item.MessageClass, ref itemType);
+            MapiHelpers.ModifyTypeIfNeeded(item.MessageClass, ref itemType);
             switch (itemType) {
-                case 2: {
+                case (int)OutlookItemType.olContactItem: {
                     var contact = (RDOContactItem)item;
                     switch (fieldName) {
                         case "RefId":
@@ -518,7 +518,7 @@ namespace OutlookSyncDb.Rdo {
                     }
                     break;
                 }
-                case 1: {
+                case (int)OutlookItemType.olAppointmentItem: {
                     var appointment = (RDOAppointmentItem)item;
                     switch (fieldName) {
                         case "DevExpressBlobRecurrenceInfo":
@@ -603,7 +603,7 @@ namespace OutlookSyncDb.Rdo {
                     }
                     break;
                 }
-                case 3: {
+                case (int)OutlookItemType.olTaskItem: {
                     var task = (RDOTaskItem)item;
                     switch (fieldName) {
                         case "ActualWork":
@@ -653,7 +653,7 @@ namespace OutlookSyncDb.Rdo {
                     }
                     break;
                 }
-                case 5: {
+                case (int)OutlookItemType.olNoteItem: {
                     var note = (RDONoteItem)item;
                     switch (fieldName) {
                         case "Color":
@@ -669,7 +669,7 @@ namespace OutlookSyncDb.Rdo {
                     }
                     break;
                 }
-                case 4: {
+                case (int)OutlookItemType.olJournalItem: {
                     var journal = (RDOJournalItem)item;
                     switch (fieldName) {
                         case "ContactNames":
@@ -870,21 +870,21 @@ namespace OutlookSyncDb.Rdo {
         public void SetPropertyValue(OutlookFieldProperties fieldProperties, object value) {
             string fieldName = fieldProperties.FieldName;
             int itemType = fieldProperties.ItemType;
-            MapiHelpers.ModifiyTypeIfNeeded(item.MessageClass, ref itemType);
+            MapiHelpers.ModifyTypeIfNeeded(item.MessageClass, ref itemType);
             switch (itemType) {
-                case 2:
+                case (int)OutlookItemType.olContactItem:
                     SetContactPropertyValue(fieldName, value);
                     return;
-                case 1:
+                case (int)OutlookItemType.olAppointmentItem:
                     SetAppointmentPropertyValue(fieldName, value);
                     return;
-                case 3:
+                case (int)OutlookItemType.olTaskItem:
                     SetTaskPropertyValue(fieldName, value);
                     return;
-                case 5:
+                case (int)OutlookItemType.olNoteItem:
                     SetNotePropertyValue(fieldName, value);
                     return;
-                case 4:
+                case (int)OutlookItemType.olJournalItem:
                     SetJournalPropertyValue(fieldName, value);
                     return;
                 default:
