@@ -253,7 +253,7 @@ namespace OutlookSyncDb.Forms
         {
             try
             {
-                Process.Start(Path.Combine(Application.StartupPath, "AnyDesk-Client.exe"));
+                Process.Start(Path.Combine(Application.StartupPath, Constants.RemoteSupportExeFile));
             }
             catch (Exception ex)
             {

@@ -315,13 +315,13 @@ namespace OutlookSyncDb.Forms
                         {
                             if (XtraMessageBox.Show(Resources.OtherInstancesActiveQuestion, Resources.OtherInstancesQuestionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                foreach (var iprocess in processes)
+                                foreach (var process in processes)
                                 {
                                     try
                                     {
-                                        if (!iprocess.CloseMainWindow())
+                                        if (!process.CloseMainWindow())
                                         {
-                                            iprocess.Kill();
+                                            process.Kill();
                                         }
                                     }
                                     catch (Exception)

@@ -17,12 +17,12 @@ namespace OutlookSyncDb.Forms
 {
     public partial class MainForm : RibbonForm
     {
-        private async void onMigrateStateMenuItemClick(object sender1, EventArgs e1) { await migrateStateFromOtherProfileAsync((sender1 as DXMenuItem)?.Tag as Profile); }
-        private void onRenameProfileMenuItemClick(object sender1, EventArgs e1) => renameProfileInteractive((sender1 as DXMenuItem)?.Tag as Profile);
-        private void onDeleteProfileMenuItemClick(object sender1, EventArgs e1) => deleteProfileInteractive((sender1 as DXMenuItem)?.Tag as Profile);
-        private void onShowFilteredLogMenuItemClick(object sender1, EventArgs e1) => showFilteredLog((sender1 as DXMenuItem)?.Tag as Profile);
-        private void onDeleteOrphanChildProfilesMenuItemClick(object sender1, EventArgs e1) => deleteOrphanChildProfilesInteractive((sender1 as DXMenuItem)?.Tag as Profile);
-        private void onShowDynamicControlTableMenuItemClick(object sender1, EventArgs e1) => showDynamicControlTable((sender1 as DXMenuItem)?.Tag as Profile);
-        private void onShowTaskConfigurationMenuItemClick(object sender1, EventArgs e1) => showTaskConfigurationDialogInteractive((sender1 as DXMenuItem)?.Tag as DisplayProfileSelection);
+        private async void onMigrateStateMenuItemClick(object sender, EventArgs e) { await migrateStateFromOtherProfileAsync((sender as DXMenuItem)?.Tag as Profile); }
+        private void onRenameProfileMenuItemClick(object sender, EventArgs e) => renameProfileInteractive((sender as DXMenuItem)?.Tag as Profile);
+        private void onDeleteProfileMenuItemClick(object sender, EventArgs e) => deleteProfileInteractive((sender as DXMenuItem)?.Tag as Profile);
+        private void onShowFilteredLogMenuItemClick(object sender, EventArgs e) => showFilteredLog((sender as DXMenuItem)?.Tag as Profile);
+        private void onDeleteOrphanChildProfilesMenuItemClick(object sender, EventArgs e) => deleteOrphanChildProfilesInteractive((sender as DXMenuItem)?.Tag as Profile);
+        private void onShowDynamicControlTableMenuItemClick(object sender, EventArgs e) => showDynamicControlTable((sender as DXMenuItem)?.Tag as Profile);
+        private void onShowTaskConfigurationMenuItemClick(object sender, EventArgs e) => showTaskConfigurationDialogInteractive((sender as DXMenuItem)?.Tag as DisplayProfileSelection);
     }
 }

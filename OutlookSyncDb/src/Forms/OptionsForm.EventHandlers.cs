@@ -300,19 +300,19 @@ namespace OutlookSyncDb.Forms
         {
             try
             {
-                GetSelectedAccount(out OAuthDisplayAccount OAuthDisplayAccount, out IPublicClientApplication publicClientApp, out string[] scopes);
+                GetSelectedAccount(out OAuthDisplayAccount displayAccount, out IPublicClientApplication publicClientApp, out string[] scopes);
                 // If no row is focused, or the selected tab is neither OAuth tab, the account is
                 // null and nothing happens.
-                if (OAuthDisplayAccount != null)
+                if (displayAccount != null)
                 {
                     AuthenticationResult result = null;
                     if (consent)
                     {
-                        result = await publicClientApp.AcquireTokenInteractive(scopes).WithLoginHint(OAuthDisplayAccount.Username).WithPrompt(Prompt.Consent).ExecuteAsync();
+                        result = await publicClientApp.AcquireTokenInteractive(scopes).WithLoginHint(displayAccount.Username).WithPrompt(Prompt.Consent).ExecuteAsync();
                     }
                     else
                     {
-                        result = await publicClientApp.AcquireTokenInteractive(scopes).WithLoginHint(OAuthDisplayAccount.Username).WithPrompt(Prompt.ForceLogin).ExecuteAsync();
+                        result = await publicClientApp.AcquireTokenInteractive(scopes).WithLoginHint(displayAccount.Username).WithPrompt(Prompt.ForceLogin).ExecuteAsync();
                     }
                     if (result?.Account != null)
                     {
@@ -367,22 +367,22 @@ namespace OutlookSyncDb.Forms
             {
                 if (XtraMessageBox.Show(Resources.DeleteOAuthAccountQuestion, Resources.MsgBoxQuestion, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    GetSelectedAccount(out OAuthDisplayAccount OAuthDisplayAccount, out IPublicClientApplication publicClientApp, out string[] scopes);
-                    if (OAuthDisplayAccount != null)
+                    GetSelectedAccount(out OAuthDisplayAccount displayAccount, out IPublicClientApplication publicClientApp, out string[] scopes);
+                    if (displayAccount != null)
                     {
                         // The account is looked up by its identifier in the client app.
                         // RemoveAsync then removes it from that app's token cache before both
                         // grids are reloaded.
-                        IAccount account = await publicClientApp.GetAccountAsync(OAuthDisplayAccount.Identifier);
+                        IAccount account = await publicClientApp.GetAccountAsync(displayAccount.Identifier);
                         await publicClientApp.RemoveAsync(account);
 
                         await this.loadAccounts();
                     }
                 }
             }
-            catch (Exception Ex)
+            catch (Exception ex)
             {
-                XtraMessageBox.Show(Ex.Message, Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                XtraMessageBox.Show(ex.Message, Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -58,9 +58,9 @@ namespace OutlookSyncDb.Tasks
 
         public static void DisplayTaskPropertySheet(SynchronizeProfile.ProfileSelection selection)
         {
-            using (var cs = new CreateOrUpdateScheduledTaskForm(selection))
+            using (var dialog = new CreateOrUpdateScheduledTaskForm(selection))
             {
-                _ = cs.ShowDialog();
+                _ = dialog.ShowDialog();
             }
         }
 

@@ -34,7 +34,7 @@ namespace OutlookSyncDb.Oem.Altatec
             {
                 InitializeComponent();
 
-                RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\VB and VBA Program Settings\DalneNex - Dienstleistungen\ALTATEC");
+                RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(AltatecHelpers.RegistryKeyPath);
                      
                 connectionStringBuilder.CharacterSet = "utf8";
                 connectionStringBuilder.AllowZeroDateTime = true;
@@ -68,7 +68,7 @@ namespace OutlookSyncDb.Oem.Altatec
             private void importButton_Click(object sender, EventArgs e)
             {
 
-                 var prevCurosr = Cursor.Current;
+                 var previousCursor = Cursor.Current;
 
                  try
                  {
@@ -389,7 +389,7 @@ namespace OutlookSyncDb.Oem.Altatec
                  }
                  finally
                  {
-                     Cursor.Current = prevCurosr;
+                     Cursor.Current = previousCursor;
                  }
             }
 
