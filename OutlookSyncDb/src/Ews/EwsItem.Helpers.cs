@@ -83,7 +83,7 @@ namespace OutlookSyncDb.Ews
                 return new string[0];
             XElement root = XElement.Parse(xml);
             return root.Elements(AttendeesXmlElement)
-                .Select(x => (string)x.Element("email") ?? x.Value)
+                .Select(x => (string)x.Element(AttendeesXmlEmail) ?? x.Value)
                 .Where(x => !string.IsNullOrWhiteSpace(x))
                 .Select(x => x.Trim())
                 .ToArray();

@@ -1537,7 +1537,7 @@ namespace OutlookSyncDb.Rdo {
                             item.Links.Add(linkedRdoItem.item);
                             return;
                         }
-                        connector.Profile.LogWriter.WriteWithRef(OutlookSyncDb.Properties.Resources.NoLinkedContactProfile, EventIdType.ContactLinkWarning, (ItemInfo)null);
+                        connector.Profile.LogWriter.WriteWithRef(OutlookSyncDb.Properties.Resources.NoLinkedContactProfile, EventIdType.ContactLinkWarning, null);
                         return;
                     }
                     item.Links.Clear();
