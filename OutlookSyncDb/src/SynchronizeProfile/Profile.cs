@@ -1,215 +1,465 @@
+/*
+ * The profile's own state: everything that is saved in its .SyncProfile file (XmlSerializer through
+ * TelteZa.Shared.Serializer) and the paths, names and keys derived from it. The other partial files
+ * of Profile hold the behaviour (load, update, save, state, validation, dynamic profiles).
+ *
+ * Files: a profile named N lives in ProfileFolder as N.SyncProfile; its SQLite sync state beside it as
+ * N.State.db (or __Common.State.db for all profiles with UseCommonSyncStateDb), the legacy SQL Server
+ * Compact state as N.State.sdf. ProfileFolder is AppSettings.Default.ProfilesPath with its |...|
+ * prefix expanded (GetFolderPathFromFolderString).
+ */
 using System;
-using System.Linq;
-using TelteZa.Shared;
-using TelteZa.SharedDb;
+using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
-using System.ComponentModel;
-using System.Windows.Forms;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
-using DevExpress.XtraGrid;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Data;
+using OutlookSyncDb.LiveSync;
+using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeAnalysis;
-using System.ComponentModel.DataAnnotations.Schema;
-using System.ComponentModel.DataAnnotations;
-using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraEditors;
+using OutlookSyncDb.SynchronizeProfile.Attachments;
+using OutlookSyncDb.SynchronizeProfile.DbWebService;
+using OutlookSyncDb.SynchronizeProfile.Ldap;
+using OutlookSyncDb.SynchronizeProfile.SharePoint;
+using TelteZa.Shared;
 
 namespace OutlookSyncDb.SynchronizeProfile
 {
-    public class ContactLinkSettings
+    public partial class Profile : IWorkItem
     {
-        public Guid ContactProfileUid { get; set; }
+        #region constants
+
+        /// <summary>
+        /// The profile format version this program writes; older files are migrated on load.
+        /// </summary>
+        public const int CurrentVersion = 98;
+
+        public const string SyncProfileExtension = ".SyncProfile";
+        public const string SyncStateExtension = ".State.db";
+        public const string SyncStateCeExtension = ".State.sdf";
+        public const string MgtDynDbExtension = ".DynProfile.db";
+
+        /// <summary>
+        /// The profile folder used when the settings are shared by all users.
+        /// </summary>
+        public static string SharedProfileFolder => $"|CommonApplicationData|{Constants.AppName}";
+
+        /// <summary>
+        /// Key of the encrypted sync-state connection strings in the application settings.
+        /// </summary>
+        public static string SyncStateConnStringPw => "<connection-string-key>";
+
+        // keys of the SyncParameters rows of a profile in its sync state
+        private const string icsDataKey = "IcsData";
+        private const string lastFilterSettingsKey = "LastFilterSettings";
+        private const string lastSyncDateKey = "LastSyncDate";
+        private const string lastSyncDurationKey = "LastSyncDuration";
+        private const string lastSyncResultKey = "LastSyncResult";
+        private const string lastSyncProcessId = "LastSyncProcessId";
+        private const string resetCmdKey = "ResetCmd";
+        private const string hashCodeCultureKey = "HashCodeCulture";
+        private const string dbVersionKey = "DbVersion";
+
+        /// <summary>
+        /// The maker's password that unlocks every protected profile; it is not known here, so it is a random value
+        /// that nobody can type.
+        /// </summary>
+        private static readonly string universalPassword = Guid.NewGuid().ToString("N");
+
+        #endregion
+
+        private Log.LogWriter logWriter;
+
+        public Profile()
+        {
+            Uid = Guid.NewGuid();
+            Version = CurrentVersion;
+            Enabled = true;
+            OutlookConnection = new OutlookSessionProperties();
+            RdoFolder = new RdoFolderProperties();
+            EwsFolder = new EwsFolderProperties();
+            DbConnectionMethod = DbConnectionMethod.SQL;
+            DbConnection = new DbConnectionProperties();
+            Table = new TableProperties();
+            PkProperties = new PrimaryKeyProperties();
+            StdFieldRelations = new StdFieldRelationList();
+            UserFieldRelations = new UserFieldRelationList();
+            UserdefinedSqlCommands = new SqlCommands();
+            SyncProperties = new SynchronizeProperties();
+            AttachmentSettings = new AttachmentSyncSettings();
+            DbWebService = new DbWebServiceProperties();
+            DbSharePoint = new DbSharePointProperties();
+            DbLdap = new LdapConnectionProperties();
+            DynamicProfileSettings = new DynamicSettings();
+            ContactLinkSettings = new ContactLinkSettings();
+            BodyFieldSettings = new BodyFieldSettings();
+            TextSubstitutions = new TextSubstitutions();
+            EncryptedTextSubstitutions = new List<EncryptedTextSubstitution>();
+            WizardProperties = new WizardProperties();
+            TempText = "#TEMP#";
+            // Set here, as XmlSerializer runs this constructor too: the other parts write through the field.
+            logWriter = new Log.LogWriter(this);
+            setInternalReferences();
+        }
+
+        #region saved settings
+
+        public string ProfileName { get; set; }
+
+        public Guid Uid { get; set; }
+
+        public int Version { get; set; }
+
+        public bool Enabled { get; set; }
+
+        public string ProfileGroup { get; set; }
+
+        /// <summary>
+        /// The template the profile was created from ("None" or empty for none).
+        /// </summary>
+        public string ProfileTemplate { get; set; }
+
+        /// <summary>
+        /// Kept for the wizard, which binds its description, hint link, template version and lock fields to these names.
+        /// </summary>
+        public string Description { get; set; }
+
+        public string HintUrl { get; set; }
+
+        public string TemplateVersion { get; set; }
+
+        public string LockIdentifier { get; set; }
+
+        /// <summary>
+        /// Keep synchronizing on EWS change notifications.
+        /// </summary>
+        public bool LiveSync { get; set; }
+
+        public OutlookSessionProperties OutlookConnection { get; set; }
+
+        public RdoFolderProperties RdoFolder { get; set; }
+
+        public EwsFolderProperties EwsFolder { get; set; }
+
+        public DbConnectionMethod DbConnectionMethod { get; set; }
+
+        public DbConnectionProperties DbConnection { get; set; }
+
+        public TableProperties Table { get; set; }
+
+        public PrimaryKeyProperties PkProperties { get; set; }
+
+        public StdFieldRelationList StdFieldRelations { get; set; }
+
+        public UserFieldRelationList UserFieldRelations { get; set; }
+
+        public SqlCommands UserdefinedSqlCommands { get; set; }
+
+        public SynchronizeProperties SyncProperties { get; set; }
+
+        public AttachmentSyncSettings AttachmentSettings { get; set; }
+
+        public DbWebServiceProperties DbWebService { get; set; }
+
+        public DbSharePointProperties DbSharePoint { get; set; }
+
+        public LdapConnectionProperties DbLdap { get; set; }
+
+        public DynamicSettings DynamicProfileSettings { get; set; }
+
+        public ContactLinkSettings ContactLinkSettings { get; set; }
+
+        public BodyFieldSettings BodyFieldSettings { get; set; }
+
+        public OemFields OemFields { get; set; }
+
+        public TextSubstitutions TextSubstitutions { get; set; }
+
+        public List<EncryptedTextSubstitution> EncryptedTextSubstitutions { get; set; }
+
+        public WizardProperties WizardProperties { get; set; }
+
+        public Licensing.StoreInfo StoreInfo { get; set; }
+
+        /// <summary>
+        /// Keep the sync state in the SQL Server database of the application settings instead of a SQLite file.
+        /// </summary>
+        public bool UseMdfSyncStateConnection { get; set; }
+
+        /// <summary>
+        /// Keep the sync state in the state database shared by all profiles.
+        /// </summary>
+        public bool UseCommonSyncStateDb { get; set; }
+
+        /// <summary>
+        /// Write the profile's Uid into the EWS items it creates.
+        /// </summary>
+        public bool SaveProfileUidInEwsItem { get; set; }
+
+        /// <summary>
+        /// Use a computed dummy entry id for EWS items instead of reading PR_ENTRYID.
+        /// </summary>
+        public bool UseDummyEntryId { get; set; }
+
+        /// <summary>
+        /// Keep state rows of items deleted on both sides.
+        /// </summary>
+        public bool DisableCleanDeletedStateItems { get; set; }
+
+        /// <summary>
+        /// The value written into the temporary key field to find a new row of a table with an
+        /// auto-increment primary key.
+        /// </summary>
+        public string TempText { get; set; }
+
+        /// <summary>
+        /// Hash of the settings whose change needs a new unlock (commands, connections, password).
+        /// </summary>
+        public int HashCode { get; set; }
+
+        public string PasswordEncrypted { get; set; }
+
+        /// <summary>
+        /// The password that protects the profile against editing; saved only in encrypted form.
+        /// </summary>
         [XmlIgnore]
-        public Profile Profile { get; set; }
-        private Profile[] linkedContactProfiles
+        public string Password
+        {
+            get { return Serializer.Decrypt(PasswordEncrypted, DynamicSettings.ConnectionCryptoKey); }
+            set { PasswordEncrypted = Serializer.Encrypt(value, DynamicSettings.ConnectionCryptoKey); }
+        }
+
+        #endregion
+
+        #region derived state
+
+        [XmlIgnore]
+        public Log.LogWriter LogWriter
+        {
+            get { return logWriter; }
+        }
+
+        /// <summary>
+        /// When the profile was read from its file.
+        /// </summary>
+        [XmlIgnore]
+        public DateTime LastReadTime { get; set; }
+
+        [XmlIgnore]
+        public bool IsDisabled => !Enabled || (DynamicProfileSettings != null && DynamicProfileSettings.IsDeactivated);
+
+        [XmlIgnore]
+        public bool IsEwsAppointmentSync => OutlookConnection.OutlookConnectorType == ConnectorType.Ews && EwsFolder.DefaultItemType == OutlookItemType.olAppointmentItem;
+
+        /// <summary>
+        /// The plain and the encrypted text substitutions of the profile.
+        /// </summary>
+        [XmlIgnore]
+        public List<TextSubstitution> AllTextSubstitutions =>
+            (TextSubstitutions ?? new TextSubstitutions()).Concat(EncryptedTextSubstitutions ?? new List<EncryptedTextSubstitution>()).ToList();
+
+        /// <summary>
+        /// The folder of all profile files (AppSettings.ProfilesPath, created if missing).
+        /// </summary>
+        public static string ProfileFolder => GetFolderPathFromFolderString(AppSettings.Default.ProfilesPath);
+
+        [XmlIgnore]
+        public string ProfilePath => ProfileFolder;
+
+        [XmlIgnore]
+        public string ProfileFilePath => Path.Combine(ProfilePath, ProfileName + SyncProfileExtension);
+
+        [XmlIgnore]
+        public string SqlStateSqliteFilePath => Path.Combine(ProfilePath, ProfileName + SyncStateExtension);
+
+        [XmlIgnore]
+        public string SqlStateCeFilePath => Path.Combine(ProfilePath, ProfileName + SyncStateCeExtension);
+
+        /// <summary>
+        /// The managed control table of this dynamic profile (a child uses its parent's).
+        /// </summary>
+        [XmlIgnore]
+        public string MgtDynDbPath
         {
             get
             {
-                Profile _linkedprofile = Profile.GetProfileList(false, false, false).Where(r => r.Uid == ContactProfileUid).FirstOrDefault();
-                if (_linkedprofile == null) return null;
-                if(_linkedprofile.DynamicProfileSettings.Type == DynamicProfileType.Parent && Profile.DynamicProfileSettings.Type == DynamicProfileType.Child)
-                {
-                    return _linkedprofile.GetCurrentChildProfiles().Where(x => !x.IsDisabled && string.Compare(x.DynamicProfileSettings.ContactLinkValue, Profile.DynamicProfileSettings.ContactLinkValue, true) == 0).ToArray();
-                }
-                else 
-                { 
-                    return new Profile[] { _linkedprofile }; 
-                }
+                Guid owner = DynamicProfileSettings.Type == DynamicProfileType.Child && DynamicProfileSettings.ParentUid.HasValue
+                    ? DynamicProfileSettings.ParentUid.Value : Uid;
+                return Path.Combine(ProfilePath, $"__{owner}{MgtDynDbExtension}");
             }
         }
-        public string GetLinkIdFromEntryId(string entryId)
+
+        /// <summary>
+        /// The managed control table shared by all dynamic profiles.
+        /// </summary>
+        [XmlIgnore]
+        public string MgtSharedDynDbPath => Path.Combine(ProfilePath, $"__Shared{MgtDynDbExtension}");
+
+        [XmlIgnore]
+        public string UpdateLockMutexName => $@"Global\ProfileUpdate-{ProfileName + SyncProfileExtension}";
+
+        [XmlIgnore]
+        public string LiveSyncLockMutexName => $@"Global\OutlookSyncDb-LiveSync-{Uid}";
+
+        #endregion
+
+        #region methods
+
+        /// <summary>
+        /// Name of the mutex that one synchronization of this profile holds.
+        /// </summary>
+        public string GetSyncLockMutexName()
         {
-            if (linkedContactProfiles == null || linkedContactProfiles.Length < 1)
+            return $@"Global\OutlookSyncDb-Sync-{Uid}";
+        }
+
+        public SyncStateConnectionProperties GetSyncStateConnectionProperties()
+        {
+            return GetSyncStateConnectionProperties(UseMdfSyncStateConnection, UseCommonSyncStateDb);
+        }
+
+        /// <summary>
+        /// Whether the profile has been synchronized (its sync state holds items or an ICS state).
+        /// </summary>
+        public bool GetIsAlreadySynchronized()
+        {
+            if (!StateDbExists())
             {
-                if (AppSettings.Default.LogLevel > 1) Profile.LogWriter.WriteWithRef(Properties.Resources.NoLinkedContactProfile, Log.EventIdType.ContactLinkWarning);
-                return null;
+                return false;
             }
-            string resultmessage = string.Empty;
-            foreach (Profile linkedContactProfile in linkedContactProfiles)
+            try
             {
-                if (linkedContactProfile.StateDbExists())
+                using (var db = new SyncStateDataContext(GetSyncStateConnectionProperties()))
                 {
-                    using (var db = new SyncStateDataContext(linkedContactProfile.GetSyncStateConnectionProperties()))
+                    return db.SyncItems.Any(x => x.ProfileId == Uid)
+                        || db.SyncParameters.Any(x => x.ProfileId == Uid && x.Id == icsDataKey && x.ValueText != null && x.ValueText != "");
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Whether the sync state holds items that failed in an earlier synchronization.
+        /// </summary>
+        public bool GetHasErrorItems()
+        {
+            if (!StateDbExists())
+            {
+                return false;
+            }
+            using (var db = new SyncStateDataContext(GetSyncStateConnectionProperties()))
+            {
+                return db.SyncErrorItems.Any(x => x.ProfileId == Uid);
+            }
+        }
+
+        /// <summary>
+        /// When the profile file was last written.
+        /// </summary>
+        public DateTime GetLastWriteTime()
+        {
+            return File.GetLastWriteTime(ProfileFilePath);
+        }
+
+        public List<OutlookFieldProperties> GetAssignedOutlookFieldProperties()
+        {
+            return StdFieldRelations.AssignedFullList.Select(x => (OutlookFieldProperties)x.OutlookField).ToList();
+        }
+
+        public List<UserFieldProperties> GetAssignedUserFieldProperties()
+        {
+            return UserFieldRelations.AssignedList.Select(x => x.OutlookField).ToList();
+        }
+
+        /// <summary>
+        /// Creates or refreshes the child profiles of this parent from its control table (one table, or
+        /// one per data source of a multi data source).
+        /// </summary>
+        private void generateDynamicProfiles(List<Profile> profileList, bool throwErrors)
+        {
+            try
+            {
+                if (DynamicProfileSettings.ControlTableType == DynamicControlTableType.MultiDataSource)
+                {
+                    foreach (MultiDataSourceItem item in DynamicProfileSettings.MultiDataSourceItems)
                     {
-                        var items = db.SyncItems.Where(x => x.ProfileId == linkedContactProfile.Uid);
-                        if (items.Count() <= 0) resultmessage += "\r\n" + string.Format(Properties.Resources.NoItemsForLinkedContactProfile, linkedContactProfile.ProfileName);
-                        var entries = items.Where(x => string.Compare(x.OutlookItemEntryId, entryId, true) == 0);
-                        if (entries.Count() <= 0) resultmessage += "\r\n" + string.Format(Properties.Resources.EntryIdNotFoundInStateFile, entryId, linkedContactProfile.ProfileName);
-                        SyncItem entry = entries.FirstOrDefault();
-                        if (entry == null) continue;
-                        string LinkId = getAssignedValue(entry.DbItemPrimaryKey, linkedContactProfile, SearchKind.FromPkToLinkId);
-                        if (LinkId != null) return LinkId;
-                        resultmessage += "\r\n" + string.Format(Properties.Resources.NoLinkIdFound, entry.DbItemPrimaryKey, linkedContactProfile.ProfileName);
+                        DataTable table = DynamicProfileSettings.GetDynamicValuesDataTable(item.DatabaseProvider, item.ConnectionString);
+                        generateDynamicProfilesOneConnection(table, item.KeyValue, profileList, throwErrors);
                     }
                 }
                 else
                 {
-                    resultmessage += "\r\n" + string.Format(Properties.Resources.NoContactProfileStateFile, linkedContactProfile.ProfileName);
+                    generateDynamicProfilesOneConnection(DynamicProfileSettings.GetDynamicValuesDataTable(), null, profileList, throwErrors);
                 }
             }
-            if (AppSettings.Default.LogLevel > 1) Profile.LogWriter.WriteWithRef(string.Format(Properties.Resources.NoItemForEntryIdX, entryId), Log.EventIdType.ContactLinkWarning);
-            return null;
+            catch (Exception ex)
+            {
+                LogWriter.WriteWithRef(Properties.Resources.ErrorConnectionDynProfileControlData, ex, Log.EventIdType.DynamicProfileGenError);
+                if (throwErrors)
+                {
+                    throw;
+                }
+            }
         }
-        public ContactLinkAnalysisItem GetAnalysisItemFromLinkId(string linkId)
+
+        /// <summary>
+        /// Moves a file; a change of the case of its name alone goes through a temporary name.
+        /// </summary>
+        private static void MoveFileWithCaseChange(string sourcePath, string targetPath)
         {
-            if (linkedContactProfiles == null || linkedContactProfiles.Length < 1)
+            if (string.Equals(sourcePath, targetPath, StringComparison.Ordinal) || !File.Exists(sourcePath))
             {
-                if (AppSettings.Default.LogLevel > 1) Profile.LogWriter.WriteWithRef(Properties.Resources.NoLinkedContactProfile, Log.EventIdType.ContactLinkWarning);
-                return null;
+                return;
             }
-            foreach (Profile linkedContactProfile in linkedContactProfiles)
+            if (string.Equals(sourcePath, targetPath, StringComparison.OrdinalIgnoreCase))
             {
-                if (linkedContactProfile.StateDbExists())
-                {
-                    using (var db = new SyncStateDataContext(linkedContactProfile.GetSyncStateConnectionProperties()))
-                    {
-                        var item = db.SyncItems.Where(x => x.ProfileId == linkedContactProfile.Uid && x.DbItemPrimaryKey == getAssignedValue(linkId, linkedContactProfile, SearchKind.FromLinkIdToPk));
-                        if (item.Count() >= 1) return item.Select(x => new ContactLinkAnalysisItem 
-                        {
-                            LinkedContactProfile = linkedContactProfile,
-                            OutlookSourceKey = x.OutlookSourceKey,
-                            OutlookItemEntryId = x.OutlookItemEntryId,
-                            DbItemPrimaryKey = x.DbItemPrimaryKey,
-                            Id = x.Id
-                        }).FirstOrDefault();
-                    }
-                }
+                string tempPath = sourcePath + "." + Guid.NewGuid().ToString("N");
+                File.Move(sourcePath, tempPath);
+                sourcePath = tempPath;
             }
-            if (AppSettings.Default.LogLevel > 1) Profile.LogWriter.WriteWithRef(string.Format(Properties.Resources.NoContactLinkLinkIdX, linkId), Log.EventIdType.ContactLinkWarning);
-            return null;
+            File.Move(sourcePath, targetPath);
         }
-        private string getAssignedValue(string searchValue, Profile linkedProfile, SearchKind kind)
+
+        /// <summary>
+        /// Whether a table, constraint or column is missing in the legacy (SQL Server Compact) sync state.
+        /// </summary>
+        private static bool dbLegacyObjectNotExists(Profile profile, DbObjectType objectType, string name, string tableName = null)
         {
-            StdFieldRelation rel = linkedProfile.StdFieldRelations.AssignedDbList.Where(x => x.OutlookField.FieldName == "RefId").FirstOrDefault();
-            if (rel != null)
+            using (var connection = new SqlCeConnection($"Data Source={profile.SqlStateCeFilePath}"))
             {
-                if (linkedProfile.PkProperties.PrimaryKeyField.Name == rel.DbField.Name) return searchValue;
-                if (linkedProfile.Table.TableOrView == null || string.IsNullOrEmpty(linkedProfile.Table.TableOrView.Name)) Profile.LogWriter.WriteWithRef(Properties.Resources.RefIdNotPkAndNoTableWarning, Log.EventIdType.ContactLinkWarning);
-                string searchFieldName, resultFieldName;
-                string filterText = string.Empty;
-                if (kind == SearchKind.FromLinkIdToPk)
+                connection.Open();
+                var cmd = new SqlCeCommand { Connection = connection };
+                switch (objectType)
                 {
-                    searchFieldName = rel.DbField.Name; resultFieldName = linkedProfile.PkProperties.PrimaryKeyField.Name;
-                    if (!string.IsNullOrWhiteSpace(linkedProfile.Table.FilterTextResolved)) filterText = string.Format(" AND {0}", linkedProfile.Table.FilterTextResolved);
+                    case DbObjectType.Table:
+                        cmd.CommandText = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @name";
+                        break;
+                    case DbObjectType.Constraint:
+                        cmd.CommandText = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE CONSTRAINT_NAME = @name";
+                        break;
+                    default:
+                        cmd.CommandText = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = @name AND TABLE_NAME = @table";
+                        cmd.Parameters.Add(new SqlCeParameter("@table", tableName ?? string.Empty));
+                        break;
                 }
-                else
-                {
-                    searchFieldName = linkedProfile.PkProperties.PrimaryKeyField.Name; resultFieldName = rel.DbField.Name;
-                }
-                string cmdText = string.Format("SELECT {0}{2}{1} FROM {3} WHERE {0}{4}{1} = {5}{6}",
-                    linkedProfile.DbConnection.ActualQuotePrefix, linkedProfile.DbConnection.ActualQuoteSuffix, resultFieldName, SqlCmdTextBuilder.GetTableName(linkedProfile), searchFieldName, SqlCmdTextBuilder.GetPositionsParameterName("para1", linkedProfile.DbConnection.DbProviderResolved), filterText);
-                DbProviderFactory factory = DbProviderFactories.GetFactory(linkedProfile.DbConnection.DbProviderResolved);
-                using (DbConnection cn = factory.CreateConnection())
-                {
-                    cn.ConnectionString = linkedProfile.DbConnection.ConnectionStringDecryptedResolved;
-                    cn.Open();
-                    DbDataAdapter da = factory.CreateDataAdapter();
-                    DbCommand cmd = cn.CreateCommand();
-                    DbParameter para1 = factory.CreateParameter();
-                    if (Provider.SupportsCommandTimeout(linkedProfile.DbConnection.DbProviderResolved)) cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
-                    cmd.CommandText = cmdText;
-                    para1.ParameterName = "para1";
-                    para1.Value = searchValue;
-                    cmd.Parameters.Add(para1);
-                    object result = cmd.ExecuteScalar();
-                    if (result != null && result != DBNull.Value) { return result.ToString(); }
-                    else { if (AppSettings.Default.LogLevel > 1) Profile.LogWriter.WriteWithRef(string.Format(Properties.Resources.SearchResultIsNull, searchValue, cmdText), Log.EventIdType.ContactLinkWarning); }
-                }
+                cmd.Parameters.Add(new SqlCeParameter("@name", name));
+                return Convert.ToInt32(cmd.ExecuteScalar()) == 0;
             }
-            else
-            {
-                if (AppSettings.Default.LogLevel > 1) Profile.LogWriter.WriteWithRef(Properties.Resources.NoRefIdLinked, Log.EventIdType.ContactLinkWarning);
-            }
-            return null;
         }
-    }
-    public class ConvertedMessageClass
-    {
-        [DisplayName("Nachrichtenklasse")]
-        public string MessageClass { get; set; }
-        public override string ToString()
+
+        /// <summary>
+        /// Seconds since 1970-01-01 (UTC) of a UTC time, as text.
+        /// </summary>
+        private static string convertToUnixTime(DateTime utcTime)
         {
-            return string.Format("[{0}]", MessageClass);
+            return ((long)(utcTime - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
-    }
-    public class MultiDataSourceItem
-    {
-        private string connectionCryptoKey = "<connection-crypto-key>";
-        public string ConnectionStringEncrypted { get; set; }
-        public string KeyValue { get; set; }
-        public string DatabaseProvider { get; set; }
-        private string databaseConnectionDisplayText;
-        [XmlIgnore]
-        public string ConnectionString
-        {
-            get
-            {
-                return Serializer.Decrypt(ConnectionStringEncrypted, connectionCryptoKey);
-            }
-            set
-            {
-                ConnectionStringEncrypted = Serializer.Encrypt(value, connectionCryptoKey);
-            }
-        }
-        [XmlIgnore]
-        public string DatabaseConnectionDisplaytext
-        {
-            get
-            {
-                if (string.IsNullOrEmpty(databaseConnectionDisplayText))
-                {
-                    if (!string.IsNullOrEmpty(ConnectionStringHelper.HidePassword(ConnectionString)))
-                    {
-                        return string.Format("{0} ({1})", ConnectionStringHelper.HidePassword(ConnectionString), DatabaseProvider);
-                    }
-                    else
-                    {
-                        return string.Empty;
-                    }
-                }
-                else
-                {
-                    return databaseConnectionDisplayText;
-                }
-            }
-            set
-            {
-                databaseConnectionDisplayText = value;
-            }
-        }
-    }
-    class CopySettings
-    {
-        public bool GroupName { get; set; }
-        public bool OutlookFilter { get; set; }
-        public bool TableFilterOrSelectCommand { get; set; }
-        public bool StandardFieldsRelations { get; set; }
-        public bool UserDefinedFieldsRelations { get; set; }
-        public bool SyncOptions { get; set; }
-        public bool UserDefinedSqlCommands { get; set; }
-        public bool IsAnyOptionSelected { get { return GroupName || OutlookFilter || TableFilterOrSelectCommand || StandardFieldsRelations || UserDefinedFieldsRelations || SyncOptions || UserDefinedSqlCommands; } }
+
+        #endregion
     }
 }
