@@ -94,20 +94,7 @@ namespace OutlookSyncDb.Ews
         {
             var ccAppConfig = AppSettings.Default.ConfidentialClientAppConfigs.GetConfig(id);
 
-            X509Certificate2 certificate = null;
-            try
-            {
-                var credential = new OAuthCredentials(GetConfidentialClientApp(ccAppConfig, out certificate)
-                    .AcquireTokenForClient(
-                        new[] { "https://outlook.office365.com/.default" })
-                    .ExecuteAsync().Result.AccessToken);
-
-                return credential;
-            }
-            finally
-            {
-                certificate?.Dispose();
-            }
+            return new OAuthCredentials(AcquireTokenForClient(ccAppConfig, "https://outlook.office365.com/.default"));
         }
 
         /// <summary>
@@ -178,20 +165,7 @@ namespace OutlookSyncDb.Ews
                     // A confidential client app is built anew for every token request, from the
                     // config that the resolved id names.
                     var ccAppConfig = AppSettings.Default.ConfidentialClientAppConfigs.GetConfig(sessionProperties.GraphOAuthCcAppIdResolved);
-                    X509Certificate2 certificate = null;
-                    try
-                    {
-                        var accessToken = GetConfidentialClientApp(ccAppConfig, out certificate)
-                            .AcquireTokenForClient(
-                                new[] { "https://graph.microsoft.com/.default" })
-                            .ExecuteAsync().Result.AccessToken;
-
-                        return System.Threading.Tasks.Task.FromResult(accessToken);
-                    }
-                    finally
-                    {
-                        certificate?.Dispose();
-                    }
+                    return System.Threading.Tasks.Task.FromResult(AcquireTokenForClient(ccAppConfig, "https://graph.microsoft.com/.default"));
                 }                
             }
         }
@@ -210,6 +184,25 @@ namespace OutlookSyncDb.Ews
             numBytes = fs.Read(buff, 0, bytes);
             fs.Close();
             return buff;
+        }
+
+        /// <summary>
+        /// The app's own token for the scope. The certificate the app was built with is released once
+        /// the token is there, as each request builds the app anew.
+        /// </summary>
+        private static string AcquireTokenForClient(ConfidentialClientAppConfig ccAppConfig, string scope)
+        {
+            X509Certificate2 certificate = null;
+            try
+            {
+                return GetConfidentialClientApp(ccAppConfig, out certificate)
+                    .AcquireTokenForClient(new[] { scope })
+                    .ExecuteAsync().Result.AccessToken;
+            }
+            finally
+            {
+                certificate?.Dispose();
+            }
         }
 
         private static IConfidentialClientApplication GetConfidentialClientApp(ConfidentialClientAppConfig ccAppConfig, out X509Certificate2 certificate)

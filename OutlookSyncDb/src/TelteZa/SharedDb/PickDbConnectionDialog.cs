@@ -342,12 +342,18 @@ namespace TelteZa.SharedDb
             this.oleDbConnStringBuilder.DataSource = filename;
         }
 
-        private void showAccessPropertiesDialog()
+        /// <summary> Shows a connection string builder's settings to edit; the builder keeps what is changed. </summary>
+        private static void showPropertiesDialog(DbConnectionStringBuilder connStringBuilder)
         {
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.oleDbConnStringBuilder))
+            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(connStringBuilder))
             {
                 dlg.ShowDialog();
             }
+        }
+
+        private void showAccessPropertiesDialog()
+        {
+            showPropertiesDialog((DbConnectionStringBuilder)this.oleDbConnStringBuilder);
             this.accessFilenameTextBox.Text = this.oleDbConnStringBuilder.DataSource;
         }
 
@@ -455,10 +461,7 @@ namespace TelteZa.SharedDb
         {
             this.loadSqlSettingsToStringBuilder();
 
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.sqlConnStringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog((DbConnectionStringBuilder)this.sqlConnStringBuilder);
             this.loadSqlSettingsToForm();
         }
 
@@ -551,10 +554,7 @@ namespace TelteZa.SharedDb
         {
             this.loadOracleMsSettingsToStringBuilder();
 
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.oracleMsConnStringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog((DbConnectionStringBuilder)this.oracleMsConnStringBuilder);
             this.loadOracleMsSettingsToForm();
         }
 
@@ -562,10 +562,7 @@ namespace TelteZa.SharedDb
         {
             loadOracleSettingsToStringBuilder();
 
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(oracleConnStringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog(oracleConnStringBuilder);
             loadOracleSettingsToForm();
         }
 
@@ -577,10 +574,7 @@ namespace TelteZa.SharedDb
         private void showOdbcPropertiesDialog()
         {
             this.odbcConnStringBuilder.Dsn = this.odbcDsnComboBox.Text;
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog((DbConnectionStringBuilder)this.odbcConnStringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog((DbConnectionStringBuilder)this.odbcConnStringBuilder);
             this.odbcDsnComboBox.Text = this.odbcConnStringBuilder.Dsn;
         }
 
@@ -634,19 +628,13 @@ namespace TelteZa.SharedDb
 
         private void showFbPropertiesDialog()
         {
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.fbConnStringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog(this.fbConnStringBuilder);
             this.firebirdPropertyGridControl.Refresh();
         }
 
         private void showMySqlPropertiesDialog()
         {
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.mySqlConnstringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog(this.mySqlConnstringBuilder);
             this.mySqlPropertyGridControl.Refresh();
         }
 
@@ -661,10 +649,7 @@ namespace TelteZa.SharedDb
         private void showMariaDblPropertiesDialog()
         {
             loadMariaDbPropertiesToConnstringBuilder();
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.mariaDbConnstringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog(this.mariaDbConnstringBuilder);
             loadMariaDbConnstringToProperties();
             mariaDbPropertyGridControl.Refresh();
         }
@@ -708,19 +693,13 @@ namespace TelteZa.SharedDb
         }
         private void showSqlCePropertiesDialog()
         {
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(this.sqlCeConnstringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog(this.sqlCeConnstringBuilder);
             this.sqlCeGridControl.Refresh();
         }
 
         private void showSqlitePropertiesDialog()
         {
-            using (DbConnectionPropertiesDialog dlg = new DbConnectionPropertiesDialog(sqliteConnstringBuilder))
-            {
-                dlg.ShowDialog();
-            }
+            showPropertiesDialog(sqliteConnstringBuilder);
             this.sqliteDbButtonEdit.Text = this.sqliteConnstringBuilder.DataSource;
         }
 
