@@ -26,36 +26,11 @@ namespace OutlookSyncDb.SynchronizeWorker
                 return;
 
             DbCommand cmd = null;
-            DbParameter paramPK;
 
             //Wenn Sqlverbindung, dann kann Kommando bereits einmal initialisiert werden
             if (this.profile.DbConnectionMethod == DbConnectionMethod.SQL)
             {
-                cmd = this.dbConn.CreateCommand();
-                if (Provider.SupportsCommandTimeout(this.profile.DbConnection.DbProviderResolved))
-                    cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
-
-                if (this.profile.Table.UseUserdefinedSqlCommand)
-                {
-                    cmd.CommandText = this.cmdTextBuilder.UserdefinedDeleteCommand;
-                }
-                else
-                {
-                    cmd.CommandText = this.cmdTextBuilder.DeleteCmdText;
-                }
-                //Kommando-Parameter
-                paramPK = this.dbProvider.CreateParameter();
-                paramPK.ParameterName = this.cmdTextBuilder.PkParameterName;
-                cmd.Parameters.Add(paramPK);
-                //Wenn in Befehlstext mehr als ein Parameter ist
-                for (int paramCount = 1; paramCount < this.cmdTextBuilder.UserdefinedDeleteSqlCommandPkCount; paramCount++)
-                {
-                    DbParameter param = this.dbProvider.CreateParameter();
-                    param.DbType = paramPK.DbType;
-                    param.Value = paramPK.Value;
-                    param.ParameterName = $"{paramPK.ParameterName}{paramCount}";
-                    cmd.Parameters.Add(param);
-                }
+                cmd = createDeleteCommand();
             }
 
             try
@@ -517,16 +492,12 @@ namespace OutlookSyncDb.SynchronizeWorker
             }
         }
 
-        void deleteOccurrencesToDb()
+        /// <summary>
+        /// The delete command with its primary-key parameter, once for each place the user-defined command names the key.
+        /// </summary>
+        DbCommand createDeleteCommand()
         {
-            int deleteCount = this.analyser.DeletedOccurrencesForDb.Count;
-            if (deleteCount == 0)
-                return;
-
-            DbCommand cmd = null;
-            DbParameter paramPK;
-
-            cmd = this.dbConn.CreateCommand();
+            DbCommand cmd = this.dbConn.CreateCommand();
             if (Provider.SupportsCommandTimeout(this.profile.DbConnection.DbProviderResolved))
                 cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
 
@@ -539,7 +510,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                 cmd.CommandText = this.cmdTextBuilder.DeleteCmdText;
             }
             //Kommando-Parameter
-            paramPK = this.dbProvider.CreateParameter();
+            DbParameter paramPK = this.dbProvider.CreateParameter();
             paramPK.ParameterName = this.cmdTextBuilder.PkParameterName;
             cmd.Parameters.Add(paramPK);
             //Wenn in Befehlstext mehr als ein Parameter ist
@@ -551,6 +522,16 @@ namespace OutlookSyncDb.SynchronizeWorker
                 param.ParameterName = $"{paramPK.ParameterName}{paramCount}";
                 cmd.Parameters.Add(param);
             }
+            return cmd;
+        }
+
+        void deleteOccurrencesToDb()
+        {
+            int deleteCount = this.analyser.DeletedOccurrencesForDb.Count;
+            if (deleteCount == 0)
+                return;
+
+            DbCommand cmd = createDeleteCommand();
 
             try
             {
