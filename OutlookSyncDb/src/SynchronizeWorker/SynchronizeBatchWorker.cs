@@ -71,9 +71,9 @@ namespace OutlookSyncDb.SynchronizeWorker
                 try
                 {
                     var factory = DbProviderFactories.GetFactory(profile.DbConnection.DbProviderResolved);
-                    var conn = factory.CreateConnection();
+                    using var conn = factory.CreateConnection();
                     conn.ConnectionString = profile.DbConnection.ConnectionStringDecryptedResolved;
-                    var cmd = conn.CreateCommand();
+                    using var cmd = conn.CreateCommand();
                     if (TelteZa.SharedDb.Provider.SupportsCommandTimeout(profile.DbConnection.DbProviderResolved))
                         cmd.CommandTimeout = AppSettings.Default.DbCommandTimeout;
 
@@ -85,16 +85,9 @@ namespace OutlookSyncDb.SynchronizeWorker
                             .Replace("*ErrorMessage*", messageSaftyForSql)
                             .Replace("@ErrorMessage@", messageSaftyForSql
                             );
-                    try
-                    {
-                        conn.Open();
-                        cmd.ExecuteNonQuery();
-                    }
-                    finally
-                    {
-                        cmd.Dispose();
-                        conn.Dispose();
-                    }
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                    conn.Close();
                 }
                 catch (Exception ex)
                 {
