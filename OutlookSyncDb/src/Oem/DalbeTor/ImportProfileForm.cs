@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Linq;
 using System.IO;
@@ -287,7 +288,8 @@ namespace OutlookSyncDb.Oem.DalbeTor
         /// <returns>The connection string set.</returns>
         private string getConnectionString()
         {
-            return string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID=SYSADM;Password=PLACEHOLDER_PASSWORD", sqlServerTextEdit.Text, databaseTextEdit.Text);
+            return string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}", sqlServerTextEdit.Text, databaseTextEdit.Text,
+                ConfigurationManager.AppSettings["DalbeTorUserId"], ConfigurationManager.AppSettings["DalbeTorPassword"]);
         }
     }
 }
