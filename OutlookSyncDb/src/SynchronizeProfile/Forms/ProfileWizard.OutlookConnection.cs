@@ -223,7 +223,6 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                         EditProfile.OutlookConnection.EwsPublicFolderMailbox = $"{xresp.Settings[UserSettingName.AutoDiscoverSMTPAddress]}";
                     }
                 }
-                NetHelper.SetSslSettings();
                 outlookPropertyGridControl.CloseEditor();
                 outlookPropertyGridControl.RefreshAllProperties();
             }
@@ -233,6 +232,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             }
             finally
             {
+                NetHelper.SetSslSettings();
                 Cursor.Current = cur;
             }
         }
