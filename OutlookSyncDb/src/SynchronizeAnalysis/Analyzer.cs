@@ -165,7 +165,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     private System.Globalization.CultureInfo hashCodeCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
     private List<DebugItem> debugItems;
     private bool writeDebugLog;
-    private bool connectionEstablished = false;
+    private volatile bool connectionEstablished = false;
     Thread rdoConnectionThread;
 
     /// <summary>
@@ -674,8 +674,18 @@ namespace OutlookSyncDb.SynchronizeAnalysis
       this.connectionEstablished = false;
       RdoConnector.CleanReferences();
       rdoConnectionTimeoutThread.Start();
-      this.rdoConnector = new RdoConnector(this.AnalyseProfile);
-      RDOFolder2 rdoSourceFolder = this.rdoConnector.GetFolder();
+      RDOFolder2 rdoSourceFolder;
+      try
+      {
+        this.rdoConnector = new RdoConnector(this.AnalyseProfile);
+        rdoSourceFolder = this.rdoConnector.GetFolder();
+      }
+      catch
+      {
+        // the log-in failed: the timeout check must not abort this thread later
+        connectionEstablished = true;
+        throw;
+      }
 
       if (AnalyseProfile.StoreInfo == null)
       {

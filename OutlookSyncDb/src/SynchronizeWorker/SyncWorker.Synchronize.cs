@@ -76,8 +76,15 @@ namespace OutlookSyncDb.SynchronizeWorker
             }
 
             // by creating the OutlookConnector we log in
-            outlookConnector = new OutlookConnector(profile);
-            connectionEstablished = true;
+            try
+            {
+                outlookConnector = new OutlookConnector(profile);
+            }
+            finally
+            {
+                // also when the log-in fails, so that the timeout check does not abort this thread later
+                connectionEstablished = true;
+            }
             if (profile.SyncProperties.MicrosoftCrmAdditionalUpdateSynchronization)
             {
                 // Micro requires, that no other instance of Outlook is open, because that can lead to wrong synchronization results.

@@ -43,7 +43,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 		private DbLdapWorker dbLdapWorker;
 		private bool isDone;
 		private SyncStateDataContext syncStateDataContext;
-		private bool connectionEstablished;
+		private volatile bool connectionEstablished;
 		private System.Threading.Thread rdoConnectionThread;
 		private Type pkDataType;
 		private List<string> newIcsOutlookItems;
