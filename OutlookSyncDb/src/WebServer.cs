@@ -51,13 +51,24 @@ namespace OutlookSyncDb
                 return;
             }
 
-            var context = listener.EndGetContext(asyncResult);
+            try
+            {
+                var context = listener.EndGetContext(asyncResult);
 
-            // get the next context asynchronously
-            listener.BeginGetContext(contextReceivedCallback, null);
+                // get the next context asynchronously
+                listener.BeginGetContext(contextReceivedCallback, null);
 
-            // handle the request that just came in
-            processRequest(context);
+                // handle the request that just came in
+                processRequest(context);
+            }
+            catch (Exception ex)
+            {
+                // An exception left in this thread-pool callback would end the process.
+                if (listener.IsListening)
+                {
+                    LogWriter.Write(HttpResource.ErrorRequest, ex, EventIdType.WebServiceError);
+                }
+            }
         }
 
         /// <summary>
