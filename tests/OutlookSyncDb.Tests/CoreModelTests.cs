@@ -159,6 +159,7 @@ namespace OutlookSyncDb.Tests
             var day = new DateTime(2024, 3, 5, 8, 6, 0);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.h_mm }, new DateTime(1, 1, 1, 8, 6, 0), 8.06);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.yyyMMdd }, day.Date, 2240305);
+            both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.yyyMMdd }, new DateTime(1985, 6, 11), 1850611);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.yyyyMMdd }, day.Date, 20240305);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.hmmss }, new DateTime(1, 1, 1, 8, 6, 30), 80630);
             both(TransformerIndex.DateToNumberTransformer, new DateToNumberParameter { Method = DateToNumberMethod.unix_timestamp_utc }, new DateTime(2024, 3, 5, 0, 0, 0, DateTimeKind.Utc), 1709596800L);

@@ -43,7 +43,7 @@ namespace OutlookSyncDb.Data
                 case DateToNumberMethod.yyyMMdd:
                     string yyyMMdd = System.Convert.ToInt32(value).ToString().PadLeft(7, '0');
 
-                    int teryear = (System.Convert.ToInt32(yyyMMdd.Substring(1, 2)) + (System.Convert.ToInt32(yyyMMdd.Substring(0, 1)) * 1000));
+                    int teryear = (System.Convert.ToInt32(yyyMMdd.Substring(1, 2)) + ((System.Convert.ToInt32(yyyMMdd.Substring(0, 1)) + 18) * 100));
                     int termonth = System.Convert.ToInt32(yyyMMdd.Substring(3, 2));
                     int terday = System.Convert.ToInt32(yyyMMdd.Substring(5, 2));
 
