@@ -126,6 +126,8 @@ namespace OutlookSyncDb.Tests
             profile.InitStdFieldRelations();
             profile.DbLdap = server.Connection();
             profile.DbLdap.Fields = new[] { "cn", "sn", "givenName", "mail" }.Select(x => new LdapFieldProperties(x)).ToList();
+            // a multi-valued attribute without a join separator is written as one value
+            profile.DbLdap.Fields[1].AttributeType = LdapAttributeType.StringMultiValued;
             profile.DbLdap.NewItemRdnKeyword = "cn";
             profile.DbLdap.NewItemRdnField = "cn";
             profile.DbLdap.NewItemBaseDn = LdapServer.BaseDn;

@@ -185,7 +185,7 @@ namespace OutlookSyncDb.Ldap
                     return Convert.ToString(dbValue).Split(new[] { fieldProperties[fieldName].JoinSeparator }, StringSplitOptions.RemoveEmptyEntries).Cast<object>().ToArray();
                 }
             }
-            if (fieldProperties[fieldName].AttributeType == LdapAttributeType.StringSingleValued) { return new object[] { Convert.ToString(dbValue) }; }
+            if (fieldProperties[fieldName].AttributeType == LdapAttributeType.StringSingleValued || fieldProperties[fieldName].AttributeType == LdapAttributeType.StringMultiValued) { return new object[] { Convert.ToString(dbValue) }; }
             if (fieldProperties[fieldName].AttributeType == LdapAttributeType.ByteArraySingleValued) { return new object[] { (byte[])dbValue }; }
             if (fieldProperties[fieldName].AttributeType == LdapAttributeType.StringArray) { return ((string[])dbValue).Cast<object>().ToArray(); }
             throw new Exception("AttibuteType not valid!");
