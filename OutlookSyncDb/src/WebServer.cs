@@ -45,12 +45,6 @@ namespace OutlookSyncDb
 
         private void contextReceivedCallback(IAsyncResult asyncResult)
         {
-            // ShutDown completes the pending wait; EndGetContext would throw on the closed listener.
-            if (!listener.IsListening)
-            {
-                return;
-            }
-
             try
             {
                 var context = listener.EndGetContext(asyncResult);
@@ -63,7 +57,8 @@ namespace OutlookSyncDb
             }
             catch (Exception ex)
             {
-                // An exception left in this thread-pool callback would end the process.
+                // An exception left in this thread-pool callback would end the process. ShutDown completes the
+                // pending wait, and EndGetContext then throws on the closed listener: that is no error to log.
                 if (listener.IsListening)
                 {
                     LogWriter.Write(HttpResource.ErrorRequest, ex, EventIdType.WebServiceError);
